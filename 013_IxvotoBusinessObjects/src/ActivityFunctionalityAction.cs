@@ -1,0 +1,301 @@
+using System.Collections.Generic;
+
+namespace Ixvoto.BusinessObjects
+{
+    /// <summary>
+    /// Represents the log functionality action
+    /// </summary>
+    public interface IActivityFunctionalityAction
+    {
+        /// <summary>
+        /// Identifies the action that the activity log filter's ActionID matches.
+        /// </summary>
+        int ID { get; }
+
+        string Description { get; }
+        
+        /// <summary>
+        /// The enumeration starts at 1, so 0 is not a named member and is what an unset (default)
+        /// value reads as. Members after SystemStartUp carry implicit, consecutive values, so
+        /// inserting or removing one renumbers every later member. Other is last and implicit, so
+        /// any member added before it changes Other's number too. Append new actions just before
+        /// Other, or give them explicit values.
+        /// </summary>
+        ActivityFunctionalityEnumeratedAction EnumeratedValue { get; }
+    }
+
+    /// <summary>
+    /// Represents the action executed on a log functionality.
+    /// </summary>
+    public enum ActivityFunctionalityEnumeratedAction
+    {
+        /// <summary>
+        /// Ixvoto.BusinessObjects.DAL class started.
+        /// </summary>
+        SystemStartUp = 1,
+        /// <summary>
+        /// Ixvoto.BusinessObjects.DAL class terminated.
+        /// </summary>
+        SystemShutDown,
+        /// <summary>
+        /// Acquisition Task started.
+        /// </summary>
+        AcquisitionStartUp,
+        /// <summary>
+        /// Acquisition Task terminated.
+        /// </summary>
+        AcquisitionShutDown,
+        /// <summary>
+        /// Scheduler Task started.
+        /// </summary>
+        SchedulerStartUp,
+        /// <summary>
+        /// Scheduler Task terminated.
+        /// </summary>
+        SchedulerShutDown,
+        /// <summary>
+        /// Incoming Connection Task started.
+        /// </summary>
+        IncomingConnectionStartUp,
+        /// <summary>
+        /// Incoming Connection Task terminated
+        /// </summary>
+        IncomingConnectionShutDown,
+        /// <summary>
+        /// Outgoing Connection Task started
+        /// </summary>
+        OutgoingConnectionStartUp,
+        /// <summary>
+        /// Outgoing Connection Task terminated
+        /// </summary>
+        OutgoingConnectionShutDown,
+        /// <summary>
+        /// Network Configuration Scan executed.
+        /// </summary>
+        NetworkConfigurationScan,
+        /// <summary>
+        /// Network Configuration modified.
+        /// </summary>
+        NetworkConfigurationModify,
+        /// <summary>
+        /// Groups modified.
+        /// </summary>
+        GroupModify,
+        /// <summary>
+        /// Groups deleted.
+        /// </summary>
+        GroupDelete,
+        /// <summary>
+        /// Users modified.
+        /// </summary>
+        UserModify,
+        /// <summary>
+        /// User deleted
+        /// </summary>
+        UserDelete,
+        /// <summary>
+        /// Alarm Notification Recipients modified.
+        /// </summary>
+        RecipientsModify,
+        /// <summary>
+        /// Alarm Notification Recipients deleted.
+        /// </summary>
+        RecipientsDelete,
+		/// <summary>
+		/// Alarm Notification Recipients Time Interval modified.
+		/// </summary>
+		RecipientsTimeIntervalModify,
+		/// <summary>
+		/// Alarm Notification Recipients Time Interval deleted.
+		/// </summary>
+		RecipientsTimeIntervalDelete,
+        /// <summary>
+        /// Device Alarm Management modified.
+        /// </summary>
+        AlarmManagementModify,
+        /// <summary>
+        /// Device Alarm Management deleted.
+        /// </summary>
+        AlarmManagementDelete,
+		/// <summary>
+		/// Alarm Class Time Interval modified.
+		/// </summary>
+		AlarmClassesTimeIntervalModify,
+		/// <summary>
+		/// Alarm Class Time Interval deleted.
+		/// </summary>
+		AlarmClassesTimeIntervalDelete,
+        /// <summary>
+        /// Scheduler Settings modified.
+        /// </summary>
+        SchedulerSettingsModify,
+        /// <summary>
+        /// Layout Setup modified.
+        /// </summary>
+        LayoutSetupModify,
+        /// <summary>
+        /// Plant List modified.
+        /// </summary>
+        PlantListModify,
+        /// <summary>
+        /// Plant List deleted.
+        /// </summary>
+        PlantListDelete,
+        /// <summary>
+        /// Power On Commands executed.
+        /// </summary>
+        NetworkCommandsPowerOn,
+        /// <summary>
+        /// Power Off Commands executed.
+        /// </summary>
+        NetworkCommandsPowerOff,
+        /// <summary>
+        /// Light On Commands executed.
+        /// </summary>
+        NetworkCommandsLightOn,
+        /// <summary>
+        /// Light Off Commands executed.
+        /// </summary>
+        NetworkCommandsLightOff,
+        /// <summary>
+        /// Defrost Commands executed.
+        /// </summary>
+        NetworkCommandsDefrost,
+        /// <summary>
+        /// Keyboard Lock Commands executed.
+        /// </summary>
+        NetworkCommandsKeyboardLock,
+        /// <summary>
+        /// Keyboard UnLock Commands executed.
+        /// </summary>
+        NetworkCommandsKeyboardUnlock,
+        /// <summary>
+        /// RTC Commands executed.
+        /// </summary>
+        NetworkCommandsRTC,
+        /// <summary>
+        /// Soft Start On Commands executed.
+        /// </summary>
+        NetworkCommandsSoftStartOn,
+        /// <summary>
+        /// Soft Start Off Commands executed.
+        /// </summary>
+        NetworkCommandsSoftStartOff,
+        /// <summary>
+        /// Reduced Set On Commands executed.
+        /// </summary>
+        NetworkCommandsReducedSetOn,
+        /// <summary>
+        /// Reduced Set Off Commands executed.
+        /// </summary>
+        NetworkCommandsReducedSetOff,
+        /// <summary>
+        /// Aux On Commands executed.
+        /// </summary>
+        NetworkCommandsAuxOn,
+        /// <summary>
+        /// Aux Off Commands executed.
+        /// </summary>
+        NetworkCommandsAuxOff,
+        /// <summary>
+        /// Cyclic Regulator On Commands executed.
+        /// </summary>
+        NetworkCommandsCyclicRegulatorOn,
+        /// <summary>
+        /// Cyclic Regulator Off Commands executed.
+        /// </summary>
+        NetworkCommandsCyclicRegulatorOff,
+        /// <summary>
+        /// Autotuning On Commands executed.
+        /// </summary>
+        NetworkCommandsAutotuningOn,
+        /// <summary>
+        /// Autotuning Off Command executed.
+        /// </summary>
+        NetworkCommandsAutotuningOff,
+        /// <summary>
+        /// Start Cycle Commands executed.
+        /// </summary>
+        NetworkCommandsStartCycle,
+        /// <summary>
+        /// Start Cycle Controlled by RT Commands executed.
+        /// </summary>
+        NetworkCommandsStartCycle2,
+        /// <summary>
+        /// Stop Cycle Commands executed.
+        /// </summary>
+        NetworkCommandsStopCycle,
+        /// <summary>
+        /// Reset Cycle Commands executed.
+        /// </summary>
+        NetworkCommandsResetCycle,
+        /// <summary>
+        /// End Cycle Program Mode Commands executed.
+        /// </summary>
+        NetworkCommandsEndCycleProgram,
+        /// <summary>
+        /// Mute Alarm Commands executed.
+        /// </summary>
+        NetworkCommandsMuteAlarm,
+        /// <summary>
+        /// Reset Memo Param Commands executed.
+        /// </summary>
+        NetworkCommandsResetMemoParam,
+        /// <summary>
+        /// Device Parameters Table modified.
+        /// </summary>
+        DeviceParameterTableModify,
+        /// <summary>
+        /// RVD operations.
+        /// </summary>
+        RVDOperations,
+
+        /// <summary>
+        /// Fan On
+        /// </summary>
+        NetworkCommandsFanOn,
+        /// <summary>
+        /// Fan Off
+        /// </summary>
+        NetworkCommandsFanOff,
+        /// <summary>
+        /// Customize simple
+        /// </summary>
+        NetworkCommandsCustomizeSimple,
+        /// <summary>
+        /// Customize on
+        /// </summary>
+        NetworkCommandsCustomizeOn,
+        /// <summary>
+        /// Customize off
+        /// </summary>
+        NetworkCommandsCustomizeOff,
+        /// <summary>
+        /// NightAndDay on
+        /// </summary>
+        NetworkCommandsNightAndDayOn,
+        /// <summary>
+        /// NightAndDay off
+        /// </summary>
+        NetworkCommandsNightAndDayOff,
+        /// <summary>
+        /// StandByMode
+        /// </summary>
+        NetworkCommandsStandByMode,
+        /// <summary>
+        /// HeatingMode
+        /// </summary>
+        NetworkCommandsHeatMode,
+        /// <summary>
+        /// CoolingMode
+        /// </summary>
+        NetworkCommandsCoolMode,
+
+        /// <summary>
+        /// Unexpected Error in Log.
+        /// </summary>
+        Other
+    }
+
+    
+}

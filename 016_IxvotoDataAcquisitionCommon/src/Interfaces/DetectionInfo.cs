@@ -1,0 +1,26 @@
+using System;
+
+namespace Ixvoto.DataAcquisition.Common.Interfaces
+{
+    /// <summary>
+    /// Describes DataAcquisitionDevice detection list.
+    /// </summary>
+    [FlagsAttribute]
+    public enum DetectionInfo
+    {
+        /// <summary>
+        /// Detection is not available
+        /// </summary>
+        NotAvailable = 0,
+
+        /// <summary>
+        /// detection errors
+        /// </summary>
+        DetectionErrors = 0x01,
+
+        /// <summary>
+        /// detection is okay
+        /// </summary>
+        DetectionOK = 0x02 
+    }
+}

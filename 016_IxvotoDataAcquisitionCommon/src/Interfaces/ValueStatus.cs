@@ -1,0 +1,19 @@
+using System;
+
+namespace Ixvoto.DataAcquisition.Common.Interfaces
+{
+    /// <summary>
+    /// NotInitialized is zero, so test it by equality; HasFlag with zero is always true.
+    /// </summary>
+    [Flags]
+    public enum ValueStatus
+    {
+        NotInitialized = 0x00000000,
+
+        Initialized = 0x00000001,
+
+        ErrorConditionOn = 0x00000002,
+
+        ErrorConditionMissing = 0x00000004
+    }
+}

@@ -1,0 +1,14 @@
+namespace Ixvoto.Enums
+{
+    /// <summary>
+    /// default(AlarmsStatus) is Ended, not None, because only Ended equals zero.
+    /// </summary>
+    public enum AlarmsStatus
+    {
+        None = -2,
+        Sleeping = -1,
+        Ended = 0,
+        Confirmed = 1,
+        Active = 2
+    }
+}

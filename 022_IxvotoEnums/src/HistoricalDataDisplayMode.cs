@@ -1,0 +1,12 @@
+namespace Ixvoto.Enums
+{
+	/// <summary>
+	/// None is zero, so an uninitialized mode reads as None.
+	/// </summary>
+	public enum HistoricalDataDisplayMode
+	{
+		None,
+		Table,
+		Chart
+	}
+}

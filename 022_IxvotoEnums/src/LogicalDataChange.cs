@@ -1,0 +1,13 @@
+namespace Ixvoto.Enums
+{
+    /// <summary>
+    /// Members number from zero in order, so a default instance is None.
+    /// </summary>
+    public enum LogicalDataChange
+    {
+        None,
+        Maintenance,
+        Naming,
+        FieldBus
+    }
+}

@@ -1,0 +1,16 @@
+namespace Ixvoto.Enums
+{
+    /// <summary>
+    /// The explicit values fix each number, so reordering the members keeps them stable.
+    /// </summary>
+    public enum ResourceType
+    {
+        None            = 0,
+        AnalogInput     = 1,
+        DigitalInput    = 2,
+        Status          = 3,
+        Alarm           = 4,
+        AnalogOutput    = 5,
+        DigitalOutput   = 6
+    }
+}

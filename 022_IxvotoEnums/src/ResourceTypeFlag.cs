@@ -1,0 +1,20 @@
+using System;
+
+namespace Ixvoto.Enums
+{
+    [Flags]
+    public enum ResourceTypeFlag
+    {
+        /// <summary>
+        /// Each bit is 1 shifted left by the matching ResourceType value, so Alarm (4) gives 0x10
+        /// and None is nonzero.
+        /// </summary>
+        None            = 0x0001,
+        AnalogInput     = 0x0002,
+        DigitalInput    = 0x0004,
+        Status          = 0x0008,
+        Alarm           = 0x0010,
+        AnalogOutput    = 0x0020,
+        DigitalOutput   = 0x0040
+    }
+}

@@ -1,0 +1,13 @@
+namespace Ixvoto.Enums
+{
+	public enum SchedulerStatus
+	{
+		/// <summary>
+		/// Implicit numbering makes None the default, at zero, followed by 1 to 3.
+		/// </summary>
+		None,
+		Running,
+		NotRunning,
+		NotComputable
+	}
+}

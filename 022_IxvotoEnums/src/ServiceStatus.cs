@@ -1,0 +1,14 @@
+namespace Ixvoto.Enums
+{
+	public enum ServiceStatus
+	{
+		/// <summary>
+		/// None is zero, so an unset service status reads as None.
+		/// </summary>
+		None,
+		Stopped,
+		Started,
+		StartedBusy,
+		StartedWithErrors
+	}
+}

@@ -1,0 +1,25 @@
+using System;
+
+namespace Ixvoto.Renvora.Common
+{
+	[Serializable()]
+	public class PlantException : ApplicationException
+	{
+        public PlantException()
+            : base()
+        {
+        }
+        /// <summary>
+        /// Unwraps one level: the inner exception is ex's inner exception when present, otherwise
+        /// ex.
+        /// </summary>
+        public PlantException(Exception ex)
+            : base(ex.Message, ex.InnerException == null ? ex : ex.InnerException)
+        {
+        }
+        public PlantException(string message, Exception ex)
+            : base(message + "[" + ex.Message + "]", ex.InnerException == null ? ex : ex.InnerException)
+		{
+		}
+	}
+}

@@ -1,0 +1,4 @@
+using Microsoft.ApplicationBlocks.Data;
+
+namespace Ixvoto.Renvora.Persistence
+{}
