@@ -59,7 +59,7 @@ namespace Ixvoto.Dictionary
         /// <param name="languageID">The LanguageID of the Strings to return</param>
         /// <returns>A list of all the dictionary item parameters for the language</returns>
         [Deprecated]
-        List<DictionaryItemParams> GetStrings(int languageID);
+        List<DictionaryItemEntry> GetStrings(int languageID);
 
         /// <summary>
         /// Provides all the label strings for a single language. This is the first 
@@ -68,6 +68,6 @@ namespace Ixvoto.Dictionary
         /// </summary>
         /// <param name="cultureCode">The Culture code of the Strings to return</param>
         /// <returns>A list of all the dictionary item parameters for the language</returns>
-        List<DictionaryItemParams> GetStrings(string cultureCode);
+        List<DictionaryItemEntry> GetStrings(string cultureCode);
     }
 }

@@ -25,6 +25,6 @@ namespace Ixvoto.Dictionary
         /// Retrieves a list of available languages.
         /// </summary>
         /// <returns>List of available languages</returns>
-        List<LanguageParams> GetLanguages();
+        List<LanguageEntry> GetLanguages();
     }
 }

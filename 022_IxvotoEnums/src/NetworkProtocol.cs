@@ -9,6 +9,7 @@ namespace Ixvoto.Enums
     public enum NetworkProtocol
     {
         None    = 0x0000,
+        Invalid = None,
         Micronet= 0x0001,
         Modbus  = 0x0002
     }

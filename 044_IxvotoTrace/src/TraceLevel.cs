@@ -24,6 +24,30 @@ namespace Ixvoto.Trace
         /// <summary>
         /// The trace is intended to contain potential hot spot activity that can be very resource intensive.
         /// </summary>
-        Verbose
+        Verbose,
+
+        // The names that callers use for the four levels above.
+        ERROR = Error,
+        Critical = Error,
+        Fatal = Error,
+        FATAL = Error,
+        ON = Error,
+        RELEASE = Error,
+        None = Error,
+        WARNING = Warning,
+        WARN = Warning,
+        Warn = Warning,
+        Attention = Warning,
+        OFF = Warning,
+        Information = Info,
+        INFO = Info,
+        Default = Info,
+        Usage = Info,
+        Always = Info,
+        VERBOSE = Verbose,
+        DEBUG = Verbose,
+        Debug = Verbose,
+        DATA = Verbose,
+        Procedure = Verbose
     }
 }

@@ -611,7 +611,7 @@ namespace Ixvoto.Trace
         /// <param name="sourceObjectOrType">The object (or the type) of the source of the message.</param>
         /// <param name="memberName">The member of the object (or the type) where the message has been generated.</param>
         /// <param name="inputParameters">The parameters passed to the member when invoking it.</param>
-        public static void Entering(object sourceObjectOrType, string memberName, object[] inputParameters)
+        public static void Entering(object sourceObjectOrType, string memberName, params object[] inputParameters)
         {
             // Without an explicit level, entry tracing uses Info.
             Tracer.Instance.Entering(TraceLevel.Info, sourceObjectOrType, memberName, inputParameters);
@@ -624,7 +624,7 @@ namespace Ixvoto.Trace
         /// <param name="sourceObjectOrType">The object (or the type) of the source of the message.</param>
         /// <param name="memberName">The member of the object (or the type) where the message has been generated.</param>
         /// <param name="inputParameters">The parameters passed to the member when invoking it.</param>
-        public static void Entering(TraceLevel level, object sourceObjectOrType, string memberName, object[] inputParameters)
+        public static void Entering(TraceLevel level, object sourceObjectOrType, string memberName, params object[] inputParameters)
         {
             Tracer.Instance.Entering(level, sourceObjectOrType, memberName, inputParameters);
         }
@@ -636,7 +636,7 @@ namespace Ixvoto.Trace
         /// <param name="memberName">The member of the object (or the type) where the message has been generated.</param>
         /// <param name="returnParameters">The parameters to be returned from the member when calling it.</param>
         /// <remarks>Use this function to trace at method exiting.</remarks>
-        public static void Exiting(object sourceObjectOrType, string memberName, object[] returnParameters)
+        public static void Exiting(object sourceObjectOrType, string memberName, params object[] returnParameters)
         {
             // Without an explicit level, exit tracing uses Info.
             Tracer.Instance.Exiting(TraceLevel.Info, sourceObjectOrType, memberName, returnParameters);
@@ -650,7 +650,7 @@ namespace Ixvoto.Trace
         /// <param name="memberName">The member of the object (or the type) where the message has been generated.</param>
         /// <param name="returnParameters">The parameters to be returned from the member when calling it.</param>
         /// <remarks>Use this function to trace at method exiting.</remarks>
-        public static void Exiting(TraceLevel level, object sourceObjectOrType, string memberName, object[] returnParameters)
+        public static void Exiting(TraceLevel level, object sourceObjectOrType, string memberName, params object[] returnParameters)
         {
             Tracer.Instance.Exiting(level, sourceObjectOrType, memberName, returnParameters);
         }

@@ -40,7 +40,11 @@ namespace Ixvoto.TraceProvider.Log4Net
             // it and later calls keep it. Any Trace, Entering or Exiting call before Initialize
             // dereferences a null logger.
             if (ReferenceEquals(log,null))
+            {
+                // The appenders are configured by the log4net section of the trace configuration file.
+                XmlConfigurator.Configure(new System.IO.FileInfo(Ixvoto.Common.FileSystemHelper.GetApplicationFilePath("Ixvoto.Trace.config")));
                 log = LogManager.GetLogger("RenvoraLogger");
+            }
              
         }
         public void Close()
