@@ -339,7 +339,7 @@ namespace DorveDex {
         public void Dispose() {
             // Runs the finalization logic directly, then SuppressFinalize keeps the garbage
             // collector from running it a second time.
-            this.Finalize();
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
     }

@@ -169,7 +169,7 @@ namespace DorveDex
             // SuppressFinalize takes the object off the finalization queue so the finalizer does
             // not also run later. It comes after the call, so if the call throws the object stays
             // registered for finalization.
-            this.Finalize();
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
     }
@@ -306,7 +306,7 @@ namespace DorveDex
 		{
             // Cleanup runs here directly; SuppressFinalize then keeps the finalizer from running
             // it again.
-            this.Finalize();
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
     }
@@ -362,7 +362,7 @@ namespace DorveDex
         /// <returns>void</returns>
 		public void Dispose()
 		{
-            this.Finalize();
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
     }
@@ -577,7 +577,7 @@ namespace DorveDex
         /// <returns>void</returns>
 		public void Dispose()
 		{
-            this.Finalize();
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
     }
@@ -710,7 +710,7 @@ namespace DorveDex
         /// <returns>void</returns>
 		public void Dispose()
 		{
-            this.Finalize();
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
     }

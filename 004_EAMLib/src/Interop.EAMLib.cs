@@ -1192,7 +1192,9 @@ namespace EAMLib {
         /// Dispose
         /// </summary>
         public void Dispose() {
-            this.Finalize();
+            // Finalize is protected on object and cannot be called directly from C#, so it is
+            // reached through reflection.
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
         #endregion

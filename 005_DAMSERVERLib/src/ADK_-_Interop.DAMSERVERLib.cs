@@ -457,7 +457,7 @@ namespace DAMSERVERLib {
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.Guid("087F6584-171D-4237-8051-22BC2DB2A435")]
-    public class DAMClass : IDAM, DAM, _IDAMEvents_Event {
+    public partial class DAMClass : IDAM, DAM, _IDAMEvents_Event {
 
         /// <summary>
         /// Every `DispId` must match the one in the server's type library. Changing a number

@@ -500,7 +500,7 @@ namespace DAMSERVERLib
     [ClassInterface(ClassInterfaceType.None)]
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ComSourceInterfaces(typeof(_IMSAEvents))]
-    public class MSAClass : IMSA, MSA, _IMSAEvents_Event
+    public partial class MSAClass : IMSA, MSA, _IMSAEvents_Event
     {
         [DispId(1)]
         public virtual extern MSA_RETURN_CODE RemoveProfile([In] int handle, [In, MarshalAs(UnmanagedType.BStr)] string profilename);

@@ -697,7 +697,8 @@ namespace DAMSERVERLib
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
+			// Finalize is protected on object and cannot be called directly from C#.
+			typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
 		}
 	}

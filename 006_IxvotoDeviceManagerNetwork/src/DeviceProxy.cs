@@ -119,7 +119,10 @@ namespace Ixvoto.DeviceManager.Network
         {
             One,
             Two,
-            Unknow
+            Unknow,
+            one = One,
+            two = Two,
+            onePointFive = Unknow
         }
 
         /// <summary>
@@ -138,7 +141,10 @@ namespace Ixvoto.DeviceManager.Network
             /// <summary>
             /// TypeUndefined
             /// </summary>
-            TypeUndefined
+            TypeUndefined,
+            ModbusStandard_BothEndsFE = TypeP,
+            ModbusStandard_BothEnds80 = TypeW,
+            ModbusMicronetPhysical = TypeP
         }
 
         /// <summary>

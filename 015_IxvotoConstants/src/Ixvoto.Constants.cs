@@ -198,6 +198,12 @@ namespace Ixvoto.Constants {
 		/// Type of value of format hh:mm:ss:ddd (hour:min:sec:millisec). Used for duration type fields.
 		/// </summary>
 		Time,
+
+		// Names the data-acquisition engine uses.
+		TEXT = String,
+		NUMERIC = Numeric,
+		BOOLEAN = Boolean,
+		DATE = Time,
 	};
 
 	/// <summary>

@@ -282,20 +282,20 @@ namespace Ixvoto.DeviceManager.Business
                     // bits from the parity setting, while the network path uses the default port
                     // settings and powers on the secondary port first.
                     portname = _portNameDirectSerial;
-                    NetworkInterfaceProxy.Instance.ApplyPortSettingsForModbusDirectConnection(DeviceProxy.GetNetworkParityTypeFromString(_parityType), DeviceProxy.GetNetworkStopBitsFromString(_parityType));
+                    Network.NetworkInterfaceProxy.Instance.ApplyPortSettingsForModbusDirectConnection(DeviceProxy.GetNetworkParityTypeFromString(_parityType), DeviceProxy.GetNetworkStopBitsFromString(_parityType));
                 }
                 else
                 {
                     portname = _portName;
-                    NetworkInterfaceProxy.Instance.ApplyDefaultRenvoraPortSettings();
+                    Network.NetworkInterfaceProxy.Instance.ApplyDefaultRenvoraPortSettings();
                     NetworkInterfaceProxy.SecondaryPortPowerSwitch(_portName, true);
                 }
 
                 // The handler is attached only for the duration of Retrieve so scan progress is
                 // forwarded as NetworkScanProgress; if Retrieve throws, the detach below is
                 // skipped and the handler stays attached.
-                NetworkInterfaceProxy.NetworkScanProgress += new NetworkInterfaceProxy.MassiveOperationProgressEventHandler(NetworkInterfaceProxy_NetworkScanProgress);
-				List<DeviceProxy> deviceFoundCollection = NetworkInterfaceProxy.Instance.Retrieve(portname,
+                Network.NetworkInterfaceProxy.NetworkScanProgress += new Network.NetworkInterfaceProxy.MassiveOperationProgressEventHandler(NetworkInterfaceProxy_NetworkScanProgress);
+				List<Network.DeviceProxy> deviceFoundCollection = Network.NetworkInterfaceProxy.Instance.Retrieve(portname,
                                                                                                         _networkBaudrateCollection,
                                                                                                         DeviceProxy.GetNetworkParityTypeFromString(_parityType),
                                                                                                         DeviceProxy.GetNetworkProtocolTypeFromString(_protocolType),
@@ -308,7 +308,7 @@ namespace Ixvoto.DeviceManager.Business
 
                 // Removal with a new delegate instance works because delegates compare equal by
                 // target and method.
-                NetworkInterfaceProxy.NetworkScanProgress -= new NetworkInterfaceProxy.MassiveOperationProgressEventHandler(NetworkInterfaceProxy_NetworkScanProgress);
+                Network.NetworkInterfaceProxy.NetworkScanProgress -= new Network.NetworkInterfaceProxy.MassiveOperationProgressEventHandler(NetworkInterfaceProxy_NetworkScanProgress);
 				// The found devices are wrapped with the application root and the authorization
 				// level in force at scan time.
 				_deviceProxyCollection = DeviceProxy.Create(deviceFoundCollection, _applicationRoot, _currentAuthorizationLevel);
@@ -483,7 +483,7 @@ namespace Ixvoto.DeviceManager.Business
 
         #region Event catchers
 
-        private void NetworkInterfaceProxy_NetworkScanProgress(NetworkInterfaceProxy.MassiveOperationProgressEventArgs args)
+        private void NetworkInterfaceProxy_NetworkScanProgress(Network.NetworkInterfaceProxy.MassiveOperationProgressEventArgs args)
         {
             short percentage = args.Percentage;
             // Progress text has the form baudrate-address, e.g. "9600-12".
@@ -507,10 +507,10 @@ namespace Ixvoto.DeviceManager.Business
 		{
             get
             {
-                String[] ports = DeviceProxy.SerialPortCollection;
+                String[] ports = Network.DeviceProxy.SerialPortCollection;
                 String[] arrNew = new String[ports.Length];
 
-                for (int i = 0; i < DeviceProxy.SerialPortCollection.Length; i++)
+                for (int i = 0; i < Network.DeviceProxy.SerialPortCollection.Length; i++)
                 {
                     arrNew[i] = ports[i];
                 }

@@ -210,7 +210,8 @@ namespace Ixvoto.DeviceManager.Persistence
         {
             Unknown = 0,
             V3 = 3,
-            V4 = 4
+            V4 = 4,
+            v4 = V4
         }
 
         /// <summary>Model column name</summary>

@@ -3572,12 +3572,22 @@ namespace Ixvoto.DeviceManager.Persistence
             PhysicalExtended,
             Logical,
             Unknown,
+            // Caller names: Extended is the physical extended kind; Both (read/write parameters
+            // addressed in the device memory) is the physical kind.
+            Extended = PhysicalExtended,
+            Both = Physical,
         }
         public enum ModbusReadWriteType
         {
             P_H03H10,
             W_H04H16,
             Unknown,
+            // Caller names: Both and BothEndsFE are the P kind (holding registers), BothEnds80
+            // the W kind, StraightByteSequence the kind without a command flag.
+            Both = P_H03H10,
+            ModbusStandard_BothEndsFE = P_H03H10,
+            ModbusStandard_BothEnds80 = W_H04H16,
+            ModbusMicronetPhysical_StraightByteSequence = Unknown,
         }
         /// <summary>
         /// DeviceManager is set from the .pmx extension; the legacy kinds come from the ModelType

@@ -37,7 +37,7 @@ namespace Ixvoto.Renvora.LayoutConverter.Console.FunctionUpdate
                 // example 2 becomes 3.
                 if (currObject.ObjectType == 13 && currObject.FunctionCode != 1 && currObject.FunctionCode != 4)
                 {
-                    currObject.FunctionCode = currObject.FunctionCode + 1;
+                    currObject.FunctionCode = (short)(currObject.FunctionCode + 1);
 
                     SQLManager.ExecuteCommand(new UpdateCodes(currObject.ObjectID, currObject.FunctionCode));
                 }
