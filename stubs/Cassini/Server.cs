@@ -1,10 +1,10 @@
 // Stand-in for the outside Cassini web server (Cassini.Server), which can't be had here.
-// It hands the serving of the ASP.NET application on to Mono's web server (xsp4, Debian
-// package mono-xsp4, built on Mono.WebServer2), run as a child process on 127.0.0.1.
+// Debian's xsp4 (mono-xsp4) does not start on this Mono (its TLS types are gone), so the
+// application is hosted with ASP.NET's own hosting API (System.Web.Hosting): the server
+// creates the application's domain and an HttpListener on 127.0.0.1 inside it hands every
+// request to HttpRuntime. The application's bin folder must hold Cassini.dll.
 using System;
-using System.Diagnostics;
-using System.Net.Sockets;
-using System.Threading;
+using System.Web.Hosting;
 
 namespace Cassini
 {
@@ -13,7 +13,7 @@ namespace Cassini
         private readonly string _virtualPath;
         private readonly string _physicalPath;
         private readonly string _defaultDocument;
-        private Process _process;
+        private ListenerHost _host;
 
         public Server(int port, string virtualPath, string physicalPath, string defaultDocument)
         {
@@ -26,46 +26,20 @@ namespace Cassini
         public int Port { get; private set; }
 
         /// <summary>
-        /// Starts the web server and returns when it accepts connections.
+        /// Starts serving; returns when the listener accepts connections.
         /// </summary>
         public void Start()
         {
-            ProcessStartInfo start = new ProcessStartInfo("xsp4",
-                string.Format("--nonstop --address 127.0.0.1 --port {0} --root \"{1}\" --applications {2}:\"{1}\"", Port, _physicalPath, _virtualPath));
-            start.UseShellExecute = false;
-            start.RedirectStandardOutput = true;
-            start.RedirectStandardError = true;
-            _process = Process.Start(start);
-            _process.OutputDataReceived += (sender, e) => { if (e.Data != null) Console.WriteLine(e.Data); };
-            _process.ErrorDataReceived += (sender, e) => { if (e.Data != null) Console.Error.WriteLine(e.Data); };
-            _process.BeginOutputReadLine();
-            _process.BeginErrorReadLine();
-
-            for (int i = 0; i < 300 && !_process.HasExited; i++)
-            {
-                try
-                {
-                    using (TcpClient client = new TcpClient("127.0.0.1", Port))
-                        return;
-                }
-                catch (SocketException)
-                {
-                    Thread.Sleep(100);
-                }
-            }
-            throw new ApplicationException(string.Format("The web server did not start on port {0} for {1} ({2}).", Port, _physicalPath, _defaultDocument));
+            _host = (ListenerHost)ApplicationHost.CreateApplicationHost(typeof(ListenerHost), _virtualPath, _physicalPath);
+            _host.Start(Port, _virtualPath, _physicalPath, _defaultDocument);
         }
 
         public void Stop()
         {
-            if (_process == null)
+            if (_host == null)
                 return;
-            if (!_process.HasExited)
-            {
-                _process.Kill();
-                _process.WaitForExit();
-            }
-            _process = null;
+            _host.Stop();
+            _host = null;
         }
     }
 }
