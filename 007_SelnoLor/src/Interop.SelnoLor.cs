@@ -205,7 +205,7 @@ namespace SelnoLor
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId(25)]
         bool GetBulkOfPhysDestinations(
-                                        [System.Runtime.InteropServices.In, System.Runtime.InteropServices.ComAliasName("SelnoLor.DB_ACTION_CODES")] DB_ACTION_CODES nActionCode, 
+                                        [System.Runtime.InteropServices.In, System.Runtime.InteropServices.ComAliasName("SelnoLor.DB_ACTION_CODES")] __MIDL___MIDL_itf_RenvoraSuiteDBMng_0000_0001 nActionCode, 
                                         [System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.I4)] int nIdLogDest, 
                                         [System.Runtime.InteropServices.In] System.DateTime tDate, 
                                         [System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IUnknown)] object pResultsColl, 

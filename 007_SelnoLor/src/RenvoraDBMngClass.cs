@@ -328,7 +328,7 @@ namespace SelnoLor
         /// marshals as a plain enum integer.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern bool GetBulkOfPhysDestinations([In][ComAliasName("SelnoLor.DB_ACTION_CODES")] DB_ACTION_CODES nActionCode, [In] int nIdLogDest, [In] DateTime tDate, [In][MarshalAs(UnmanagedType.IUnknown)] object pResultsColl, [In] bool bLogFlag);
+        public virtual extern bool GetBulkOfPhysDestinations([In][ComAliasName("SelnoLor.DB_ACTION_CODES")] __MIDL___MIDL_itf_RenvoraSuiteDBMng_0000_0001 nActionCode, [In] int nIdLogDest, [In] DateTime tDate, [In][MarshalAs(UnmanagedType.IUnknown)] object pResultsColl, [In] bool bLogFlag);
 
         /// <summary>
         /// For the bulk readers, pResultsColl is an input collection that the callee fills. Callers

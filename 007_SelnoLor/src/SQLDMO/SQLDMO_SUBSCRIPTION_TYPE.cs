@@ -1,0 +1,10 @@
+namespace SQLDMO
+{
+    /// <summary>
+    /// Subscription type of the SQL-DMO library, taken by the replication members of
+    /// RenvoraDBMngClass. Declaration only; no caller names a value.
+    /// </summary>
+    public enum SQLDMO_SUBSCRIPTION_TYPE
+    {
+    }
+}
