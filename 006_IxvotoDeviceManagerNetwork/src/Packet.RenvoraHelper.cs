@@ -48,6 +48,7 @@ namespace Ixvoto.DeviceManager.Network
             private const int INDEX_WRF_DATA = 8;
             private const int INDEX_LOGICAL_DATA_LENGTH = 5;
             private const int INDEX_LOGICAL_DATA = 6;
+            private const int INDEX_PASSTHROUGH_LENGTH = 4;
             private const int CRC_LENGTH = 2;
 
             #endregion
@@ -327,6 +328,58 @@ namespace Ixvoto.DeviceManager.Network
                 information.SerialNumber = (uint)((plain[2] << 24) | (plain[3] << 16) | (plain[4] << 8) | plain[5]);
                 information.Authorization = (AuthorizationLevel)plain[6];
                 return information;
+            }
+
+            /// <summary>
+            /// True when the bytes received hold a whole Renvora frame whose length its header
+            /// gives: ACK and NACK, a logical operation answer (data length at index 5), a WRF
+            /// (byte count at index 7) or a passthrough answer (length at index 4). For any other
+            /// frame the end is not known from the header.
+            /// </summary>
+            internal static bool IsFrameComplete(byte[] received)
+            {
+                if (received.Length == 0 || received[0] != START_BYTE)
+                {
+                    return false;
+                }
+                int trailing82 = 0;
+                for (int i = received.Length - 1; i > 0 && received[i] == START_BYTE; i--)
+                {
+                    trailing82++;
+                }
+                if (trailing82 % 2 == 1)
+                {
+                    // the last 0x82 waits for its double
+                    return false;
+                }
+                byte[] frame = Remove82FromReceived(received);
+                if (frame.Length <= INDEX_COMMAND)
+                {
+                    return false;
+                }
+                int length;
+                switch (frame[INDEX_COMMAND])
+                {
+                    case COMMAND_ACK:
+                    case COMMAND_NACK:
+                        length = INDEX_COMMAND + 1 + CRC_LENGTH;
+                        break;
+                    case COMMAND_LOGICAL_OPERATION:
+                        if (frame.Length <= INDEX_LOGICAL_DATA_LENGTH) return false;
+                        length = INDEX_LOGICAL_DATA + frame[INDEX_LOGICAL_DATA_LENGTH] + CRC_LENGTH;
+                        break;
+                    case COMMAND_WRF:
+                        if (frame.Length <= INDEX_WRF_COUNT) return false;
+                        length = INDEX_WRF_DATA + frame[INDEX_WRF_COUNT] + CRC_LENGTH;
+                        break;
+                    case COMMAND_PASSTHROUGH:
+                        if (frame.Length <= INDEX_PASSTHROUGH_LENGTH) return false;
+                        length = INDEX_PASSTHROUGH_LENGTH + 1 + frame[INDEX_PASSTHROUGH_LENGTH] + CRC_LENGTH;
+                        break;
+                    default:
+                        return false;
+                }
+                return frame.Length >= length;
             }
 
             /// <summary>

@@ -9,8 +9,9 @@ namespace Ixvoto.DeviceManager.Network
     /// <summary>
     /// The one serial port of the device manager. Open and Close may be nested: an Open of the
     /// port already open does nothing, and Close(true) leaves it open for the caller that
-    /// opened it first. A frame sent is answered by one frame, which ends when the line stays
-    /// silent for a few milliseconds.
+    /// opened it first. A frame sent is answered by one frame, which ends when it holds the
+    /// length its header gives, or else when the line stays silent for a few milliseconds. A port that an application setting maps to a terminal
+    /// device is opened as that terminal.
     /// </summary>
     public class Port
     {
@@ -46,6 +47,7 @@ namespace Ixvoto.DeviceManager.Network
         private static Port _instance = new Port();
 
         private SerialPort _serialPort = null;
+        private TerminalStream _terminal = null;
         private Parity _parity = Parity.None;
         private System.IO.Ports.StopBits _stopBits = System.IO.Ports.StopBits.One;
         private Thread _receiveThread = null;
@@ -77,16 +79,23 @@ namespace Ixvoto.DeviceManager.Network
         /// </summary>
         public void Open(string portName, bool receiveData)
         {
-            if (_serialPort != null && _serialPort.IsOpen)
+            if (_serialPort != null || _terminal != null)
             {
                 return;
             }
 
             string deviceName = ConfigurationManager.AppSettings[portName ?? string.Empty];
-            _serialPort = new SerialPort(deviceName ?? portName, RENVORA_BAUDRATE, _parity, 8, _stopBits);
-            _serialPort.ReadTimeout = ANSWER_TIMEOUT;
-            _serialPort.Open();
-            _serialPort.DiscardInBuffer();
+            if (deviceName != null)
+            {
+                _terminal = new TerminalStream(deviceName);
+            }
+            else
+            {
+                SerialPort serialPort = new SerialPort(portName, RENVORA_BAUDRATE, _parity, 8, _stopBits);
+                serialPort.Open();
+                _serialPort = serialPort;
+            }
+            discardInBuffer();
 
             if (receiveData)
             {
@@ -107,7 +116,7 @@ namespace Ixvoto.DeviceManager.Network
         /// </summary>
         public void Close(bool keepPortOpen)
         {
-            if (keepPortOpen || _serialPort == null)
+            if (keepPortOpen || (_serialPort == null && _terminal == null))
             {
                 return;
             }
@@ -119,11 +128,16 @@ namespace Ixvoto.DeviceManager.Network
             }
             _receiveThread = null;
 
-            if (_serialPort.IsOpen)
+            if (_terminal != null)
+            {
+                _terminal.Close();
+            }
+            else if (_serialPort.IsOpen)
             {
                 _serialPort.Close();
             }
             _serialPort = null;
+            _terminal = null;
         }
 
         /// <summary>
@@ -156,9 +170,8 @@ namespace Ixvoto.DeviceManager.Network
         /// </summary>
         public Packet SendPacket(Packet packet, bool isModbusDirectConnection)
         {
-            _serialPort.DiscardInBuffer();
-            byte[] request = packet.ToByteArray();
-            _serialPort.Write(request, 0, request.Length);
+            discardInBuffer();
+            writeBytes(packet.ToByteArray());
 
             byte[] answer = readFrame();
             return createAnswerPacket(answer, isModbusDirectConnection);
@@ -166,38 +179,76 @@ namespace Ixvoto.DeviceManager.Network
 
         public void SendPacketWithNoAnswer(byte[] packet)
         {
-            _serialPort.Write(packet, 0, packet.Length);
+            writeBytes(packet);
+        }
+
+        private void writeBytes(byte[] bytes)
+        {
+            if (_terminal != null)
+            {
+                _terminal.Write(bytes);
+            }
+            else
+            {
+                _serialPort.Write(bytes, 0, bytes.Length);
+            }
+        }
+
+        /// <summary>
+        /// Reads what has arrived, waiting up to timeout ms; nothing throws TimeoutException.
+        /// </summary>
+        private int readBytes(byte[] buffer, int timeout)
+        {
+            if (_terminal != null)
+            {
+                return _terminal.Read(buffer, timeout);
+            }
+            _serialPort.ReadTimeout = timeout;
+            return _serialPort.Read(buffer, 0, buffer.Length);
+        }
+
+        private void discardInBuffer()
+        {
+            if (_terminal != null)
+            {
+                try
+                {
+                    while (true) _terminal.Read(new byte[1024], 0);
+                }
+                catch (TimeoutException)
+                {
+                    // nothing left
+                }
+            }
+            else
+            {
+                _serialPort.DiscardInBuffer();
+            }
         }
 
         /// <summary>
         /// Reads one frame: waits for its first byte up to the answer timeout, then takes bytes
-        /// until the line is silent.
+        /// until the frame has the length its header gives, or until the line is silent.
         /// </summary>
         private byte[] readFrame()
         {
             List<byte> frame = new List<byte>();
             byte[] buffer = new byte[1024];
 
-            _serialPort.ReadTimeout = ANSWER_TIMEOUT;
-            int count = _serialPort.Read(buffer, 0, buffer.Length);
+            int count = readBytes(buffer, ANSWER_TIMEOUT);
             for (int i = 0; i < count; i++) frame.Add(buffer[i]);
 
-            _serialPort.ReadTimeout = FRAME_END_SILENCE;
             try
             {
-                while (true)
+                while (!Packet.RenvoraHelper.IsFrameComplete(frame.ToArray()))
                 {
-                    count = _serialPort.Read(buffer, 0, buffer.Length);
+                    count = readBytes(buffer, FRAME_END_SILENCE);
                     for (int i = 0; i < count; i++) frame.Add(buffer[i]);
                 }
             }
             catch (TimeoutException)
             {
                 // silence: the frame is complete
-            }
-            finally
-            {
-                _serialPort.ReadTimeout = ANSWER_TIMEOUT;
             }
 
             return frame.ToArray();
