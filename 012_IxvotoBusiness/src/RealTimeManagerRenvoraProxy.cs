@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.ObjectModel;
 
 using Ixvoto.BusinessObjects;
-using Ixvoto.BusinessObjects.Utilities;
 using Ixvoto.Common;
 using Ixvoto.Enums;
 using Ixvoto.Business.Interfaces;

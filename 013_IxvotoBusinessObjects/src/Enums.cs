@@ -545,6 +545,14 @@ namespace Ixvoto.BusinessObjects
         /// Other route type.
         /// </summary>
         Other = 0x04,
+        /// <summary>
+        /// The phone call route type.
+        /// </summary>
+        PhoneCall = 0x05,
+        /// <summary>
+        /// The twin (another supervisor) route type.
+        /// </summary>
+        Twin = 0x06,
 	}
 
 	#endregion

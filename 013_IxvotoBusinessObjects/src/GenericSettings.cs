@@ -23,7 +23,7 @@ namespace Ixvoto.BusinessObjects
         /// </summary>
         private static string DataTransferPortClashValidator(int value, string cultureCode)
         {
-            if (value == WebServerPort) return DictionaryFacade.GetDictionaryItem(cultureCode, DictionaryConstants.DATA_TRANSFER_SERVICE_PORT_CANT_BE_THE_SAME_ASSIGNED_FOR_THE_WEB_SERVER);
+            if (value == WebServerPort) return Translate(cultureCode, Ixvoto.Constants.DictionaryConstants.DATA_TRANSFER_SERVICE_PORT_CANT_BE_THE_SAME_ASSIGNED_FOR_THE_WEB_SERVER);
             return null;
         }
 
@@ -36,12 +36,20 @@ namespace Ixvoto.BusinessObjects
         }
 
         /// <summary>
+        /// The dictionary text of a module-and-key entry.
+        /// </summary>
+        private static string Translate(string cultureCode, TranslationEntry entry)
+        {
+            return DictionaryFacade.GetDictionaryItem(cultureCode, entry.Module.Value, entry.Key);
+        }
+
+        /// <summary>
         /// Mirror of DataTransferPortClashValidator: rejects a web server port equal to the current
         /// DataTransferPullModeServerPort, so neither setting can be moved onto the other's port.
         /// </summary>
         private static string WebServerPortClashValidator(int value, string cultureCode)
         {
-            if (value == DataTransferPullModeServerPort) return DictionaryFacade.GetDictionaryItem(cultureCode, DictionaryConstants.WEB_SERVER_PORT_CANT_BE_THE_SAME_ASSIGNED_FOR_THE_DATA_TRANSFER_SERVICE);
+            if (value == DataTransferPullModeServerPort) return Translate(cultureCode, Ixvoto.Constants.DictionaryConstants.WEB_SERVER_PORT_CANT_BE_THE_SAME_ASSIGNED_FOR_THE_DATA_TRANSFER_SERVICE);
             return null;
         }
         #endregion private methods

@@ -9,6 +9,14 @@ namespace Ixvoto.Common
     public class ChainOfArrays<T> : List<T[]>
     {
         /// <summary>
+        /// Adds a single element as an array of one.
+        /// </summary>
+        public void Add(T item)
+        {
+            Add(new[] { item });
+        }
+
+        /// <summary>
         /// Merge all arrays in a list on instance and each arrays are coopyed into a new one array.
         /// </summary>
         /// <returns>A new array containing all single array</returns>

@@ -4,7 +4,7 @@ using System.IO;
 
 namespace Ixvoto.Common
 {
-    public static class FileSystemHelper
+    public static partial class FileSystemHelper
     {
         #region Fields
 

@@ -153,7 +153,7 @@ namespace Ixvoto.Common
         /// </summary>
         /// <param name="test">String to convert.</param>
         /// <returns>Resulting value.</returns>
-        public static Int32? FromSignedDecimalToInt32(string test)
+        public static Int32? FromSignedDecimalToInt32(this string test)
         {
             //  Identify the sign
             Int32 sign = 1;

@@ -177,6 +177,8 @@ namespace Ixvoto.Constants {
 		/// Planned for future use: the server tries to send data to the client and the client will retrieve data from the server, if the connection allows it
 		/// </summary>
 		ClientAndServer,
+
+		Push = Server,
 	}
 
 	/// <summary>
@@ -537,6 +539,9 @@ namespace Ixvoto.Constants {
 		/// </summary>
 		NormallyClosed,
 		NormallyOpened,
+
+		Energized = NormallyClosed,
+		DeEnergized = NormallyOpened,
 	}
 
 	[Flags]
@@ -832,6 +837,9 @@ namespace Ixvoto.Constants {
 		/// Not applicable
 		/// </summary>
 		None = 0x0,
+
+		TypeCode = String,
+		BadFormat = StringCode,
 	}
 
 }

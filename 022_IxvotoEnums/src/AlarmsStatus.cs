@@ -9,6 +9,11 @@ namespace Ixvoto.Enums
         Sleeping = -1,
         Ended = 0,
         Confirmed = 1,
-        Active = 2
+        Active = 2,
+
+        NullStatus = None,
+        Transparent = None,
+        Normal = Ended,
+        Acknowledged = Confirmed
     }
 }

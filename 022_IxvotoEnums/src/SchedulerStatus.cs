@@ -8,6 +8,9 @@ namespace Ixvoto.Enums
 		None,
 		Running,
 		NotRunning,
-		NotComputable
+		NotComputable,
+
+		Unknown = None,
+		Stopped = NotRunning,
 	}
 }

@@ -8,6 +8,8 @@ namespace Ixvoto.Enums
         None = -1,
         Off = 0,
         On = 1,
-        NotApplicable = 2
+        NotApplicable = 2,
+
+        Transparent = None
     }
 }

@@ -53,6 +53,10 @@ namespace Ixvoto.Scheduler {
                     // Restarts the search from that spilled date, which already lies in the
                     // following month.
                     currDay = candidate;
+                } else if (candidate < this.StartDay.Midnight) {
+                    // The day has already passed in the start month, e.g. the 5th when starting on
+                    // the 15th: the search goes on from the next month.
+                    currDay = new DateTime(allowedMonth.Year, allowedMonth.Month, 1).AddMonths(1);
                 } else {
                     badDay = false;
                 }

@@ -12,7 +12,7 @@ namespace Ixvoto.Trace
     /// <summary>
     /// This class is responsible for the management and overall access to the trace engine.
     /// </summary>
-    public class Tracer
+    public partial class Tracer
     {
         #region Constants
 

@@ -8,6 +8,9 @@ namespace Ixvoto.Enums {
 		Standard7Bit = 0x00,
 		UCS2 = 0x01,
 		Russian7Bit = 0x02,
+
+		GSM = Standard7Bit,
+		GsmUCS2 = UCS2,
 	}
 
 }

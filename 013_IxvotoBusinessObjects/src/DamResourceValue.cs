@@ -1,0 +1,9 @@
+namespace Ixvoto.BusinessObjects
+{
+    /// <summary>
+    /// A resource value read through the data-acquisition manager.
+    /// </summary>
+    public class DamResourceValue
+    {
+    }
+}

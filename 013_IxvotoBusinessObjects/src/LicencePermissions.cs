@@ -1,0 +1,9 @@
+namespace Ixvoto.BusinessObjects
+{
+    /// <summary>
+    /// What the licence allows.
+    /// </summary>
+    public class LicencePermissions
+    {
+    }
+}

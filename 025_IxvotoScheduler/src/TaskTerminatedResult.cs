@@ -1,0 +1,12 @@
+namespace Ixvoto.Scheduler
+{
+	/// <summary>
+	/// Outcome of a task's run; None until it has run.
+	/// </summary>
+	public enum TaskTerminatedResult
+	{
+		None,
+		Succeded,
+		Failed,
+	}
+}

@@ -1,0 +1,9 @@
+namespace Ixvoto.Presentation.Common
+{
+    /// <summary>
+    /// A permission of a group, as the accounts manager lists it.
+    /// </summary>
+    public class GroupPermissionDTO
+    {
+    }
+}
