@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+
 namespace Ixvoto.BusinessObjects
 {
     /// <summary>
@@ -5,5 +9,16 @@ namespace Ixvoto.BusinessObjects
     /// </summary>
     public class AlarmStatusDTO
     {
+        public DataTable AlarmStatusData { get; set; }
+
+        /// <summary>
+        /// The resource values read, by resource id.
+        /// </summary>
+        public Dictionary<int, CdmValue> AlarmStatusResources { get; set; }
+
+        /// <summary>
+        /// The failure of the query; null when it succeeded.
+        /// </summary>
+        public Exception AlarmStatusBusinessException { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Ixvoto.BusinessObjects
 {
     /// <summary>
@@ -5,5 +7,14 @@ namespace Ixvoto.BusinessObjects
     /// </summary>
     public class AlarmStatusFilterDTO
     {
+        /// <summary>
+        /// How far back the query looks.
+        /// </summary>
+        public int TimeSpan { get; set; }
+
+        /// <summary>
+        /// Resource values the caller already holds, by resource id.
+        /// </summary>
+        public Dictionary<int, CdmValue> ResourcesCache { get; set; }
     }
 }

@@ -5,5 +5,9 @@ namespace Ixvoto.BusinessObjects
     /// </summary>
     public class ClientInfoDTO
     {
+        /// <summary>
+        /// The language the client shows its texts in.
+        /// </summary>
+        public int LanguageClientId { get; set; }
     }
 }

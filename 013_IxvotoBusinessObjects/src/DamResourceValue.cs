@@ -5,5 +5,8 @@ namespace Ixvoto.BusinessObjects
     /// </summary>
     public class DamResourceValue
     {
+        public int ResourceId { get; set; }
+
+        public object ResourceValue { get; set; }
     }
 }

@@ -5,5 +5,10 @@ namespace Ixvoto.BusinessObjects
     /// </summary>
     public class FAXModemInfo
     {
+        public int DeviceID { get; set; }
+
+        public string Description { get; set; }
+
+        public string Port { get; set; }
     }
 }

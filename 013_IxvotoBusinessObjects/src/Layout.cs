@@ -1,9 +1,16 @@
 namespace Ixvoto.BusinessObjects
 {
     /// <summary>
-    /// A layout page with its objects.
+    /// A layout page.
     /// </summary>
     public class Layout
     {
+        public int Id { get; set; }
+
+        public string Name { get; set; }
+
+        public string Resolution { get; set; }
+
+        public int BackColor { get; set; }
     }
 }

@@ -5,5 +5,10 @@ namespace Ixvoto.BusinessObjects
     /// </summary>
     public class PlantInformation
     {
+        public string DbVersion { get; set; }
+
+        public string PlantNotes { get; set; }
+
+        public int NetworksDeviceCount { get; set; }
     }
 }

@@ -1,9 +1,13 @@
 namespace Ixvoto.BusinessObjects
 {
     /// <summary>
-    /// A value read for an object of a layout page.
+    /// A value read for an object of a layout page; the lower-case names are those the page's
+    /// script reads.
     /// </summary>
     public class PollDTO
     {
+        public int id;
+
+        public string value;
     }
 }

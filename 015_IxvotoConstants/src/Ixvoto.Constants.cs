@@ -206,6 +206,7 @@ namespace Ixvoto.Constants {
 		NUMERIC = Numeric,
 		BOOLEAN = Boolean,
 		DATE = Time,
+		NumericDataValueType = Numeric,
 	};
 
 	/// <summary>
@@ -285,6 +286,10 @@ namespace Ixvoto.Constants {
 		/// The driver has been found
 		/// </summary>
 		DriverFound,
+
+		// Names the data-acquisition engine uses.
+		Undefined = NotAvailable,
+		UniversalDriver = DriverFound,
 	}
 
 	/// <summary>
@@ -400,6 +405,17 @@ namespace Ixvoto.Constants {
 		/// Modbus TCP implementation
 		/// </summary>
 		ModbusTcp = 6,
+
+		// Names the data-acquisition engine uses.
+		HWT_RS232_PORT = Native,
+		HWT_PCI_OVER_UDP = LanAdapter,
+		HWT_PCI_COMPATIBLE = PcInterface,
+		HWT_RS232_PORT_OVER_UDP = VirtualLANAdapter,
+		HWT_SMART_ADAPTER = SmInterface,
+		HWT_TCP_IP_OVER_UDP = ModbusTcp,
+		RS232IFS = Native,
+		Lon10 = LanAdapter,
+		ServerMicronetInterface = SmInterface,
 	}
 
 	/// <summary>
@@ -458,6 +474,21 @@ namespace Ixvoto.Constants {
 		/// Only applicable to PC Interface: route through the Smart Adapter
 		/// </summary>
 		UseSmartAdapter = 0x04,
+
+		/// <summary>
+		/// Devices of the interface may be reached by a remote engine.
+		/// </summary>
+		AllowRemoteDevices = 0x08,
+
+		// Names the data-acquisition engine uses.
+		Undefined = None,
+		ModBus = Modbus,
+		DalvatoModBus = Modbus,
+		Mbrtu = Modbus,
+		NP_ACRT_RUNNING_OVER_RS232 = Micronet,
+		NP_FULL_AC_PROTOCOL = Modbus,
+		NP_SMART_ADAPTER = UseSmartAdapter,
+		ProtocolFilter = MicronetAndModbus | UseSmartAdapter,
 	}
 
 	/// <summary>

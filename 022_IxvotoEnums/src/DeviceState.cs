@@ -11,6 +11,15 @@ namespace Ixvoto.Enums
         New,
         NotDetected,
         NotSupported,
-        Unknown
+        Unknown,
+
+        // The states the configuration database keeps (DBMWrapper's check flags).
+        StateOk = Unchanged,
+        StateResMismatch = Replaced,
+        StateComsFailed = NotDetected,
+        StateMicroNotSupported = NotSupported,
+        StateUnknown = Unknown,
+        StateAutomClass1 = 7,
+        StateAutomClass2 = 8
     }
 }

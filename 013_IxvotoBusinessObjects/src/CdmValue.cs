@@ -1,0 +1,23 @@
+using System;
+
+namespace Ixvoto.BusinessObjects
+{
+    /// <summary>
+    /// A value of a resource as the collected-data manager stored it, with its time.
+    /// </summary>
+    public class CdmValue
+    {
+        public CdmValue(DateTime resourceTimestamp, int resourceId, double resourceValue)
+        {
+            ResourceTimestamp = resourceTimestamp;
+            ResourceId = resourceId;
+            ResourceValue = resourceValue;
+        }
+
+        public DateTime ResourceTimestamp { get; private set; }
+
+        public int ResourceId { get; private set; }
+
+        public double ResourceValue { get; private set; }
+    }
+}
