@@ -37,10 +37,10 @@ namespace Ixvoto.Renvora.Migration200
 		/// <summary>
 		/// The config database is used for VirtualInstruments and VirtualResources lookups, and the
 		/// acquired database for intervals, destinations, alarm classes and GetMaxID with typeDB 1.
-		/// Several methods build the same strings locally.
+		/// Both come from the connectionStrings of the application configuration.
 		/// </summary>
-		private string _connectStringConfig = "Server=localhost;database=_ConfigDB_x;uid=sa;pwd=<password>";
-		private string _connectStringAcquired = "Server=localhost;database=_AcquiredDB_x;uid=sa;pwd=<password>";
+		private string _connectStringConfig = System.Configuration.ConfigurationManager.ConnectionStrings["ConfigDB"].ConnectionString;
+		private string _connectStringAcquired = System.Configuration.ConfigurationManager.ConnectionStrings["AcquiredDB"].ConnectionString;
 		/// <summary>
 		/// _deviceNameList, _deviceTypeList and _deviceEwtv280AddressList are parallel and indexed
 		/// by device address, and a full load leaves 256 entries in each. An absent section gives
@@ -1167,7 +1167,7 @@ namespace Ixvoto.Renvora.Migration200
 				cmdSQL = "Select * from VirtualInstruments";
 				// The adapter opens its own connection from ConnString to save the Name column,
 				// while the helper methods run on dbConnection.
-				string ConnString = "Server=localhost;database=_ConfigDB_x;uid=sa;pwd=<password>";
+				string ConnString = _connectStringConfig;
 				SqlConnection dbConnection = new SqlConnection(ConnString);
 				dbConnection.Open();
 				SqlDataAdapter Adapter = new SqlDataAdapter(cmdSQL, ConnString);
@@ -1474,7 +1474,7 @@ namespace Ixvoto.Renvora.Migration200
 			{
 				//Create Connection
 				cmdSQL = "Select * from IntervalSets";
-				string ConnString = "Server=localhost;database=_AcquiredDB_x;uid=sa;pwd=<password>";
+				string ConnString = _connectStringAcquired;
 				SqlDataAdapter Adapter = new SqlDataAdapter(cmdSQL, ConnString);
 				new SqlCommandBuilder(Adapter);
 				DataSet dataSet = new DataSet();
@@ -1523,7 +1523,7 @@ namespace Ixvoto.Renvora.Migration200
 			{
 				//Create Connection
 				cmdSQL = "Select * from TimeIntervals";
-				string ConnString = "Server=localhost;database=_AcquiredDB_x;uid=sa;pwd=<password>";
+				string ConnString = _connectStringAcquired;
 				SqlDataAdapter Adapter = new SqlDataAdapter(cmdSQL, ConnString);
 				new SqlCommandBuilder(Adapter);
 				DataSet dataSet = new DataSet();
@@ -1658,7 +1658,7 @@ namespace Ixvoto.Renvora.Migration200
 			{
 				//Create Connection
 				cmdSQL = "Select * from LogicalDestinations";
-				string ConnString = "Server=localhost;database=_AcquiredDB_x;uid=sa;pwd=<password>";
+				string ConnString = _connectStringAcquired;
 				SqlDataAdapter Adapter = new SqlDataAdapter(cmdSQL, ConnString);
 				new SqlCommandBuilder(Adapter);
 				DataSet dataSet = new DataSet();
@@ -1700,7 +1700,7 @@ namespace Ixvoto.Renvora.Migration200
 			{
 				//Create Connection
 				cmdSQL = "Select * from PhysDestinations";
-				string ConnString = "Server=localhost;database=_AcquiredDB_x;uid=sa;pwd=<password>";
+				string ConnString = _connectStringAcquired;
 				SqlDataAdapter Adapter = new SqlDataAdapter(cmdSQL, ConnString);
 				new SqlCommandBuilder(Adapter);
 				DataSet dataSet = new DataSet();

@@ -1,0 +1,29 @@
+[224]
+N=Cold room
+mP=10
+M=3
+TP=16
+TPS=EWTV270
+P=1
+A=226
+L11=Door
+L12=Fan
+L21=Light
+L22=Defrost
+L31=Alarm
+L32=Aux
+[225]
+N=Freezer
+mP=5
+M=1
+TP=3
+TPS=T301
+P=2
+[226]
+N=Alarm panel {run}
+mP=10
+M=2
+TP=17
+TPS=EWTV280
+P=1
+[END]
