@@ -294,7 +294,44 @@ namespace Ixvoto.BusinessObjects
         /// <summary>
         /// Unexpected Error in Log.
         /// </summary>
-        Other
+        Other,
+
+        // The names the network command logging uses.
+        POWER_ON_COMMAND = NetworkCommandsPowerOn,
+        POWER_OFF_COMMAND = NetworkCommandsPowerOff,
+        LIGHT_ON_COMMAND = NetworkCommandsLightOn,
+        LIGHT_OFF_COMMAND = NetworkCommandsLightOff,
+        DEFROST_COMMAND = NetworkCommandsDefrost,
+        LOCK_KEYBOARD_COMMAND = NetworkCommandsKeyboardLock,
+        UNLOCK_KEYBOARD_COMMAND = NetworkCommandsKeyboardUnlock,
+        CLOCK_SYNCRO_COMMAND = NetworkCommandsRTC,
+        SOFT_START_ON_COMMAND = NetworkCommandsSoftStartOn,
+        SOFT_START_OFF_COMMAND = NetworkCommandsSoftStartOff,
+        RED_SETPOINT_ON_COMMAND = NetworkCommandsReducedSetOn,
+        RED_SETPOINT_OFF_COMMAND = NetworkCommandsReducedSetOff,
+        AUX_ON_COMMAND = NetworkCommandsAuxOn,
+        AUX_OFF_COMMAND = NetworkCommandsAuxOff,
+        CONT_CYCLE_ON_COMMAND = NetworkCommandsStartCycle,
+        START_CONTINUE_CYCLE_ON_COMMAND = NetworkCommandsStartCycle2,
+        AUTOTUNING_ON_COMMAND = NetworkCommandsAutotuningOn,
+        AUTOTUNING_OFF_COMMAND = NetworkCommandsAutotuningOff,
+        STOP_CYCLE_COMMAND = NetworkCommandsStopCycle,
+        RESET_CYCLE_COMMAND = NetworkCommandsResetCycle,
+        EXIT_PROGRAM_MODE_COMMAND = NetworkCommandsEndCycleProgram,
+        MUTE_ALARM_COMMAND = NetworkCommandsMuteAlarm,
+        RESET_PARAMETERS_FLAG_COMMAND = NetworkCommandsResetMemoParam,
+        FAN_ON_COMMAND = NetworkCommandsFanOn,
+        FAN_OFF_COMMAND = NetworkCommandsFanOff,
+        CUSTOM_COMMAND = NetworkCommandsCustomizeSimple,
+        CUSTOM_COMMAND_ON = NetworkCommandsCustomizeOn,
+        CUSTOM_COMMAND_OFF = NetworkCommandsCustomizeOff,
+        NIGHT_DAY_FUNCTION_ON_COMMAND = NetworkCommandsNightAndDayOn,
+        NIGHT_DAY_FUNCTION_OFF_COMMAND = NetworkCommandsNightAndDayOff,
+        STANDBY_MODE_COMMAND = NetworkCommandsStandByMode,
+        HEAT_MODE_COMMAND = NetworkCommandsHeatMode,
+        COOL_MODE_COMMAND = NetworkCommandsCoolMode,
+        UNKNOWN_COMMAND = Other,
+        WRRemoteAudit = Other
     }
 
     

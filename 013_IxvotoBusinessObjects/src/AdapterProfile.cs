@@ -18,5 +18,13 @@ namespace Ixvoto.BusinessObjects
         public int Retry { get; private set; }
 
         public string FactorsString { get; private set; }
+
+        /// <summary>
+        /// The factors of FactorsString ("1;2;3") as numbers, in order.
+        /// </summary>
+        public int[] Factors
+        {
+            get { return System.Array.ConvertAll(FactorsString.Split(new char[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries), int.Parse); }
+        }
     }
 }

@@ -59,6 +59,14 @@ namespace Ixvoto.BusinessObjects
         /// <summary>
         /// Other action
         /// </summary>
-        Other
+        Other,
+
+        None = 0,
+        SMS = Sms,
+        DisplayPopUp = DisplayPopup,
+        SendMessageToReceivers = SendAlarmMessageToReceivers,
+        OperatorListener = SendAlarmMessageToReceivers,
+        AlarmRelay = ActivateAlarmRelay,
+        DigitalOutput = ActivateAlarmRelay
     }
 }

@@ -66,5 +66,8 @@ namespace Ixvoto.BusinessObjects
         /// Rules on timeframes, intervals, and weeks.
         /// </summary>
         OnRules = 0x01,
+
+        ALWAYS = Always,
+        CUSTOM = OnRules,
     }
 }

@@ -14,10 +14,10 @@ namespace Ixvoto.BusinessObjects
             ResourceValue = resourceValue;
         }
 
-        public DateTime ResourceTimestamp { get; private set; }
+        public DateTime ResourceTimestamp { get; set; }
 
         public int ResourceId { get; private set; }
 
-        public double ResourceValue { get; private set; }
+        public double ResourceValue { get; set; }
     }
 }

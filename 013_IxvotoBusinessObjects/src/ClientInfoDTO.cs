@@ -5,6 +5,23 @@ namespace Ixvoto.BusinessObjects
     /// </summary>
     public class ClientInfoDTO
     {
+        public ClientInfoDTO()
+        {
+        }
+
+        /// <summary>
+        /// A web client is known by its session id.
+        /// </summary>
+        public ClientInfoDTO(string sessionClientId)
+        {
+            SessionClientId = sessionClientId;
+        }
+
+        /// <summary>
+        /// The id the client is known by (the web session id).
+        /// </summary>
+        public string SessionClientId { get; set; }
+
         /// <summary>
         /// The language the client shows its texts in.
         /// </summary>

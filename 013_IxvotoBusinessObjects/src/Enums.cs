@@ -607,7 +607,17 @@ namespace Ixvoto.BusinessObjects
 		/// <summary>
 		/// All days.
 		/// </summary>
-        AllDays = 0x7f
+        AllDays = 0x7f,
+
+        NO_DAY = NoDay,
+        SUNDAY = Sunday,
+        MONDAY = Monday,
+        TUESDAY = Tuesday,
+        WEDNESDAY = Wednesday,
+        THURSDAY = Thursday,
+        FRIDAY = Friday,
+        FRYDAY = Friday,
+        SATURDAY = Saturday
 	}
 
     #endregion

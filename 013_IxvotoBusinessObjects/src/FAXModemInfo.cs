@@ -5,6 +5,17 @@ namespace Ixvoto.BusinessObjects
     /// </summary>
     public class FAXModemInfo
     {
+        public FAXModemInfo()
+        {
+        }
+
+        public FAXModemInfo(string port, string description, int deviceID)
+        {
+            Port = port;
+            Description = description;
+            DeviceID = deviceID;
+        }
+
         public int DeviceID { get; set; }
 
         public string Description { get; set; }

@@ -5,5 +5,21 @@ namespace Ixvoto.BusinessObjects
     /// </summary>
     public class ModemInfo
     {
+        public ModemInfo()
+        {
+        }
+
+        public ModemInfo(string port, string description, int deviceID)
+        {
+            Port = port;
+            Description = description;
+            DeviceID = deviceID;
+        }
+
+        public int DeviceID { get; set; }
+
+        public string Description { get; set; }
+
+        public string Port { get; set; }
     }
 }

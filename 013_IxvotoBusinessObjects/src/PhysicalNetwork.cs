@@ -93,5 +93,53 @@ namespace Ixvoto.BusinessObjects
             get { return _devices; }
             set { _devices = value; }
         }
+
+        /// <summary>
+        /// Web image of the port type (img_ethernet, img_serial, ...), set by UpdateProperties.
+        /// </summary>
+        public string PortTypeWebImagePath { get; set; }
+
+        /// <summary>
+        /// Web image of the state (network_OK, network_NO_LINK, ...), set by UpdateProperties.
+        /// </summary>
+        public string StatusWebImagePath { get; set; }
+
+        /// <summary>
+        /// Dictionary label of the state, set by UpdateProperties: NO_LINK is a message (module
+        /// 0), the others labels (module 1).
+        /// </summary>
+        public int StatusDictionaryConst { get; set; }
+
+        /// <summary>
+        /// Sets the display properties from the current state and port type.
+        /// </summary>
+        public void UpdateProperties()
+        {
+            PortTypeWebImagePath = "img_" + PortType.ToString().ToLowerInvariant();
+            StatusWebImagePath = "network_" + Status;
+            switch (Status)
+            {
+                case PhysicalNetworkStatus.NO_LINK:
+                    StatusDictionaryConst = Ixvoto.Dictionary.DictionaryConstants.NOLINK_0;
+                    break;
+                case PhysicalNetworkStatus.DOWN:
+                    StatusDictionaryConst = Ixvoto.Dictionary.DictionaryConstants.NOT_AVAILABLE_1;
+                    break;
+                default:
+                    StatusDictionaryConst = Ixvoto.Dictionary.DictionaryConstants.AVAILABLE_1;
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// A copy of the network; with withDevices false it has no devices (a scan fills them),
+        /// otherwise it shares the devices of this one.
+        /// </summary>
+        public object Clone(bool withDevices)
+        {
+            PhysicalNetwork copy = (PhysicalNetwork)MemberwiseClone();
+            copy._devices = withDevices ? new List<PhysicalDevice>(_devices) : new List<PhysicalDevice>();
+            return copy;
+        }
     }
 }

@@ -35,5 +35,7 @@ namespace Ixvoto.BusinessObjects
         public bool StandByFlag { get; set; }
 
         public LogicalResource LogicalResource { get; set; }
+
+        public System.Collections.Generic.IList<LogicalResource> LogicalResources { get; set; }
     }
 }

@@ -5,6 +5,18 @@ namespace Ixvoto.BusinessObjects
     /// </summary>
     public class SMSModemInfo
     {
+        public SMSModemInfo()
+        {
+        }
+
+        public SMSModemInfo(string port, string description, string serviceCenter, int deviceID)
+        {
+            Port = port;
+            Description = description;
+            ServiceCenter = serviceCenter;
+            DeviceID = deviceID;
+        }
+
         public int DeviceID { get; set; }
 
         public string Description { get; set; }

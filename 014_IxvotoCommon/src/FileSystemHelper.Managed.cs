@@ -38,5 +38,22 @@ namespace Ixvoto.Common
                 if (onError != null) onError(exc);
             }
         }
+
+        /// <summary>
+        /// Writes the bytes over the file; false after handing a failure to onError (when given).
+        /// </summary>
+        public static bool ManagedWrite(string filePath, byte[] content, Action<Exception> onError)
+        {
+            try
+            {
+                File.WriteAllBytes(filePath, content);
+                return true;
+            }
+            catch (Exception exc)
+            {
+                if (onError != null) onError(exc);
+                return false;
+            }
+        }
     }
 }

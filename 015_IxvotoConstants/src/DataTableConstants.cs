@@ -708,6 +708,23 @@ namespace Ixvoto.Constants
 
         #endregion
 
+        #region InstrRes
+        /// <summary>
+        /// Columns of the resource description table built from a network configuration: the
+        /// virtual instrument and resource with the type, format and measure unit of the resource.
+        /// </summary>
+        public class InstrRes
+        {
+            public const string ID_VirtualInstrument = "ID_VirtualInstrument";
+            public const string VIName = "VIName";
+            public const string ID_VirtualResource = "ID_VirtualResource";
+            public const string VRName = "VRName";
+            public const string ResourceType = "ResourceType";
+            public const string FormatID = "FormatID";
+            public const string MeasureUnitID = "MeasureUnitID";
+        }
+        #endregion
+
         #region NetConfigForHistData
         /// <summary>
         /// The alarms set plus format and measure unit ids, which historical data needs to show

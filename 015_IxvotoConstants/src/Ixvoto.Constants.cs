@@ -445,6 +445,9 @@ namespace Ixvoto.Constants {
 		/// The status of this network interface is continuously polled by the FieldBusManagerThreadStatusUpdater, and this result has to be computed once and for all
 		/// </summary>
 		SystemOK = (Initialized | FieldBusInitialized | InterfaceKeyDetected),
+
+		// Name the data-acquisition engine uses.
+		InterfaceCanBeQueried = InterfaceKeyDetected,
 	}
 
 	/// <summary>

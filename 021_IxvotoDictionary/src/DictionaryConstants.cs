@@ -12,6 +12,11 @@ namespace Ixvoto.Dictionary {
     /// value has no effect on a caller until that caller is rebuilt.
     /// </summary>
     public static class DictionaryConstants {
+        /// <summary>
+        /// The module the web pages read their numbered labels from.
+        /// </summary>
+        public const int LogicalName = ModuleIdConstants.WebPresentation;
+
         // General\Buttons
         public const short CANCEL_0 = 1;
         /// <summary>

@@ -37,6 +37,16 @@ namespace Ixvoto.Dictionary
         /// </summary>
         private const string NO_MODULE = "_";
 
+        /// <summary>
+        /// Module of the single-word labels (DictionaryWordItem).
+        /// </summary>
+        public const int Word = ModuleIdConstants.Common;
+
+        /// <summary>
+        /// Module of the sentence labels (DictionarySentenceItem).
+        /// </summary>
+        public const int Sentence = ModuleIdConstants.WebPresentation;
+
 
         #endregion
 

@@ -14,6 +14,13 @@ namespace Ixvoto.Enums
         NullStatus = None,
         Transparent = None,
         Normal = Ended,
-        Acknowledged = Confirmed
+        Acknowledged = Confirmed,
+        INVALID = None,
+        VALID = Active,
+        BEGIN_BEFORE_INTERVAL = Confirmed,
+        Unknown = None,
+        Undetermined = None,
+        Subscribed = Active,
+        Running = Active
     }
 }

@@ -14,6 +14,13 @@ namespace Ixvoto.Enums
         WrongPassword = 0x004,
         DisabledUser = 0x008,
         NoSessionAvailable = 0x010,
-        Error = 0x020
+        Error = 0x020,
+
+        Ok = Succeded,
+        Failed = WrongPassword,
+        // Names the web login pages use.
+        Successful = Succeded,
+        Success = Succeded,
+        UnknownError = Error
     }
 }

@@ -9,6 +9,23 @@ namespace Ixvoto.Enums
 		Running,
 		NotRunning,
 		Errors,
-		NotComputable
+		NotComputable,
+		Unknown = None,
+		Undetermined = None,
+		NotAcquisition = NotRunning,
+		Stopped = NotRunning,
+		Resume = Running,
+		Exceptional = NotComputable,
+		Catastrophic = Errors,
+		// Names the service (039/041/042) uses.
+		Activated = Running,
+		Deactivated = NotRunning,
+		AcquisitionDisabled = NotRunning,
+		AcquisitionWithError = Errors,
+		DATA_LOST = NotComputable,
+		// Names the web pages use.
+		Enabled = Running,
+		Operating = Running,
+		NotOperating = NotRunning
 	}
 }

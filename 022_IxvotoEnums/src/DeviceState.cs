@@ -20,6 +20,10 @@ namespace Ixvoto.Enums
         StateMicroNotSupported = NotSupported,
         StateUnknown = Unknown,
         StateAutomClass1 = 7,
-        StateAutomClass2 = 8
+        StateAutomClass2 = 8,
+        // Names the DAM wrapper (041) gives a device found by a scan: new, or of a model the
+        // instruments dictionary does not know.
+        Offline = New,
+        ToConfigure = Unknown
     }
 }

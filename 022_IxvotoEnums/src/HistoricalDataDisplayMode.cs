@@ -7,6 +7,8 @@ namespace Ixvoto.Enums
 	{
 		None,
 		Table,
-		Chart
+		Chart,
+		// Name the web main frame resets the mode to: the values table.
+		ShowValues = Table
 	}
 }

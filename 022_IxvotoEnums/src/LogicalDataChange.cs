@@ -8,6 +8,10 @@ namespace Ixvoto.Enums
         None,
         Maintenance,
         Naming,
-        FieldBus
+        FieldBus,
+
+        Commission = Maintenance,
+        Attributes = Naming,
+        ProfibusAddresses = FieldBus
     }
 }

@@ -7,6 +7,9 @@ namespace Ixvoto.Enums
         /// </summary>
         None,
         Serial,
-        Ethernet
+        Ethernet,
+
+        LAN = Ethernet,
+        SatelliteAntenna = 3
     }
 }

@@ -8,6 +8,24 @@ namespace Ixvoto.Enums
         None,
         Available,
         New,
-        NoLink
+        NoLink,
+
+        Open = Available,
+        Closed = NoLink,
+        // Names the service (041/042) uses: found by DAM and in the database, found by DAM only,
+        // in the database but not found; working; failing.
+        Selected = Available,
+        Shared = New,
+        Unselected = NoLink,
+        Active = Available,
+        Enabled = Available,
+        Error = NoLink,
+        // Name the web Information page uses.
+        Offline = NoLink,
+        // The states the communication page (026 ComputerManager) shows.
+        OK = Available,
+        NO_LINK = NoLink,
+        DOWN = 4,
+        SATELLITE_ANTENNA = 5
     }
 }

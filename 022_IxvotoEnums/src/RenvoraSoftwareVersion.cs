@@ -11,6 +11,8 @@ namespace Ixvoto.Enums
         /// <summary>
         /// The jump to 10 means a new member added before this one gets 6.
         /// </summary>
-        ParamManager = 10
+        ParamManager = 10,
+        // Name the DAM wrapper (041) uses for the version of an absent licence.
+        Supervisor = Invalid
     }
 }

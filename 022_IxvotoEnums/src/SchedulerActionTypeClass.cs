@@ -10,6 +10,9 @@ namespace Ixvoto.Enums
         ExportToExcelFile,
         ExportToTextFile,
         NetworkCommand,
-        ExtendedCommand
+        ExtendedCommand,
+
+        ExportExcel = ExportToExcelFile,
+        ExportText = ExportToTextFile
     }
 }

@@ -6,6 +6,8 @@ namespace Ixvoto.Enums
 		/// NetworkOrGlobal is zero and Extended is one; the default is NetworkOrGlobal.
 		/// </summary>
 		NetworkOrGlobal,
-		Extended
+		Extended,
+
+		Network = NetworkOrGlobal
 	}
 }

@@ -9,6 +9,12 @@ namespace Ixvoto.Enums
 		Stopped,
 		Started,
 		StartedBusy,
-		StartedWithErrors
+		StartedWithErrors,
+		Unknown = None,
+		NotDetermined = None,
+		Running = Started,
+		Responding = Started,
+		Pending = StartedBusy,
+		Stopping = StartedBusy
 	}
 }

@@ -849,7 +849,7 @@ namespace Ixvoto.Renvora.Business
             alarm = new Alarm(flashAlarmId, instrId, code, alarmClassId, timeStamp);
             // Restored rows keep their stored state as the alarm status; no begin/end pairing or
             // interval check is applied, and the date bounds are unused.
-            alarm.AlarmStatus = (AlarmsStatus)ackStatus;
+            alarm.AlarmStatus = (Ixvoto.Enums.AlarmsStatus)ackStatus;
             // Only confirmation ids above 10000 are kept as controller confirmations together with
             // their time; lower ids leave the confirmation fields unset.
             if (idPhyNotification > 10000) //ControllerNotification -> id is idlog, < 1000 wss notification
@@ -902,8 +902,8 @@ namespace Ixvoto.Renvora.Business
                 {
                     alarm = listOfAlarms[endAlarmIndex];
                     if ((alarm.VirtualInstrId == instrId) && (alarm.AlarmCode == code) &&
-                        (alarm.AlarmStatus == AlarmsStatus.VALID || 
-                         alarm.AlarmStatus == AlarmsStatus.BEGIN_BEFORE_INTERVAL))
+                        (alarm.AlarmStatus == Ixvoto.Enums.AlarmsStatus.VALID || 
+                         alarm.AlarmStatus == Ixvoto.Enums.AlarmsStatus.BEGIN_BEFORE_INTERVAL))
                     {
 
                             alarm.EndFlashAlarmId = flashAlarmId;                        
@@ -927,7 +927,7 @@ namespace Ixvoto.Renvora.Business
             {
                 // Fill Alarm Status vs Date Interval
                 alarm.ComputeStatusForInterval(minDate, maxDate);
-                if (alarm.AlarmStatus == AlarmsStatus.INVALID)
+                if (alarm.AlarmStatus == Ixvoto.Enums.AlarmsStatus.INVALID)
                 {
                     listOfAlarms.RemoveAt(listOfAlarms.Count - 1);
                     Tracer.Trace(TraceLevel.INFO, this, String.Format("AddAlarmRowToList() - Removed Alarm : {0} {1} {2} {3} {4}", alarm.VirtualInstrId, alarm.AlarmCode, alarm.BeginTimeStamp, alarm.EndTimeStamp, alarm.AlarmStatus));

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Ixvoto.BusinessObjects;
 using System.Data.SqlClient;
 using Ixvoto.Renvora.Persistence;
-using Ixvoto.Renvora.Persistence.ADONETHelper;
+using static Ixvoto.Renvora.Persistence.ADONETHelper;
 using Ixvoto.Common;
 using Ixvoto.Renvora.Enums;
 using System.Data;

@@ -71,6 +71,15 @@ namespace Ixvoto.Renvora.Common
             TotalVirtualMemory,
             WindowsVersion,
             WindowsBuild,
+
+            AvailablePhysRAM = AvailablePhysicalMemory,
+            AvailableVirtualRAM = AvailableVirtualMemory,
+            BrowserVersion = InternetExplorer,
+            ClockSpeed = ProcessorSpeed,
+            OperatingSystemDescriprion = OperatingSystem,
+            ProcessorName = ProcessorType,
+            TotalPhysRAM = TotalPhysicalMemory,
+            TotalVirtualRAM = TotalVirtualMemory,
         }
         #endregion
     }
@@ -98,6 +107,15 @@ namespace Ixvoto.Renvora.Common
             ADOVersion,
             OLEDBVersion,
             DatabaseVersion,
+            DBCatalogServer,
+            DatabaseLocation,
+            ExchangeFilesLocation,
+            FaxImagesLocation,
+            ArchiveFilesLocation,
+
+            DBmsName = DBMSName,
+            DBmsVersion = DBMSVersion,
+            ADODBVersion = ADOVersion,
         }
         #endregion
     }
@@ -171,7 +189,14 @@ namespace Ixvoto.Renvora.Common
             DtmDll_dll,
             EAM_dll,
             QUAROROServer_exe,
-            Cdm_exe
+            Cdm_exe,
+            // The program's own files (the name is the member with '_' read as '.').
+            D_EXE,
+            SMSServer_exe,
+            FAXServer_exe,
+            SERVICE_EXE,
+            RenvoraConfiguration_exe,
+            RenvoraAdministration_exe
         }
         #endregion
     }

@@ -147,7 +147,7 @@ namespace Ixvoto.Renvora.Persistence
 		{
 			if (_dbm != null)
 			{
-				int refCount = System.Runtime.InteropServices.Marshal.ReleaseComObject(_dbm);
+				int refCount = System.Runtime.InteropServices.Marshal.IsComObject(_dbm) ? System.Runtime.InteropServices.Marshal.ReleaseComObject(_dbm) : 0;
 			}
 		}
 
@@ -657,7 +657,7 @@ namespace Ixvoto.Renvora.Persistence
                     }
                     if (resultsAdo != null)
                     {
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(resultsAdo);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(resultsAdo)) System.Runtime.InteropServices.Marshal.ReleaseComObject(resultsAdo);
                     }
                 }
             }
@@ -718,7 +718,7 @@ namespace Ixvoto.Renvora.Persistence
 
                     if (callerCommand != null)
                     {
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(callerCommand);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(callerCommand)) System.Runtime.InteropServices.Marshal.ReleaseComObject(callerCommand);
                     }
                 }
 
@@ -1115,7 +1115,7 @@ namespace Ixvoto.Renvora.Persistence
                     }
                     if (resultsAdo != null)
                     {
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(resultsAdo);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(resultsAdo)) System.Runtime.InteropServices.Marshal.ReleaseComObject(resultsAdo);
                     }
                 }
             }
@@ -1156,7 +1156,7 @@ namespace Ixvoto.Renvora.Persistence
                     }
                     if (resultsAdo != null)
                     {
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(resultsAdo);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(resultsAdo)) System.Runtime.InteropServices.Marshal.ReleaseComObject(resultsAdo);
                     }
                 }
             }
@@ -1220,7 +1220,7 @@ namespace Ixvoto.Renvora.Persistence
                         adoRecordSet.Close();
                         if (resultsAdo != null)
                         {
-                            System.Runtime.InteropServices.Marshal.ReleaseComObject(resultsAdo);
+                            if (System.Runtime.InteropServices.Marshal.IsComObject(resultsAdo)) System.Runtime.InteropServices.Marshal.ReleaseComObject(resultsAdo);
                         }
                     }
                 }
@@ -1338,7 +1338,7 @@ namespace Ixvoto.Renvora.Persistence
                     }
                     if (resultsAdo != null)
                     {
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(resultsAdo);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(resultsAdo)) System.Runtime.InteropServices.Marshal.ReleaseComObject(resultsAdo);
                     }
                 }
                 return languageIDs;
@@ -1395,7 +1395,7 @@ namespace Ixvoto.Renvora.Persistence
                                 }
                                 if (tmp != null)
                                 {
-                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(tmp);
+                                    if (System.Runtime.InteropServices.Marshal.IsComObject(tmp)) System.Runtime.InteropServices.Marshal.ReleaseComObject(tmp);
                                 }
                             }
                         }
@@ -1452,7 +1452,7 @@ namespace Ixvoto.Renvora.Persistence
                                 }
                                 if (tmp != null)
                                 {
-                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(tmp);
+                                    if (System.Runtime.InteropServices.Marshal.IsComObject(tmp)) System.Runtime.InteropServices.Marshal.ReleaseComObject(tmp);
                                 }
                             }
                         }
@@ -1484,7 +1484,7 @@ namespace Ixvoto.Renvora.Persistence
             ADODB.Recordset rsCount = (ADODB.Recordset)results;
             bool bResult = (Convert.ToInt32(rsCount.Fields["Count"].Value) == record);
             rsCount.Close();
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(results);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(results)) System.Runtime.InteropServices.Marshal.ReleaseComObject(results);
             return bResult;
         }
 
@@ -1497,7 +1497,7 @@ namespace Ixvoto.Renvora.Persistence
             ADODB.Recordset rs = (ADODB.Recordset)results;
             bool bResult = (Convert.ToInt32(rs.Fields[0].Value) > 0);
             rs.Close();
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(results);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(results)) System.Runtime.InteropServices.Marshal.ReleaseComObject(results);
             return bResult;
         }
 

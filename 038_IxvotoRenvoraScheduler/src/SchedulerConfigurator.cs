@@ -8,9 +8,6 @@ using Ixvoto.Enums;
 using Ixvoto.Dictionary;
 using Ixvoto.Renvora.Persistence;
 using Ixvoto.Renvora.Persistence.NH;
-using Ixvoto.Renvora.Presentation.Web.Common.UserControls;
-using Ixvoto.Renvora.Business.Common;
-using Ixvoto.Renvora.Service.COMWrapper;
 using ADONETHelper = Ixvoto.Renvora.Persistence.ADONETHelper;
 
 

@@ -19,7 +19,7 @@ namespace Ixvoto.Renvora.Persistence.NH
        
         private static readonly ISessionFactory sessionFactory;
         private static ISession _session;
-        private const string HIBERNATE_CONNECTION_STRING = "hibernate.connection.connection_string";
+        private const string HIBERNATE_CONNECTION_STRING = "connection.connection_string";
 
 
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using NHibernate;
 using System.Reflection;
-using NHibernate.Expression;
+using NHibernate.Criterion;
 using NHibernate.Transform;
 using Ixvoto.Trace;
 using NHibernate.Cfg;

@@ -27,14 +27,47 @@ namespace Ixvoto.Renvora.Presentation.Common
         /// <summary>
         /// 取指定的KEY项的值,作用和前者相似.
         /// </summary>
-        [DllImport("kernel32.dll", EntryPoint = "GetPrivateProfileString")]
-        public static extern uint GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault, StringBuilder lpReturnedString, uint nSize, string lpFileName);
+        // Mono has no kernel32: the key is read here from the file's "[section]" and "key=value" lines.
+        public static uint GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault, StringBuilder lpReturnedString, uint nSize, string lpFileName)
+        {
+            string[] lines = System.IO.File.Exists(lpFileName) ? System.IO.File.ReadAllLines(lpFileName, Encoding.Default) : new string[0];
+            int i = FindKey(lines, lpAppName, lpKeyName);
+            string value = i >= 0 ? lines[i].Substring(lines[i].IndexOf('=') + 1).Trim() : (lpDefault ?? string.Empty);
+            lpReturnedString.Append(value.Length < nSize ? value : value.Substring(0, (int)nSize - 1));
+            return (uint)lpReturnedString.Length;
+        }
+
+        // The line of the key in the section, or -1.
+        private static int FindKey(string[] lines, string section, string key)
+        {
+            int start = System.Array.FindIndex(lines, l => l.Trim().Equals("[" + section + "]", System.StringComparison.OrdinalIgnoreCase));
+            for (int i = start + 1; start >= 0 && i < lines.Length && !lines[i].Trim().StartsWith("["); i++)
+                if (lines[i].Contains("=") && lines[i].Substring(0, lines[i].IndexOf('=')).Trim().Equals(key, System.StringComparison.OrdinalIgnoreCase))
+                    return i;
+            return -1;
+        }
 
         /// <summary>
         /// 写字符串的指定项值.
         /// </summary>
-        [DllImport("kernel32.dll", EntryPoint = "WritePrivateProfileString")]
-        public static extern bool WritePrivateProfileString(string lpAppName, string lpKeyName, string lpString, string lpFileName);
+        // Mono has no kernel32: the file is rewritten here; a null value removes the key.
+        public static bool WritePrivateProfileString(string lpAppName, string lpKeyName, string lpString, string lpFileName)
+        {
+            var lines = new System.Collections.Generic.List<string>(System.IO.File.Exists(lpFileName) ? System.IO.File.ReadAllLines(lpFileName, Encoding.Default) : new string[0]);
+            int i = FindKey(lines.ToArray(), lpAppName, lpKeyName);
+            if (i >= 0)
+                lines.RemoveAt(i);
+            if (lpString != null)
+            {
+                int section = lines.FindIndex(l => l.Trim().Equals("[" + lpAppName + "]", System.StringComparison.OrdinalIgnoreCase));
+                if (section < 0)
+                    lines.Add("[" + lpAppName + "]");
+                int end = section < 0 ? lines.Count : lines.FindIndex(section + 1, l => l.Trim().StartsWith("["));
+                lines.Insert(i >= 0 ? i : (end < 0 ? lines.Count : end), lpKeyName + "=" + lpString);
+            }
+            System.IO.File.WriteAllLines(lpFileName, lines.ToArray(), Encoding.Default);
+            return true;
+        }
 
         /// <summary >
         ///  写整数值的指定项. 

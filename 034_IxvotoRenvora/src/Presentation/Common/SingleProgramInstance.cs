@@ -27,8 +27,15 @@ namespace Ixvoto.Renvora.Presentation.Common
         const uint SWP_NOOWNERZORDER = 0x0200;
         const uint SWP_NOSENDCHANGING = 0x0400;
 
-        [DllImport("user32.dll")]
-        public static extern bool SetForegroundWindow(IntPtr hWnd);
+        [DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
+        private static extern bool SetForegroundWindowNative(IntPtr hWnd);
+
+        // Mono has no user32: there the window's form is activated instead.
+        public static bool SetForegroundWindow(IntPtr hWnd)
+        {
+            try { return SetForegroundWindowNative(hWnd); }
+            catch (DllNotFoundException) { (System.Windows.Forms.Control.FromHandle(hWnd) as System.Windows.Forms.Form)?.Activate(); return false; }
+        }
         [DllImport("user32.dll")]
         private static extern bool ShowWindowAsync(IntPtr hWnd, int nCmdShow);
         [DllImport("user32.dll")]

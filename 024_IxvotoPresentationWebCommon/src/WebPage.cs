@@ -1,0 +1,65 @@
+using System;
+using System.Web.UI;
+
+namespace Ixvoto.Presentation.Web.Common
+{
+    /// <summary>
+    /// Base of the web pages: gives them the session and request helpers and the localization
+    /// steps. The title is set here on every load; labels and images are set by each page when its
+    /// data is ready.
+    /// </summary>
+    public abstract class WebPage : Page
+    {
+        #region Properties
+
+        /// <summary>
+        /// A new helper on every access, reading the current session.
+        /// </summary>
+        public SessionHelper SessionHelper
+        {
+            get { return new SessionHelper(Context); }
+        }
+
+        /// <summary>
+        /// A new helper on every access, for the current request.
+        /// </summary>
+        public WebHelper WebHelper
+        {
+            get { return new WebHelper(Context); }
+        }
+
+        #endregion
+
+        #region Event handling
+
+        /// <summary>
+        /// The title is set before the page's own Page_Load runs.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            SetTitle();
+            base.OnLoad(e);
+        }
+
+        #endregion
+
+        #region Abstract methods
+
+        /// <summary>
+        /// Sets every text of the page from the dictionary.
+        /// </summary>
+        protected abstract void SetLabels();
+
+        /// <summary>
+        /// Sets every image of the page.
+        /// </summary>
+        protected abstract void SetImages();
+
+        /// <summary>
+        /// Sets the page title.
+        /// </summary>
+        protected abstract void SetTitle();
+
+        #endregion
+    }
+}
