@@ -316,6 +316,11 @@ namespace Ixvoto.BiosUpdater
             foreach (var port in SerialPort.GetPortNames()) {
                 comboBoxPort.Items.Add(port);
             }
+            // The port named by the PortName setting is offered even when the system does not list it.
+            string portSetting = System.Configuration.ConfigurationManager.AppSettings["PortName"];
+            if (portSetting != null && !comboBoxPort.Items.Contains(portSetting)) {
+                comboBoxPort.Items.Add(portSetting);
+            }
             comboBoxBaudRate.Items.Clear();
             comboBoxBaudRate.Items.Add(9600);
             comboBoxBaudRate.Items.Add(19200);
@@ -334,11 +339,11 @@ namespace Ixvoto.BiosUpdater
             numericUpDownFamily.Maximum = 14;
             // Selecting the item fires the baud rate handler, which applies 9600 to the port.
             comboBoxBaudRate.SelectedItem = 9600;
-            // Prefers COM1 and otherwise takes the first name in the sorted list. With no ports
-            // found, nothing is selected.
+            // Prefers the PortName setting (COM1 without it) and otherwise takes the first name in
+            // the sorted list. With no ports found, nothing is selected.
             if (comboBoxPort.Items.Count > 0) {
-                if (comboBoxPort.Items.Contains("COM1")) {
-                    comboBoxPort.SelectedItem = "COM1";
+                if (comboBoxPort.Items.Contains(portSetting ?? "COM1")) {
+                    comboBoxPort.SelectedItem = portSetting ?? "COM1";
                 }
                 else {
                     comboBoxPort.SelectedIndex = 0;

@@ -303,8 +303,9 @@ namespace Ixvoto.BiosUpdater
 							ComPort.Parity = System.IO.Ports.Parity.Odd;
 							// Received bytes with a parity error are replaced by this value (130)
 							// instead of being dropped. The reply can then arrive under the even
-							// parity set below and still keep its length.
-							ComPort.ParityReplace = VALUE_FOR_PARITY_MISMATCH_PADDING;
+							// parity set below and still keep its length. Mono does not implement
+							// ParityReplace (it throws); there the exchange goes on without it.
+							try { ComPort.ParityReplace = VALUE_FOR_PARITY_MISMATCH_PADDING; } catch (NotImplementedException) { }
 							ComPort.Write(sendByte, 0, 1);
 							
 							System.Threading.Thread.Sleep(POLLING_INTERVAL);
@@ -467,7 +468,8 @@ namespace Ixvoto.BiosUpdater
 
 			Frame.receiveBytes = ComPort.BytesToRead;
 			Frame.receiveData = new byte[ComPort.BytesToRead];
-			ComPort.Read(Frame.receiveData, 0, ComPort.BytesToRead);
+			// Mono's SerialPort.Read waits for data on a zero count, where .NET returns 0 at once.
+			if (Frame.receiveBytes > 0) ComPort.Read(Frame.receiveData, 0, ComPort.BytesToRead);
 		}
 
 
@@ -544,7 +546,8 @@ namespace Ixvoto.BiosUpdater
 			// signal.
 			Frame.receiveBytes = ComPort.BytesToRead;
 			Frame.receiveData = new byte[ComPort.BytesToRead];
-			ComPort.Read(Frame.receiveData, 0, ComPort.BytesToRead);
+			// Mono's SerialPort.Read waits for data on a zero count, where .NET returns 0 at once.
+			if (Frame.receiveBytes > 0) ComPort.Read(Frame.receiveData, 0, ComPort.BytesToRead);
 		}
 
 		/// <summary>
@@ -615,7 +618,8 @@ namespace Ixvoto.BiosUpdater
 
 			Frame.receiveBytes = ComPort.BytesToRead;
 			Frame.receiveData = new byte[ComPort.BytesToRead];
-			ComPort.Read(Frame.receiveData, 0, ComPort.BytesToRead);
+			// Mono's SerialPort.Read waits for data on a zero count, where .NET returns 0 at once.
+			if (Frame.receiveBytes > 0) ComPort.Read(Frame.receiveData, 0, ComPort.BytesToRead);
 		}
 
 		/// <summary>

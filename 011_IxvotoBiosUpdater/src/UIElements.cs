@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using SerialCommunication;
+using static Ixvoto.BiosUpdater.SerialCommunication;
 
 namespace Ixvoto.BiosUpdater  {
 	
