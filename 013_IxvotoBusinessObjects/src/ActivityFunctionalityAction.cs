@@ -331,7 +331,10 @@ namespace Ixvoto.BusinessObjects
         HEAT_MODE_COMMAND = NetworkCommandsHeatMode,
         COOL_MODE_COMMAND = NetworkCommandsCoolMode,
         UNKNOWN_COMMAND = Other,
-        WRRemoteAudit = Other
+        WRRemoteAudit = Other,
+        // Names the service (042) logs its start and its end with.
+        Executing = SystemStartUp,
+        Terminating = SystemShutDown
     }
 
     

@@ -518,7 +518,9 @@ namespace Ixvoto.BusinessObjects
         /// <summary>
         /// New object types go after AlarmTable so existing values keep their numbers.
         /// </summary>
-        AlarmTable
+        AlarmTable,
+        // Name the service layout (042) uses for the button that runs a command.
+        CommandButton = SmartButton
     }
     #endregion
     #region EnumeratedRouteType

@@ -14,6 +14,6 @@ namespace Ixvoto.BusinessObjects
         /// <summary>
         /// The physical destination (e.g. a web user) that confirmed the alarm.
         /// </summary>
-        public virtual string RefConfirmatorPhysDest { get; set; }
+        public virtual int RefConfirmatorPhysDest { get; set; }
     }
 }

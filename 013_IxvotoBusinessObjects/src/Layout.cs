@@ -12,5 +12,10 @@ namespace Ixvoto.BusinessObjects
         public string Resolution { get; set; }
 
         public int BackColor { get; set; }
+
+        /// <summary>
+        /// The objects of the page.
+        /// </summary>
+        public System.Collections.Generic.IList<LayoutObject> Objects { get; set; } = new System.Collections.Generic.List<LayoutObject>();
     }
 }

@@ -21,6 +21,8 @@ namespace Ixvoto.Enums
         Unknown = None,
         Undetermined = None,
         Subscribed = Active,
-        Running = Active
+        Running = Active,
+        // Name the service (039) answers with when the alarm state cannot be read.
+        FAILURE = None
     }
 }

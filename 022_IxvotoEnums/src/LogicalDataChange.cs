@@ -12,6 +12,8 @@ namespace Ixvoto.Enums
 
         Commission = Maintenance,
         Attributes = Naming,
-        ProfibusAddresses = FieldBus
+        ProfibusAddresses = FieldBus,
+        // Spelling of the service (042).
+        Fieldbus = FieldBus
     }
 }

@@ -12,5 +12,7 @@ namespace Ixvoto.Enums
 
 		Unknown = None,
 		Stopped = NotRunning,
+		// Name the service scheduler (042) gives a scheduler that did not start because it is disabled.
+		Disabled = NotRunning,
 	}
 }

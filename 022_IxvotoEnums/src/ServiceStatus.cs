@@ -15,6 +15,10 @@ namespace Ixvoto.Enums
 		Running = Started,
 		Responding = Started,
 		Pending = StartedBusy,
-		Stopping = StartedBusy
+		Stopping = StartedBusy,
+		// Names the Renvora Application Service (039) sets while it starts.
+		Initializing = StartedBusy,
+		InitializationFailed = StartedWithErrors,
+		Timeout = StartedWithErrors
 	}
 }

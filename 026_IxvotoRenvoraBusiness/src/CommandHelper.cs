@@ -2,7 +2,6 @@
 
 using Ixvoto.Business;
 using Ixvoto.BusinessObjects;
-using Ixvoto.BusinessObjects.Enums;
 using Ixvoto.Constants;
 using Ixvoto.Dictionary;
 using Ixvoto.Renvora.Common;
@@ -445,11 +444,11 @@ namespace Ixvoto.Renvora.Business
 
             // The activity action is derived from the command strings and the plain/extended flag.
             // Mapping them to an action is left to ActivityLoggingManager.
-            ActivityFunctionalityEnumeratedAction actionPerformed = ActivityLoggingManager.Instance.getActivityActionFromNetCommandCode(cmd, isExtended);
+            ActivityFunctionalityEnumeratedAction actionPerformed = Ixvoto.Business.ActivityLoggingManager.Instance.getActivityActionFromNetCommandCode(cmd, isExtended);
             // Actions that map to WRRemoteAudit are never saved to the activity log.
             if (actionPerformed != ActivityFunctionalityEnumeratedAction.WRRemoteAudit)
             {
-                ActivityLoggingManager.Instance.SaveData(userNameForLogging, groupNameForLogging, actionPerformed, instrList.ToString());
+                Ixvoto.Business.ActivityLoggingManager.Instance.SaveData(userNameForLogging, groupNameForLogging, actionPerformed, instrList.ToString());
             }
         }
         #endregion

@@ -17,8 +17,15 @@ namespace Ixvoto.Renvora.Common
             : base(ex.Message, ex.InnerException == null ? ex : ex.InnerException)
         {
         }
+        public PlantException(string message)
+            : base(message)
+        {
+        }
+        /// <summary>
+        /// Without an exception (the service's busy answers pass null) the message stands alone.
+        /// </summary>
         public PlantException(string message, Exception ex)
-            : base(message + "[" + ex.Message + "]", ex.InnerException == null ? ex : ex.InnerException)
+            : base(ex == null ? message : message + "[" + ex.Message + "]", ex == null ? null : (ex.InnerException == null ? ex : ex.InnerException))
 		{
 		}
 	}

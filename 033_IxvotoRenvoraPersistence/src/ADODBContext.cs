@@ -31,11 +31,8 @@ namespace Ixvoto.Renvora.Persistence
 
 			//get computer name for source
 			buffer = new StringBuilder(128);
-			// GetComputerName takes the buffer size in characters and rewrites it with the length
-			// of the name.
 			d = (uint)buffer.Capacity;
-			result = GetComputerName(buffer, ref d);
-			source = buffer.ToString();
+			source = Environment.MachineName;
 
 			// The finally block closes this connection even when Open or a property read throws.
 			ADODB.ConnectionClass connection = new ADODB.ConnectionClass();

@@ -10,7 +10,8 @@ namespace Ixvoto.Renvora.Service.Common
     /// property or field of the target takes the value of the source member of the same name.
     /// Values of the same type are assigned, enums and numbers are converted, lists, collections
     /// and arrays are rebuilt element by element, and other classes are copied the same way.
-    /// Members the other side lacks (back links such as a device's network) stay unset.
+    /// Members the other side lacks (back links such as a device's network), or holds in another
+    /// shape, stay unset.
     /// </summary>
     public static class DTOConverter
     {
@@ -53,6 +54,10 @@ namespace Ixvoto.Renvora.Service.Common
             {
                 return ConvertList((IEnumerable)source, targetType, null);
             }
+            if (targetType.IsPrimitive || targetType == typeof(string))
+            {
+                throw new InvalidCastException(sourceType.Name + " to " + targetType.Name);
+            }
             object target = Create(targetType);
             CopyMembers(source, target);
             return target;
@@ -85,7 +90,17 @@ namespace Ixvoto.Renvora.Service.Common
                     }
                     continue;
                 }
-                object converted = Convert(value, memberType);
+                object converted;
+                try
+                {
+                    converted = Convert(value, memberType);
+                }
+                catch (InvalidCastException)
+                {
+                    // A member of another shape on each side (e.g. resources as objects on one,
+                    // as ids on the other) is left to the caller.
+                    continue;
+                }
                 if (targetProperty != null)
                 {
                     targetProperty.SetValue(target, converted, null);

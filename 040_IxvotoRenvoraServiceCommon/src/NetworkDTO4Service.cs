@@ -13,5 +13,19 @@ namespace Ixvoto.Renvora.Service.Common
         public string InterfacePort { get; set; }
         public string Name { get; set; }
         public Collection<InstrumentDTO4Service> Instruments { get { return _instruments; } set { _instruments = value; } }
+
+        /// <summary>
+        /// Records the result of a command on the instrument at the given bus address.
+        /// </summary>
+        public void SetCommandResult(string instrumentAddress, int result)
+        {
+            foreach (InstrumentDTO4Service instrument in _instruments)
+            {
+                if (instrument.NetworkAddressNumber.ToString() == instrumentAddress)
+                {
+                    instrument.CommandResult = result.ToString();
+                }
+            }
+        }
     }
 }

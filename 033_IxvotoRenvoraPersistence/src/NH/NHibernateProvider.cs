@@ -155,13 +155,11 @@ namespace Ixvoto.Renvora.Persistence.NH
             DetachedCriteria criteria;
             if (!string.IsNullOrEmpty(associationPathLevel2))
             {
-                // Two-level fetch of the networks, their devices, logical devices and resources.
-                // NetworkResultTransformer then removes duplicates from the joined rows.
+                // The networks are joined with their devices; NetworkResultTransformer then removes
+                // duplicates from the joined rows. NHibernate 5 joins at most one bag per query, so
+                // the devices' resources, logical devices and logical resources (mapped non-lazy)
+                // load with the devices instead of being joined too.
                 criteria = DetachedCriteria.For(typeof(T)).SetFetchMode(associationPathLevel1, FetchMode.Eager).
-                                                           SetFetchMode(associationPathLevel1 + "." + associationPathLevel2, FetchMode.Eager).
-                                                           SetFetchMode(associationPathLevel1 + ".LogicalDevice", FetchMode.Eager).
-                                                           SetFetchMode(associationPathLevel1 + ".LogicalDevice.Resources", FetchMode.Eager).
-                                                           SetFetchMode(associationPathLevel1 + "." + associationPathLevel2 + ".LogicalResources", FetchMode.Eager).
                                                            SetResultTransformer(new NetworkResultTransformer());
             
             }
