@@ -44,6 +44,14 @@ namespace Ixvoto.DataAcquisition.Common
         private const string COUNTER_MESSAGE_POST = "]";
 
         /// <summary>
+        /// Adds a detailed message, meant for analysing the engine's traffic.
+        /// </summary>
+        public static void AddMessage4Analysis(EngineLogClass logClass, string message)
+        {
+            AddMessage(logClass, message);
+        }
+
+        /// <summary>
         /// Add messages to the Engine Log.
         /// </summary>
         /// <param name="logClass">The log class.</param>

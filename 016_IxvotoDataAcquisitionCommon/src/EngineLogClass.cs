@@ -23,6 +23,8 @@ namespace Ixvoto.DataAcquisition.Common
         /// </summary>
         Warning = 0x00000002,
 
+        WARNING = Warning,
+
         /// <summary>
         /// Communication logs - i.e. request and responses sent over the network
         /// </summary>
@@ -72,6 +74,33 @@ namespace Ixvoto.DataAcquisition.Common
         /// <summary>
         /// The all.
         /// </summary>
+        // Names the engine's callers use for the classes above.
+        Info = SensibleInfo,
+        Information = SensibleInfo,
+        _X_SUCCESS = SensibleInfo,
+        Debug = None,
+        Formatted = None,
+        MajorError = Error,
+        ProgrammingError = Error,
+        ConfigurationError = Error,
+        ERROR_BINARIZATION = Error,
+        _X_CRITICAL_ERROR = Error,
+        Exceptions = Exception,
+        _X_QUESTION = Warning,
+        _X_REJECTED_DATAGRAM = Warning,
+        CustomPatternUnsupported = Warning,
+        API = Communication,
+        NetworkEvent = Communication,
+        RemoteOpCode = Communication,
+        MessageAndValues = Communication,
+        _X_CAN_FRAMES = Communication,
+        _X_W_XPORT = Communication,
+        _X_UDP_STATISTICS_ONLY = Communication,
+        Device = Driver,
+        RVDImages = Driver,
+        BinarizationStep = Driver,
+        STRUCTURE = Driver,
+
         All = Error | Warning | Communication | Exception | MissingCoding | Driver | File | MultiThreading | Timings | TODO | SensibleInfo
     }
 }

@@ -30,6 +30,7 @@ namespace Ixvoto.DataAcquisition.Common
         public const string F0_EXCEPTION_WHILE_SENDING_UDP_PACKET = "Exception while sending an UDP packet";
         public const string F0_SENDING_FAULT_CAUSE_MAY_BE_ETHERNET_DISCONNECTION = "Possible cause: Ethernet cable disconnection";
         public const string F0_NULL_WRITE_SEQUENCE = "Null write sequence";
+        public const string DATA_VALUE_LARGE_NUMERIC = "A numeric data value needs more bits than the largest binary size";
         public const string F0_NULL_WRITE_ARGUMENTS = "Null write arguments";
         public const string F0_CANT_GET_DATA_VALUE_FOR_A_WRITE_SEQUENCE = "Can't get the data value for a write sequence. Probably a missing argument";
         public const string F0_CANT_GET_ACCESS_COORDINATES_FOR_A_WRITE_SEQUENCE = "Can't get the access coordinates for a write sequence";

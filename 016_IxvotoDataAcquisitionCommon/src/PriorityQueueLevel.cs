@@ -24,5 +24,16 @@ namespace Ixvoto.DataAcquisition.Common
         /// Low priority level. For polling Resources and keys.
         /// </summary>
         BackgroundRead = 2,
+
+        // Names the engine's callers use for the levels above.
+        Urgent = Retry,
+
+        Priority0 = Retry,
+
+        UserRequest = InstantAction,
+
+        AlarmsOrDevicesDetection = ConfigurationAction,
+
+        Low = BackgroundRead,
     };
 }

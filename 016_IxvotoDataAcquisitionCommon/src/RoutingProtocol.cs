@@ -43,6 +43,35 @@ namespace Ixvoto.DataAcquisition.Common
         /// <summary>
         /// ModbusTcp -Smart driver protocol.
         /// </summary>
-        ModbusTcp = 6
+        ModbusTcp = 6,
+
+        // Names the engine's callers use for the routes above.
+        MicronetNative = Micronet,
+
+        MicronetModbus = ModbusWithSmart,
+
+        MicronetVirtualInterface = SMI,
+
+        Modbus = ModbusNative,
+
+        StandardModbus = ModbusNative,
+
+        PCIModbus = PCI,
+
+        SMIModbus = SMI,
+
+        RP_NONE = None,
+
+        RP_RS232 = Micronet,
+
+        RP_FULL_AC = ModbusNative,
+
+        RP_TECH2 = ModbusWithSmart,
+
+        RP_PCI = PCI,
+
+        RP_RX31 = SMI,
+
+        RP_TCP_IP = ModbusTcp
     };
 }

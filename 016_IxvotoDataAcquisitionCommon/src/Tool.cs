@@ -54,6 +54,9 @@ namespace Ixvoto.DataAcquisition.Common
         /// <summary>
         /// All possible tools (even unknown ones)
         /// </summary>
-        All = ~None
+        All = ~None,
+
+        // The drivers library serves every tool.
+        Librarian = All
     }
 }

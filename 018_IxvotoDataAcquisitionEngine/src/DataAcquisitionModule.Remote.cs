@@ -12,7 +12,7 @@ namespace Ixvoto.DataAcquisition.Engine
         public byte[] ExecuteRemote(byte[] request)
         {
         	string definedMsg = "DataAcquisitionModule : \r\nOnly DamRemoteCommand can be executed";
-            DamRemoteReply requestedReply = new RCFailure(definedMsg);
+            object requestedReply = new RCFailure(definedMsg);
 
             object o = BinarizationHelpers.BinaryDeserialize(request);
             DamRemoteCommand remoteCommand = o as DamRemoteCommand;

@@ -21,6 +21,11 @@ namespace Ixvoto.DataAcquisition.Common.Interfaces
         /// <summary>
         /// detection is okay
         /// </summary>
-        DetectionOK = 0x02 
+        DetectionOK = 0x02,
+
+        // Names the engine's callers use for the values above.
+        NotTried = NotAvailable,
+        Failed = DetectionErrors,
+        Ok = DetectionOK
     }
 }

@@ -31,6 +31,10 @@ namespace Ixvoto.DataAcquisition.Common.Interfaces
         /// <summary>
         /// Determines whether [all the properties are set].
         /// </summary>
-        All = 0x0F
+        All = 0x0F,
+
+        // Names the engine's callers use for the flags above.
+        Readable = IsReadable,
+        Writable = IsWriteable
     }
 }

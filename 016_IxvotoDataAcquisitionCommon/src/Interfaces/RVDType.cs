@@ -23,6 +23,12 @@ namespace Ixvoto.DataAcquisition.Common.Interfaces
         /// <summary>
         /// <seealso cref="IRVDGeneralInfo"/>
         /// </summary>
-        GeneralInfo = 3
+        GeneralInfo = 3,
+
+        HostGeneralInfo = GeneralInfo,
+
+        Graphic = GraphicItem,
+
+        General = GeneralInfo
     }
 }

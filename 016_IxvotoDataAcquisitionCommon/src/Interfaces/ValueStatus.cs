@@ -14,6 +14,14 @@ namespace Ixvoto.DataAcquisition.Common.Interfaces
 
         ErrorConditionOn = 0x00000002,
 
-        ErrorConditionMissing = 0x00000004
+        ErrorConditionMissing = 0x00000004,
+
+        /// <summary>
+        /// The value was read again since it was last taken.
+        /// </summary>
+        HasBeenRefreshed = 0x00000008,
+
+        // Name the engine's callers use for a value that was set.
+        Good = Initialized
     }
 }

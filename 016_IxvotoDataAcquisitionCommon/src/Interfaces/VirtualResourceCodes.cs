@@ -1,4 +1,3 @@
-using Ixvoto.BusinessObjects.CustomDictionary;
 
 namespace Ixvoto.DataAcquisition.Common.Interfaces
 {

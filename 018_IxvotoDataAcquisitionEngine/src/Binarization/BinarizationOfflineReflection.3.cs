@@ -914,7 +914,7 @@ namespace Ixvoto.DataAcquisition.Engine.Binarization
 		/// <param name="Arg_value">The value to set</param>
 		private static void SetDeviceCoreAnagraphicRecord(object Arg_this, object Arg_value)
 		{
-			((Ixvoto.DataAcquisition.Engine.Drivers.DeviceCore)Arg_this).AnagraphicRecord =
+			((Ixvoto.DataAcquisition.Engine.DeviceCore)Arg_this).AnagraphicRecord =
 				(Ixvoto.DataAcquisition.Engine.Drivers.AnagraphicRecord)Arg_value;
 		}
 
@@ -927,7 +927,7 @@ namespace Ixvoto.DataAcquisition.Engine.Binarization
 		{
 			// The setter expects a Drivers.AnagraphicRecord, the same value type used in
 			// AnagraphicLookup.
-			return ((Ixvoto.DataAcquisition.Engine.Drivers.DeviceCore)Arg_this).AnagraphicRecord;
+			return ((Ixvoto.DataAcquisition.Engine.DeviceCore)Arg_this).AnagraphicRecord;
 		}
 
 
@@ -939,7 +939,7 @@ namespace Ixvoto.DataAcquisition.Engine.Binarization
 		/// <param name="Arg_value">The value to set</param>
 		private static void SetDeviceCoreDetectionMemoryMap(object Arg_this, object Arg_value)
 		{
-			((Ixvoto.DataAcquisition.Engine.Drivers.DeviceCore)Arg_this).DetectionMemoryMap =
+			((Ixvoto.DataAcquisition.Engine.DeviceCore)Arg_this).DetectionMemoryMap =
 				(Ixvoto.DataAcquisition.Engine.Drivers.MemoryMap)Arg_value;
 		}
 

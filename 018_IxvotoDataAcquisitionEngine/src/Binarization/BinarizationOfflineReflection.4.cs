@@ -17,7 +17,7 @@ namespace Ixvoto.DataAcquisition.Engine.Binarization
   /// unboxes or casts its value before assigning it. The casts are unchecked beyond the runtime
   /// cast, so a wrong instance or value type throws InvalidCastException.
   /// </summary>
-  public static class BinarizationOfflineReflection
+  public static partial class BinarizationOfflineReflection
   {
     /// <summary>
     /// Read-only access: there is no matching setter for DetectionMemoryMap in this class.

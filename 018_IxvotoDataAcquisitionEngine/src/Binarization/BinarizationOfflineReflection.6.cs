@@ -9,7 +9,6 @@ namespace Ixvoto.DataAcquisition.Engine.Binarization
     using Ixvoto.DataAcquisition.Engine.DataModels;
     using Ixvoto.DataAcquisition.Engine.Drivers;
     using Ixvoto.DataAcquisition.Engine.Proxies;
-    using Ixvoto.DataAcquisition.Engine.Services.SLAM;
 
     /// <summary>
     /// An offline wrapper that simulates the reflection library.

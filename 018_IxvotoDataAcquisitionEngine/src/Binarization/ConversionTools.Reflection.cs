@@ -1,13 +1,8 @@
 using BinaryConversion;
 using Ixvoto.BusinessObjects;
-using Ixvoto.BusinessObjects.DataTypes;
 using Ixvoto.Common;
-using Ixvoto.Constants.BusinessObjects;
-using Ixvoto.DataAcquisition.Engine.Binarization.Migration;
-using Ixvoto.DataTypes;
 using System;
 using System.Collections.Generic;
-using Quote = Ixvoto.BusinessObjects.Configuration.Quote;
 
 namespace Ixvoto.DataAcquisition.Engine.Binarization
 {

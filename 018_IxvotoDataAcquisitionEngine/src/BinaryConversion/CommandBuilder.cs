@@ -81,6 +81,25 @@ namespace BinaryConversion
         {
             payload = data;
         }
+
+        /// <summary>
+        /// The object archived in the payload, after skipping skipCount records.
+        /// </summary>
+        internal unsafe object DeserializeObject(int skipCount)
+        {
+            // The reader walks the payload as int*, one byte an int.
+            int[] buffer = new int[payload.Length];
+            for (int index = 0; index < payload.Length; index++)
+            {
+                buffer[index] = payload[index];
+            }
+            fixed (int* start = buffer)
+            {
+                BinaryObjectReader reader = new BinaryObjectReader();
+                reader.ParseLayout(start, skipCount);
+                return reader.ReadObject();
+            }
+        }
         /// <summary>
         /// Nulls and Type objects are handled before the registry lookup, since a null has no
         /// runtime type and a Type value is written as a reference, not as the Type instance

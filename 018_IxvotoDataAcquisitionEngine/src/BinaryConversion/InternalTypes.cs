@@ -14,6 +14,11 @@ namespace BinaryConversion
         Stopped = 4,
         Finished = 5,
         Failed = 6,
+
+        // Names the Modbus TCP bus uses for the stages above.
+        Sent = Started,
+        Received = Running,
+        Failed2 = Finished,
     }
 
     internal enum ParsingState

@@ -1,5 +1,3 @@
-using Ixvoto.DataAcquisition.Common.Constants;
-using Ixvoto.DataAcquisition.Common.Granite;
 using Ixvoto.DataAcquisition.Common.Interfaces;
 using Ixvoto.DataAcquisition.Engine.Drivers;
 using Ixvoto.DataAcquisition.Engine.Requests;

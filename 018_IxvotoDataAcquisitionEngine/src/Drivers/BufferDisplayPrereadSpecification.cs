@@ -1,6 +1,5 @@
 using System;
 using Ixvoto.DataAcquisition.Engine.Binarization;
-using Ixvoto.DataAcquisition.Engine.Exceptions;
 using Ixvoto.DataAcquisition.Engine.ProtocolCodecs;
 using System.Xml.Serialization;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 
-using Ixvoto.DataAcquisition.Engine.Managers;
 using Ixvoto.DataAcquisition.Engine.DataModels;
 using Ixvoto.DataAcquisition.Engine.Binarization;
 using Ixvoto.DataAcquisition.Common.Interfaces;

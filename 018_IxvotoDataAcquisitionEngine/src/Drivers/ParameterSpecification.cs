@@ -250,7 +250,7 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
         /// formatFixer is the parameter's decimal position; null lets the specification choose its
         /// own format.
         /// </summary>
-        public abstract DataValue GetEmptyDataValue(sbyte? formatFixer);
+        public abstract override DataValue GetEmptyDataValue(sbyte? formatFixer);
         
         /// <summary>
         /// Throws when ValueAccessCoordinates is null, unlike ExtractValue which returns null in

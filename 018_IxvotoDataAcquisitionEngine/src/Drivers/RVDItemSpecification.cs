@@ -1,11 +1,9 @@
 using System;
 using System.Xml.Serialization;
 using Ixvoto.DataAcquisition.Common;
-using Ixvoto.DataAcquisition.Engine.Managers;
 using Ixvoto.DataAcquisition.Engine.DataModels;
 using Ixvoto.DataAcquisition.Engine.Binarization;
 using Ixvoto.DataAcquisition.Common.Interfaces;
-using Ixvoto.DataAcquisition.Common.PharLap;
 using Ixvoto.DataAcquisition.Engine;
 using Ixvoto.DataAcquisition.Engine.Drivers;
 using System.Xml.Schema;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Ixvoto.Constants;
 using Ixvoto.DataAcquisition.Engine.Drivers;
-using Ixvoto.DataAcquisition.Engine.Tags;
 using Ixvoto.Common;
 using Ixvoto.DataAcquisition.Engine.Binarization;
 using Ixvoto.DataAcquisition.Engine.ProtocolCodecs;

@@ -1,9 +1,7 @@
 using System;
 
-using Ixvoto.DataAcquisition.Engine.ErrorHandling;
 using Ixvoto.Constants;
 using Ixvoto.DataAcquisition.Common;
-using Ixvoto.BusinessObjects.Devices.PGC5000;
 using Ixvoto.DataAcquisition.Engine.ProtocolCodecs;
 using Ixvoto.DataAcquisition.Engine.Binarization;
 

@@ -4,11 +4,9 @@ using System.Xml.Serialization;
 using Ixvoto.Common;
 using Ixvoto.Constants;
 using Ixvoto.DataAcquisition.Common;
-using Ixvoto.DataAcquisition.Common.DataStructures;
 using Ixvoto.DataAcquisition.Common.Interfaces;
 using Ixvoto.DataAcquisition.Engine.Binarization;
 using Ixvoto.DataAcquisition.Engine.DataModels;
-using Ixvoto.DataAcquisition.Engine.Managers;
 using Ixvoto.DataAcquisition.Engine.ProtocolCodecs;
 
 namespace Ixvoto.DataAcquisition.Engine.Drivers

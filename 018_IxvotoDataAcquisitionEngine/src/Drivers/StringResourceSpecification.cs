@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using Ixvoto.DataAcquisition.Engine.DataModels;
-using Ixvoto.DataAcquisition.Engine.Formatting;
 using Ixvoto.DataAcquisition.Engine.Binarization;
 
 namespace Ixvoto.DataAcquisition.Engine.Drivers

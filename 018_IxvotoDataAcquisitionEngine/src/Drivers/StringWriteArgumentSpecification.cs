@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using Ixvoto.DataAcquisition.Engine;
 using Ixvoto.DataAcquisition.Engine.Drivers;
-using Ixvoto.DataAcquisition.Engine.Drivers.Protocols;
 using Ixvoto.DataAcquisition.Engine.DataModels;
 using Ixvoto.Constants;
 using Ixvoto.DataAcquisition.Common;

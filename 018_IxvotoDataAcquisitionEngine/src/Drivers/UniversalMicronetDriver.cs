@@ -1,5 +1,4 @@
 using System;
-using Ixvoto.DataAcquisition.Engine.Enumerations;
 using Ixvoto.Constants;
 
 namespace Ixvoto.DataAcquisition.Engine.Drivers

@@ -107,7 +107,7 @@ namespace Ixvoto.DataAcquisition.Engine.FieldBusManagement
                         // Loop should not go faster than this to reduce the CPU load
                         return LOWER_LIMIT_MSEC;
                     }
-                    if (action.Status.Value != ValueStage.Idle)
+                    if (action.Status.State != ValueStage.Idle)
                         action = null;
                 }
             }
@@ -170,10 +170,10 @@ namespace Ixvoto.DataAcquisition.Engine.FieldBusManagement
 
                     // A paused or stopped action resets the bus before its parsing state is
                     // handled.
-                    if (action.Status.Value == ValueStage.Paused || action.Status.Value == ValueStage.Stopped)
+                    if (action.Status.State == ValueStage.Paused || action.Status.State == ValueStage.Stopped)
                         _myInterface.ResetBus();
 
-                    switch (_pendingActions[i].Status.Kind)
+                    switch (_pendingActions[i].Status.Outcome)
                     {
                         case ParsingState.Initial:
                             i++; //continue in listening this action
@@ -187,7 +187,7 @@ namespace Ixvoto.DataAcquisition.Engine.FieldBusManagement
                             // RetryToGo is decremented here without a lower bound check;
                             // ManageTimeouts is expected to stop retrying.
                             retryingAction.RetryToGo--;
-                            retryingAction.Status.Value = ValueStage.Idle;
+                            retryingAction.Status.State = ValueStage.Idle;
                             //schedule
                             lock (_queue)
                             {

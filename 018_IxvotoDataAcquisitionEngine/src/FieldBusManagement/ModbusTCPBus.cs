@@ -7,7 +7,6 @@ using System.Diagnostics;
 
 
 using Ixvoto.DataAcquisition.Common;
-using Ixvoto.DataAcquisition.Engine.ErrorHandling;
 using Ixvoto.BusinessObjects;
 using Ixvoto.BusinessObjects.Connections;
 using Ixvoto.Common;
@@ -105,7 +104,7 @@ namespace Ixvoto.DataAcquisition.Engine.FieldBusManagement
                         if (!SetupConnection(m_ipEndPoint))
                         {
                             streamToBeSent.TimeOut.Start();
-                            streamToBeSent.Status.StatusCode = ValueStage.Failed2;
+                            streamToBeSent.Status.State = ValueStage.Failed2;
                             return;
                         }
                     }
@@ -125,13 +124,13 @@ namespace Ixvoto.DataAcquisition.Engine.FieldBusManagement
                     m_SentPacket[4] = 0;
                     m_SentPacket[5] = Convert.ToByte(m_SentBytes.Length-2);
                     Array.Copy(m_SentBytes, 0, m_SentPacket, 6, m_SentBytes.Length- 2);
-                    streamToBeSent.Status.StatusCode = ValueStage.Sent;
+                    streamToBeSent.Status.State = ValueStage.Sent;
                     
                     Byte[] m_ReceivedPacket = SendReceive(m_SentPacket, streamToBeSent.TimeOut);
                     
                     if ((m_ReceivedPacket != null) && (m_ReceivedPacket.Length>0))
                     {
-                        streamToBeSent.Status.StatusCode = ValueStage.Received;
+                        streamToBeSent.Status.State = ValueStage.Received;
                         // Strips the 6-byte header. Example: a 13-byte reply gives n = 7, stored
                         // in a 9-byte array with room for a CRC.
                         Int32 n = m_ReceivedPacket.Length - 6;
@@ -148,7 +147,7 @@ namespace Ixvoto.DataAcquisition.Engine.FieldBusManagement
                     {
                         // An empty reply leaves the stream as Sent, not Failed, so its timeout
                         // decides what happens next.
-                        streamToBeSent.Status.StatusCode = ValueStage.Sent;
+                        streamToBeSent.Status.State = ValueStage.Sent;
                         streamToBeSent.ReceivedBytes = null;
                     }
                  }
@@ -157,7 +156,7 @@ namespace Ixvoto.DataAcquisition.Engine.FieldBusManagement
             {
                 // Any exception marks the access as failed and restarts its timeout.
                 streamToBeSent.TimeOut.Start();
-                streamToBeSent.Status.StatusCode = ValueStage.Failed2;
+                streamToBeSent.Status.State = ValueStage.Failed2;
                 string t = exc.Message;
             }
         }
@@ -263,10 +262,10 @@ namespace Ixvoto.DataAcquisition.Engine.FieldBusManagement
             if (m_ReceiveBuf.Length > 0)
             {
                 stream.ReceivedBytes = m_ReceiveBuf;
-                stream.Status.StatusCode = ValueStage.Received;
+                stream.Status.State = ValueStage.Received;
             }
             else
-                stream.Status.StatusCode = ValueStage.Sent;
+                stream.Status.State = ValueStage.Sent;
         }
 
         void SendCallback(IAsyncResult res)

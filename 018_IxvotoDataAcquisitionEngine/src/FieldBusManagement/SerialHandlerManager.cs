@@ -3,7 +3,6 @@ using System;
 using System.IO.Ports;
 using Ixvoto.DataAcquisition.Common;
 using Ixvoto.BusinessObjects;
-using Ixvoto.DataAcquisition.Engine.Import_Export.Exceptions;
 
 namespace Ixvoto.DataAcquisition.Engine.FieldBusManagement
 {

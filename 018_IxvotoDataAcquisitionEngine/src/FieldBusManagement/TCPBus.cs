@@ -89,12 +89,12 @@ namespace Ixvoto.DataAcquisition.Engine.FieldBusManagement
 			{
 				// A response moves the access to Running; no response drops it back to Started
 				// with no bytes.
-				streamToBeSent.Status.Stage = ValueStage.Running;
+				streamToBeSent.Status.State = ValueStage.Running;
 				streamToBeSent.ReceivedBytes = response;
 			}
 			else
 			{
-				streamToBeSent.Status.Stage = ValueStage.Started;
+				streamToBeSent.Status.State = ValueStage.Started;
 				streamToBeSent.ReceivedBytes = null;
 			}
 		}

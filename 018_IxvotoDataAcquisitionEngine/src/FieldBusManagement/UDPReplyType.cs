@@ -17,5 +17,9 @@ namespace Ixvoto.DataAcquisition.Engine.FieldBusManagement
         /// NumOf is a count of the reply types, not a reply type.
         /// </summary>
         NumOf = 3,
+
+        // Names the reply window uses for the kinds above.
+        NotMatched = Unmatched,
+        NoReply = Timeout,
     }
 }

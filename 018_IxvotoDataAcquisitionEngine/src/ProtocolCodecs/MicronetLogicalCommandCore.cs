@@ -1,6 +1,5 @@
 using System;
 using Ixvoto.DataAcquisition.Engine.Drivers;
-using Ixvoto.DataAcquisition.Engine.DataExchange;
 using Ixvoto.DataAcquisition.Engine.DataModels;
 using Ixvoto.DataAcquisition.Common;
 using Ixvoto.DataAcquisition.Engine.FieldBusManagement;

@@ -1,4 +1,3 @@
-using Ixvoto.DataAcquisition.Engine.ConfigurationData;
 
 namespace Ixvoto.DataAcquisition.Engine.ProtocolCodecs
 {

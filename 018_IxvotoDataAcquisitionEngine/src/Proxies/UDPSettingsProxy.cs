@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using Ixvoto.DataAcquisition.Engine.Binarization;
-using Ixvoto.DataAcquisition.Engine.Enumerations;
 using System.Resources;
 using Ixvoto.BusinessObjects;
 namespace Ixvoto.DataAcquisition.Engine.Proxies

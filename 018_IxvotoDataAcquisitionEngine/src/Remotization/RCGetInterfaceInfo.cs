@@ -37,7 +37,7 @@ namespace Ixvoto.DataAcquisition.Engine.Remotization
             // The dictionary is built fresh on each call and keyed by the same ids as
             // Dam.NetworkInterfaces, so the keys are unique and Add never fails.
             Dictionary<UInt32, NetworkInterfaceConfigurationArguments> networkInterfaces = new Dictionary<UInt32, NetworkInterfaceConfigurationArguments>();
-            foreach (KeyValuePair<UInt32, NetworkInterface> nii in Dam.NetworkInterfaces)
+            foreach (KeyValuePair<UInt32, NetworkInterface> nii in Dam.InterfaceRegistry)
             {
                 networkInterfaces.Add(nii.Key, nii.Value.NetworkInterfaceConfigurationArguments);
             }

@@ -3,12 +3,8 @@ using Ixvoto.Common;
 using Ixvoto.DataAcquisition.Common;
 using Ixvoto.DataAcquisition.Engine.DataModels;
 using Ixvoto.DataAcquisition.Engine.FieldBusManagement;
-using Ixvoto.DataAcquisition.Engine.DataExchange;
-using Ixvoto.BusinessObjects.DataItems;
 using Ixvoto.BusinessObjects;
-using Ixvoto.DataAcquisition.Engine.Algorithms;
 using Ixvoto.Constants;
-using Ixvoto.BusinessObjects.NetworkInterfaces;
 using Ixvoto.DataAcquisition.Engine.Drivers;
 using BinaryConversion;
 

@@ -62,7 +62,7 @@ namespace Ixvoto.DataAcquisition.Engine.Requests
         {
             // Until every registered access has replied, no reply is produced and the request
             // stays pending.
-            if (GetFieldBusAccessStatus() != DamRequestStatus.AllReplyReceived)
+            if (GetRequestStatus() != DamRequestStatus.AllReplyReceived)
             {
                 return null;
             }
@@ -242,7 +242,7 @@ namespace Ixvoto.DataAcquisition.Engine.Requests
         Device m_currentDevice;
 
         public DeviceVerificationRequest(NetworkInterface parentNetworkInterface, List<Drivers.Driver> driversList,
-            Device device, VerifyIntegrityRequest ownerRequest, uint? overruledTimeout) :
+            Device device, VerifyIntegrityRequest ownerRequest, uint? overruledTimeout = null) :
             base(parentNetworkInterface, driversList, device.NetworkCoordinates, overruledTimeout)
         {
             m_ownerVerifyIntegrityRequest = ownerRequest;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Ixvoto.Constants;
 using Ixvoto.DataAcquisition.Engine.Drivers;
 using Ixvoto.DataAcquisition.Common;
-using Ixvoto.DataAcquisition.Engine.Logs;
 using Ixvoto.Common;
 using Ixvoto.BusinessObjects;
 
@@ -63,7 +62,7 @@ namespace Ixvoto.DataAcquisition.Engine.Requests
 		protected override DamReply FinalizeAndGetReply()
 		{
 			// Don't finalize if there's more to retrieve
-			if (GetStatus() != DamRequestStatus.AllReplyReceived)
+			if (GetRequestStatus() != DamRequestStatus.AllReplyReceived)
 			{
 				return null;
 			}

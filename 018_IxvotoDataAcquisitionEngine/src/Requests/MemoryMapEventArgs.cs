@@ -2,14 +2,7 @@ using System;
 using System.Xml.Serialization;
 
 using Ixvoto.DataAcquisition.Common;
-using Ixvoto.DataAcquisition.Common.Constants;
-using Ixvoto.DataAcquisition.Common.Data;
-using Ixvoto.DataAcquisition.Common.Granite;
 using Ixvoto.DataAcquisition.Common.Interfaces;
-using Ixvoto.DataAcquisition.Common.Utilities;
-using Ixvoto.DataAcquisition.Data;
-using Ixvoto.DataAcquisition.Data.Backup;
-using Ixvoto.DataAcquisition.Driver;
 using Ixvoto.DataAcquisition.Engine.Drivers;
 
 namespace Ixvoto.DataAcquisition.Engine.Requests

@@ -1,6 +1,4 @@
 using System;
-using Ixvoto.DataAcquisition.Engine.ChannelControllerCore;
-using Ixvoto.DataAcquisition.Engine.DeviceMemoryMapManagement;
 using Ixvoto.DataAcquisition.Engine.ProtocolCodecs;
 using Ixvoto.DataAcquisition.Engine.Drivers;
 

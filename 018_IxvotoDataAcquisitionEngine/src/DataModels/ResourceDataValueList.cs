@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace Ixvoto.DataAcquisition.Engine.DataModels
+{
+    /// <summary>
+    /// Resource values read in one pass.
+    /// </summary>
+    public class ResourceDataValueList : List<ResourceDataValue>
+    {
+    }
+}
