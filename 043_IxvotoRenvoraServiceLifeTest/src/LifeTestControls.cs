@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using System.Data.Odbc;
 using System.Data;
 using System.ServiceProcess;
+using ServiceController = ServiceControllerStandIn.ServiceController;
 using System.Diagnostics;
 using System.Threading;
 using Ixvoto.Renvora.Service.Proxy;

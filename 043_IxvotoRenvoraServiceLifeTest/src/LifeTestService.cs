@@ -242,19 +242,19 @@ namespace Ixvoto.Renvora.Service.LifeTest
                 {
                     int acquireSize = 0;
                     int configurationSize = 0;
-                    if (!TestControls.GetDBsSize(MainConfiguration.ConnectionNativeConfiguration, MainConfiguration.ConnectionNativeAcquire, out configurationSize, out acquireSize))
+                    if (TestControls.GetDBsSize(MainConfiguration.ConnectionNativeConfiguration, MainConfiguration.ConnectionNativeAcquire, ref configurationSize, ref acquireSize))
                     {
-                        // Limits are compared only when GetDBsSize returns false. Exceeding either
+                        // Limits are compared once GetDBsSize has read the sizes. Exceeding either
                         // limit runs DBSizeAction, but unlike the other checks the run goes on.
                         if (MainConfiguration.DBSizeConfiguration < configurationSize || MainConfiguration.DBSizeAcquire < acquireSize)
                         {
                             DumpMessage(LIFE_TEST_DB_SIZE_FAILED, TraceLevel.Error);
                             DoAction(MainConfiguration.DBSizeAction);
                         }
-                    }
-                    else
-                    {
-                        DumpMessage(LIFE_TEST_DB_SIZE_OK, TraceLevel.Info, false);
+                        else
+                        {
+                            DumpMessage(LIFE_TEST_DB_SIZE_OK, TraceLevel.Info, false);
+                        }
                     }
                 }
                 #endregion
