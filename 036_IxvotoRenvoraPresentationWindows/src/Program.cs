@@ -119,7 +119,11 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
                     if (null != svSql)
                     {
                         Tracer.Trace(TraceLevel.Info, MethodBase.GetCurrentMethod().Name, "Wait4SqlService - MSSQLSERVICE control service was open");
-                        if (svSql.Status != ServiceControllerStatus.Running)
+                        // Mono has no service controller: its status cannot be read, so it is not
+                        // known and the connection test below decides alone.
+                        bool statusKnown = true;
+                        try { svSql.Refresh(); ServiceControllerStatus status = svSql.Status; } catch (Exception) { statusKnown = false; }
+                        if (statusKnown && svSql.Status != ServiceControllerStatus.Running)
                         {
                             Tracer.Trace(TraceLevel.Info, MethodBase.GetCurrentMethod().Name, "Wait4SqlService - MSSQLSERVICE service is not running - try to start");
                             Stopwatch stopWatch = Stopwatch.StartNew();
@@ -147,7 +151,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
 
                         // After a timeout the service may still not be running. In that case this
                         // block is skipped and ret stays false.
-                        if (svSql.Status == ServiceControllerStatus.Running)
+                        if (!statusKnown || svSql.Status == ServiceControllerStatus.Running)
                         {
                             Tracer.Trace(TraceLevel.Info, MethodBase.GetCurrentMethod().Name, "Wait4SqlService - MSSQLSERVICE service is running");
                             ret = true;

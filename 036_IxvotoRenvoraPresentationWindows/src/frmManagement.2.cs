@@ -11,6 +11,7 @@ using System.Security.Principal;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.ServiceProcess;
+using ServiceController = ServiceControllerStandIn.ServiceController;
 
 using Ixvoto.Business;
 using Ixvoto.Business.Interfaces;
@@ -250,11 +251,11 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
 															  ||   (_sc.Status == ServiceControllerStatus.Stopped));
 
 								// Set the visual elements to start / stop option service
-								btnStartStopService.Image = new Bitmap(Application.StartupPath
+								btnStartStopService.Image = new Bitmap((Application.StartupPath
 													 + @"\Resources\"
 													 + ((_serviceStatus == ServiceStatus.Stopped)
 													 ? "RenvoraApplicationServerStart.png"
-													 : "RenvoraApplicationServerStop.png"));
+													 : "RenvoraApplicationServerStop.png")).Replace('\\', '/'));
 
 								// The text follows the image choice: 1041 goes with the start
 								// image and 1042 with the stop image, as the page setup at startup
@@ -688,7 +689,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
 				private void InitPageApplicationServer()
 				{
 					// Sets the start/stop options service image
-					btnStartStopService.Image = new Bitmap(Application.StartupPath + @"\Resources\" + "RenvoraApplicationServerStart.png");
+					btnStartStopService.Image = new Bitmap((Application.StartupPath + @"\Resources\" + "RenvoraApplicationServerStart.png").Replace('\\', '/'));
 
 					// Set the dictionary values in the controls
 					gbAction.Text = DictionaryFacade.GetDictionaryItem(_cultureCode, 1, 968) + '/' + DictionaryFacade.GetDictionaryItem(_cultureCode, 1, 969) ;
@@ -712,11 +713,11 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
 					chSeverity.Text = DictionaryFacade.GetDictionaryItem(_cultureCode, 1, 1083);
 					chTimestamp.Text = DictionaryFacade.GetDictionaryItem(_cultureCode, 1, 193);
 					chDescription.Text = DictionaryFacade.GetDictionaryItem(_cultureCode, 1, 480);
-					btnRefreshEvent.Image = new Bitmap(Application.StartupPath + @"\Resources\" + "Refresh.png");
-					btnClearEvent.Image = new Bitmap(Application.StartupPath + @"\Resources\" + "Clean.png");
-					btnFilterEvent.Image = new Bitmap(Application.StartupPath + @"\Resources\" + "Search.png");
-					btnClearFilterEvent.Image = new Bitmap(Application.StartupPath + @"\Resources\" + "RestoreDefaults.png");
-					btnExportEvent.Image = new Bitmap(Application.StartupPath + @"\Resources\" + "Export.png");
+					btnRefreshEvent.Image = new Bitmap((Application.StartupPath + @"\Resources\" + "Refresh.png").Replace('\\', '/'));
+					btnClearEvent.Image = new Bitmap((Application.StartupPath + @"\Resources\" + "Clean.png").Replace('\\', '/'));
+					btnFilterEvent.Image = new Bitmap((Application.StartupPath + @"\Resources\" + "Search.png").Replace('\\', '/'));
+					btnClearFilterEvent.Image = new Bitmap((Application.StartupPath + @"\Resources\" + "RestoreDefaults.png").Replace('\\', '/'));
+					btnExportEvent.Image = new Bitmap((Application.StartupPath + @"\Resources\" + "Export.png").Replace('\\', '/'));
 
 					// Disable all start/stop action controls
 					InitStartStopActions(InitAction.DisableAll);
@@ -762,9 +763,9 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
 					SetErrorProvider(epDatabaseSizeAcquisition, txtDatabaseSizeAcquisition);
 					SetErrorProvider(epBackupDirectory, txtBackupDirectory);
 					SetErrorProvider(epReportDirectory, txtReportDirectory);
-					btnSaveGeneral.Image = new Bitmap(Application.StartupPath + @"\Resources\" + "Save.png");
-					btnRestoreGeneral.Image = new Bitmap(Application.StartupPath + @"\Resources\" + "RestoreDefaults.png");
-					btnUndoGeneral.Image = new Bitmap(Application.StartupPath + @"\Resources\" + "Cancel.png");
+					btnSaveGeneral.Image = new Bitmap((Application.StartupPath + @"\Resources\" + "Save.png").Replace('\\', '/'));
+					btnRestoreGeneral.Image = new Bitmap((Application.StartupPath + @"\Resources\" + "RestoreDefaults.png").Replace('\\', '/'));
+					btnUndoGeneral.Image = new Bitmap((Application.StartupPath + @"\Resources\" + "Cancel.png").Replace('\\', '/'));
 				}
 
 				/// <summary>
@@ -819,9 +820,9 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
 					SetErrorProvider(epAlarmDelay, txtAlarmDelay); 
 					SetErrorProvider(epMicronetUdpPort, txtMicronetUdpPort); 
 					SetErrorProvider(epModbusUdpPort, txtModbusUdpPort); 
-					btnSaveNetworks.Image = new Bitmap(Application.StartupPath + @"\Resources\" + "Save.png");
-					btnRestoreNetworks.Image = new Bitmap(Application.StartupPath + @"\Resources\" + "RestoreDefaults.png");
-					btnUndoNetworks.Image = new Bitmap(Application.StartupPath + @"\Resources\" + "Cancel.png");
+					btnSaveNetworks.Image = new Bitmap((Application.StartupPath + @"\Resources\" + "Save.png").Replace('\\', '/'));
+					btnRestoreNetworks.Image = new Bitmap((Application.StartupPath + @"\Resources\" + "RestoreDefaults.png").Replace('\\', '/'));
+					btnUndoNetworks.Image = new Bitmap((Application.StartupPath + @"\Resources\" + "Cancel.png").Replace('\\', '/'));
 				}
 			#endregion Components
 

@@ -6,19 +6,17 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Reflection;
 using System.ServiceProcess;
+using ServiceController = ServiceControllerStandIn.ServiceController;
 using System.Windows.Forms;
 using System.Threading;
 using Ixvoto.Dictionary;
-using Ixvoto.Dictionary.Resources;
 using Ixvoto.BusinessObjects;
 using Ixvoto.Common;
 using Ixvoto.Trace;
 using Ixvoto.Enums;
-using Ixvoto.Exceptions;
 using Ixvoto.Business;
 using Ixvoto.Renvora.Business;
 using Ixvoto.Renvora.Common;
-using Ixvoto.Renvora.BusinessObjects;
 using Ixvoto.Renvora.Presentation.Common;
 using Ixvoto.Renvora.Persistence;
 
@@ -51,9 +49,9 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
             SetErrorProvider(epLanAdapter, txtFactor5LanAdapter);
             SetErrorProvider(epLanWiFiAdapter, txtFactor5LanWiFiAdapter);
             SetErrorProvider(epLanRadioAdapter, txtFactor5LanRadioAdapter);
-            btnSaveFieldBus.Image = new Bitmap(Application.StartupPath + "\\Resources\\Save.png");
-            btnRestoreFieldBus.Image = new Bitmap(Application.StartupPath + "\\Resources\\RestoreDefaults.png");
-            btnUndoFieldBus.Image = new Bitmap(Application.StartupPath + "\\Resources\\Cancel.png");
+            btnSaveFieldBus.Image = new Bitmap((Application.StartupPath + "\\Resources\\Save.png").Replace('\\', '/'));
+            btnRestoreFieldBus.Image = new Bitmap((Application.StartupPath + "\\Resources\\RestoreDefaults.png").Replace('\\', '/'));
+            btnUndoFieldBus.Image = new Bitmap((Application.StartupPath + "\\Resources\\Cancel.png").Replace('\\', '/'));
         }
 
         #endregion Page Field Bus
@@ -105,7 +103,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
             SetErrorProvider(epOldPassword, txtOldPassword);
             SetErrorProvider(epNewPassword, txtNewPassword);
             SetErrorProvider(epConfirmNewPassword, txtConfirmNewPassword);
-            btnUndoSoftwareLicense.Image = new Bitmap(Application.StartupPath + "\\Resources\\Cancel.png");
+            btnUndoSoftwareLicense.Image = new Bitmap((Application.StartupPath + "\\Resources\\Cancel.png").Replace('\\', '/'));
         }
 
         #endregion Page Software license

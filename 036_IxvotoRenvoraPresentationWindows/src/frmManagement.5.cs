@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Reflection;
 using System.ServiceProcess;
+using ServiceController = ServiceControllerStandIn.ServiceController;
 using System.Configuration;
 
 using Ixvoto.Trace;

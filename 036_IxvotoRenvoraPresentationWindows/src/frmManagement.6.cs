@@ -37,7 +37,8 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
             Running,
             Succeeded,
             Failed,
-            Skipped
+            Skipped,
+            Initial = None
         }
 
         /// <summary>

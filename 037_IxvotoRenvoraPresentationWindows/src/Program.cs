@@ -116,9 +116,13 @@ namespace Ixvoto.Renvora.Presentation.Windows.Monitor
                     {
                         Tracer.Trace(TraceLevel.WARN, MethodBase.GetCurrentMethod().Name, "Wait4SqlService - MSSQLSERVICE control service was open");
 
+                        // Mono has no service controller: its status cannot be read, so it is not
+                        // known and the connection test below decides alone.
+                        bool statusKnown = true;
+                        try { sqlServiceController.Refresh(); ServiceControllerStatus status = sqlServiceController.Status; } catch (Exception) { statusKnown = false; }
                         // Nothing here starts the service; the code only polls until something
                         // else brings it to Running.
-                        if (sqlServiceController.Status != ServiceControllerStatus.Running)
+                        if (statusKnown && sqlServiceController.Status != ServiceControllerStatus.Running)
                         {
                             Tracer.Trace(TraceLevel.WARN, MethodBase.GetCurrentMethod().Name, "Wait4SqlService - MSSQLSERVICE service is not running - try to start");
 
@@ -146,7 +150,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Monitor
                             WaitTime(sleepTime4SqlServiceStarted); // the sqlservice could be starting yet!
                         }
 
-                        if (sqlServiceController.Status == ServiceControllerStatus.Running)
+                        if (!statusKnown || sqlServiceController.Status == ServiceControllerStatus.Running)
                         {
                             Tracer.Trace(TraceLevel.WARN, MethodBase.GetCurrentMethod().Name, "Wait4SqlService - MSSQLSERVICE service is running");  
 

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Threading;
 using System.ServiceProcess;
+using ServiceController = ServiceControllerStandIn.ServiceController;
 using System.Drawing;
 using Ixvoto.Renvora.Common.BusinessObjects;
 using Ixvoto.Enums;
@@ -583,7 +584,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Monitor
             trmHide.Enabled = false;
             trmHide.Dispose();
 
-            System.ServiceProcess.ServiceController service = new System.ServiceProcess.ServiceController("Ixvoto.Renvora.Service");
+            ServiceController service = new ServiceController("Ixvoto.Renvora.Service");
             try
             {
                 if (service != null)
@@ -615,7 +616,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Monitor
         {
             try
             {
-                System.ServiceProcess.ServiceController service = new System.ServiceProcess.ServiceController("Ixvoto.Renvora.Service");
+                ServiceController service = new ServiceController("Ixvoto.Renvora.Service");
                 try
                 {
                     if (service != null)

@@ -66,9 +66,13 @@ namespace Ixvoto.Renvora.Service
                     if (sc != null)
                     {
                         Tracer.Trace(TraceLevel.INFO, MethodBase.GetCurrentMethod().Name, "Wait4SqlService - MSSQLSERVICE control service was open");
+                        // Mono has no service controller: its status cannot be read, so it is not
+                        // known and the connection test below decides alone.
+                        bool statusKnown = true;
+                        try { sc.Refresh(); System.ServiceProcess.ServiceControllerStatus status = sc.Status; } catch (Exception) { statusKnown = false; }
                         // Only waits for the service to reach Running; it never issues a start
                         // command itself.
-                        if (sc.Status != System.ServiceProcess.ServiceControllerStatus.Running)
+                        if (statusKnown && sc.Status != System.ServiceProcess.ServiceControllerStatus.Running)
                         {
                             Tracer.Trace(TraceLevel.INFO, MethodBase.GetCurrentMethod().Name, "Wait4SqlService - MSSQLSERVICE service is not running - try to start");
                             Stopwatch sw = Stopwatch.StartNew();
@@ -91,7 +95,7 @@ namespace Ixvoto.Renvora.Service
 
                         // Re-checked because the poll loop can exit by timeout with the service
                         // still not Running; in that case ret stays false.
-                        if (sc.Status == System.ServiceProcess.ServiceControllerStatus.Running)
+                        if (!statusKnown || sc.Status == System.ServiceProcess.ServiceControllerStatus.Running)
                         {
                             Tracer.Trace(TraceLevel.INFO, MethodBase.GetCurrentMethod().Name, "Wait4SqlService - MSSQLSERVICE service is running");
                             ret = true;

@@ -230,12 +230,13 @@ namespace Ixvoto.Renvora.Service
                 // Start Overall initialization
                 _trmProcessTimerCallback = new TimerCallback(ProcessTimerCallback);
                 // Initialization starts 100 ms later on a thread-pool thread, so OnStart returns
-                // without waiting for the plant.
+                // without waiting for the plant. It fires once: a second firing while the first
+                // still initializes would find the timer gone and mark the start as failed.
                 _trmProcessTimer = new Timer(
                     _trmProcessTimerCallback, 
                     null,
                     100,
-                    100);
+                    Timeout.Infinite);
                 
 
                 Tracer.Exiting(typeof(RenvoraService), MethodBase.GetCurrentMethod().Name, null);

@@ -5,8 +5,6 @@ using Ixvoto.BusinessObjects;
 using Ixvoto.Renvora.Business;
 using Ixvoto.Renvora.Common;
 using Ixvoto.Renvora.Persistence;
-using Dictionary=Ixvoto.BusinessObjects.Dictionary;
-using Label=Ixvoto.BusinessObjects.Label;
 using Enums = Ixvoto.Enums;
 using Ixvoto.Renvora.Service.COMWrapper;
 using Ixvoto.Renvora.Service.Common;

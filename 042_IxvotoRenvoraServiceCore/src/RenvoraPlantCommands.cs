@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Reflection;
-using Ixvoto.BusinessObjects.Interfaces;
 using Ixvoto.BusinessObjects;
 using Ixvoto.Renvora.Service.Common;
 using Ixvoto.Renvora.Common;
@@ -11,6 +10,8 @@ using Ixvoto.Trace;
 
 namespace Ixvoto.Renvora.Service.Core
 {
+    using Enums = Ixvoto.Enums;
+
     /// <summary>
     /// front end for the commands grouping
     /// </summary>

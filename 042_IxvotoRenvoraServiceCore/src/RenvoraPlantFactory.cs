@@ -46,7 +46,7 @@ namespace Ixvoto.Renvora.Service.Core
 		private RenvoraPlantLayout _renvoraPlantLayout;
 		private bool _isAcquisitionRunning;
 
-		private RecipientsManager _recipientsManager = null;
+		private Ixvoto.Renvora.Business.RecipientsManager _recipientsManager = null;
 		private IList<LogicalDestination> _logicalDestinations = null;
 
 		#endregion
@@ -118,7 +118,7 @@ namespace Ixvoto.Renvora.Service.Core
 			//Get the current GenericSettingsManager instance
 			 _serviceContainer.GenericSettingsManager = new GenericSettingsManager();
 			//Get the current RecipientsManager instance
-			_recipientsManager = new RecipientsManager();
+			_recipientsManager = new Ixvoto.Renvora.Business.RecipientsManager();
 			//Get the Service Container values
 			_serviceContainer.Networks = networksManager.LoadDetachedNetworks();
 			// Resources, history and dictionaries are loaded once here. Modules built later read
@@ -351,7 +351,7 @@ namespace Ixvoto.Renvora.Service.Core
 				foreach (PhysicalDestination physicalDestination in logicalDestination.PhysicalDestinations)
 				{
 					//1. Send SMS Notification...
-					if (physicalDestination.ActionCode == (short)PhysicalDestinationActionidentifierEnum._DM_SMS && isSmsServiceStarted)
+					if (physicalDestination.ActionCode == (short)EnumeratedActionType.Sms && isSmsServiceStarted)
 					{
 						try
 						{
@@ -370,7 +370,7 @@ namespace Ixvoto.Renvora.Service.Core
 						}
 					}
 					//2. Send Fax Notification...
-					if (physicalDestination.ActionCode == (short)PhysicalDestinationActionidentifierEnum._DM_FAX && isFaxServiceStarted)
+					if (physicalDestination.ActionCode == (short)EnumeratedActionType.Fax && isFaxServiceStarted)
 					{
 						try
 						{
@@ -386,7 +386,7 @@ namespace Ixvoto.Renvora.Service.Core
 						}
 					}
 					//3. Send E-mail Notification...
-					if(physicalDestination.ActionCode == (short) PhysicalDestinationActionidentifierEnum._DM_MAIL)
+					if(physicalDestination.ActionCode == (short)EnumeratedActionType.Email)
 					{
 						try
 						{

@@ -6,7 +6,6 @@ using System.Threading;
 
 using NHibernate;
 using Ixvoto.BusinessObjects;
-using Ixvoto.BusinessObjects.DTOs;
 using Ixvoto.Business;
 
 using Ixvoto.Trace;

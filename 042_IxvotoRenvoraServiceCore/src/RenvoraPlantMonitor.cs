@@ -14,6 +14,8 @@ using Ixvoto.Renvora.Common.BusinessObjects;
 using Ixvoto.Constants;
 
 using Ixvoto.Renvora.Business;
+using DataAcquisitionStatus = Ixvoto.Enums.DataAcquisitionStatus;
+using PhysicalNetworkStatus = Ixvoto.Enums.PhysicalNetworkStatus;
 
 namespace Ixvoto.Renvora.Service.Core
 {

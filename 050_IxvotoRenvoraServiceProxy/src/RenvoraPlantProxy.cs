@@ -128,6 +128,12 @@ namespace Ixvoto.Renvora.Service.Proxy
             catch
             {
                 communication.Abort();
+                // A failed call may leave the factory unusable (Mono closes it with the channel):
+                // the next call builds a new one.
+                lock (_sync)
+                {
+                    _factories.Remove(typeof(T));
+                }
                 throw;
             }
         }

@@ -65,7 +65,7 @@ namespace Ixvoto.Renvora.Presentation.Common
                 int end = section < 0 ? lines.Count : lines.FindIndex(section + 1, l => l.Trim().StartsWith("["));
                 lines.Insert(i >= 0 ? i : (end < 0 ? lines.Count : end), lpKeyName + "=" + lpString);
             }
-            System.IO.File.WriteAllLines(lpFileName, lines.ToArray(), Encoding.Default);
+            System.IO.File.WriteAllLines(lpFileName, lines.ToArray());
             return true;
         }
 

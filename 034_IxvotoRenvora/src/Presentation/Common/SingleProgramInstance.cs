@@ -34,7 +34,7 @@ namespace Ixvoto.Renvora.Presentation.Common
         public static bool SetForegroundWindow(IntPtr hWnd)
         {
             try { return SetForegroundWindowNative(hWnd); }
-            catch (DllNotFoundException) { (System.Windows.Forms.Control.FromHandle(hWnd) as System.Windows.Forms.Form)?.Activate(); return false; }
+            catch (TypeLoadException) { (System.Windows.Forms.Control.FromHandle(hWnd) as System.Windows.Forms.Form)?.Activate(); return false; }
         }
         [DllImport("user32.dll")]
         private static extern bool ShowWindowAsync(IntPtr hWnd, int nCmdShow);
