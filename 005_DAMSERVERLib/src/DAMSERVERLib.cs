@@ -138,7 +138,9 @@ namespace DAMSERVERLib
         DAM_RES_OPER_REMOVE_ALL = 0,
         DAM_RES_OPER_REMOVE = 1,
         DAM_RES_OPER_ADD = 2,
-        DAM_RES_OPER_SUBSTITUTE = 3
+        DAM_RES_OPER_SUBSTITUTE = 3,
+        // Name used by the callers: the acquisition list is set anew.
+        RES_AT_LIST_SET = DAM_RES_OPER_SUBSTITUTE
     }
 
     /// <summary>
@@ -156,7 +158,11 @@ namespace DAMSERVERLib
         /// <summary>
         /// Count of codes, not a result that a call returns.
         /// </summary>
-        DAM_RETURN_CODE_NUM_OF = 6
+        DAM_RETURN_CODE_NUM_OF = 6,
+        // Names used by the callers.
+        RET_OK = DAM_RETURN_CODE_OK,
+        RET_ERROR = DAM_RETURN_CODE_ERROR,
+        RET_UNKNOWN = DAM_RETURN_CODE_MODEL_NOT_FOUND
     }
 
     public enum DAM_TYPE
@@ -174,7 +180,10 @@ namespace DAMSERVERLib
         /// <summary>
         /// Count of types, not a data type.
         /// </summary>
-        DAM_TYPE_NUM_OF = 10
+        DAM_TYPE_NUM_OF = 10,
+        // Names used by the callers.
+        DAM_TYPE_REAL = DAM_TYPE_FLOAT,
+        DAM_TYPE_TWOSTATE = DAM_TYPE_BITS
     }
 
     public enum DAM_UM
@@ -216,7 +225,9 @@ namespace DAMSERVERLib
         /// <summary>
         /// Count of kinds, not a kind.
         /// </summary>
-        DAM_VAL_NUM_OF = 3
+        DAM_VAL_NUM_OF = 3,
+        // Name used by the callers: the limit is another parameter, named by its tag.
+        DAM_VAL_TAG = DAM_VAL_LINKED_PARAM
     }
 
     /// <summary>
