@@ -56,7 +56,7 @@ namespace Ixvoto.DataAcquisition.Engine.FieldBusManagement
                 }
                 catch (Exception exception)
                 {
-                    EngineLog.AddMessage(EngineLogClass.Exceptions, _thread.Name, exception.ToString());
+                    EngineLog.AddMessage(EngineLogClass.Exceptions, _thread.Name, exception.Message);
                     wait = 1;
                 }
                 if (wait > 0)
