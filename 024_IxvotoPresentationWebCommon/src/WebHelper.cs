@@ -53,6 +53,23 @@ namespace Ixvoto.Presentation.Web.Common
             return string.Format("/Help/{0}/Index.htm", cultureCode);
         }
 
+        /// <summary>
+        /// A script block that opens the report (or data sheet) at the URL in a new window.
+        /// </summary>
+        public static string NewReportWindow(string url)
+        {
+            return "<script type=\"text/javascript\">window.open('" + url + "', '_blank');</script>";
+        }
+
+        /// <summary>
+        /// True when the text is a date that is DateTime.MinValue, the value that stands for no date.
+        /// </summary>
+        public static bool IsDateTimeMinValue(string text)
+        {
+            DateTime value;
+            return DateTime.TryParse(text, out value) && value == DateTime.MinValue;
+        }
+
         #endregion
 
         #region Helpers

@@ -12,7 +12,6 @@ using Ixvoto.Presentation.Web.Common;
 
 using Ixvoto.Trace;
 
-using Ixvoto.UC.MessageResources;
 using Ixvoto.UC.MessageControl;
 
 /// <summary>

@@ -140,7 +140,7 @@ namespace Cassini
                     _context.Response.ContentType = value;
                     return;
                 default:
-                    _context.Response.AddHeader(name, value);
+                    _context.Response.AppendHeader(name, value);
                     return;
             }
         }

@@ -10,7 +10,6 @@ namespace Ixvoto.Presentation.Web
 
 	using Ixvoto.BusinessObjects;
     using Ixvoto.BusinessObjects.Authentication;
-    using Ixvoto.Common.Collection;
 	using Ixvoto.Enums;
 	using Ixvoto.Presentation.Common;
 	using Ixvoto.Presentation.Web.Common;

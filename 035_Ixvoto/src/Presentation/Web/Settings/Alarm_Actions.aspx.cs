@@ -24,32 +24,8 @@ using Ixvoto.Renvora.Presentation.Web.UC;
 
 namespace Ixvoto.Presentation.Web.Settings
 {
-    #region
-
-    /// <summary>
-    /// Shape of one alarm class as the client scripts expect it. Each list holds only the selected
-    /// items, each flagged IsSelected = true.
-    /// </summary>
-    internal class SerializableAlarmClassForActions
-    {
-
-        public int wdeRecordId;
-        public List<SerializableChkOnAction> chkOnActions = new List<SerializableChkOnAction>();
-        public List<SerializableChkOnReceiver> chkOnReceivers = new List<SerializableChkOnReceiver>();
-        public List<SerializableChkOnDigitalOutput> chkOnDigitalOutputs = new List<SerializableChkOnDigitalOutput>();
-
-    }
-
-    /// <summary>
-    /// Serialized with JavaScriptSerializer into UserActionResult, so field names are part of the
-    /// client contract.
-    /// </summary>
-    internal class AlarmActionActionsMessageRenderer
-    {
-        public String result;
-        public SerializableAlarmClassForActions submitted_data;
-    }
-    #endregion
+    // SerializableAlarmClassForActions and AlarmActionActionsMessageRenderer are built from
+    // Recipients_AlarmActions.aspx.cs, the fuller copy (it also carries the log-to-database choice).
 
     public class Alarm_Actions : WebPage
     {

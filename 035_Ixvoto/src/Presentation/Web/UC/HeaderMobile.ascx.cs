@@ -38,8 +38,8 @@ namespace Ixvoto.Presentation.Web.UC
         this.LoadPlantInfo();
         if (this.PlantInfo.Rows.Count > 0)
         {
-          // Get the plant name
-          this.lblPlantName.Text = this.PlantInfo.Rows[0]["PlantName"].ToString();
+          // Get the plant name: the plant data are the generic settings, one Name/SetValue row each
+          this.lblPlantName.Text = this.PlantInfo.Select(Ixvoto.Constants.DataTableConstants.GenericSettings.NAME + " = '" + Ixvoto.Constants.DataTableConstants.GenericSettings.KEY_PLANT_NAME + "'")[0][Ixvoto.Constants.DataTableConstants.GenericSettings.SET_VALUE].ToString();
         }
         else
         {

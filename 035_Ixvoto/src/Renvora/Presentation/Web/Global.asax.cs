@@ -53,20 +53,30 @@ namespace Ixvoto.Renvora.Presentation.Web
 			// pull out the HttpRuntime._shutDownMessage and _shutDownStack
 			// values using reflection to log as much information as possible
 			// about why the app domain is being recycled.
-			HttpRuntime runtime = (HttpRuntime) typeof(HttpRuntime).InvokeMember(
-				"_theRuntime",
-				BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.GetField,
-				null, null, null);
-			if( runtime == null )
+			// These private fields are the .NET Framework's; a runtime without them (Mono) has no
+			// shutdown reason to log, and the end is traced without it.
+			string shutDownMessage = null;
+			string shutDownStack = null;
+			try
 			{
-				return;
+				HttpRuntime runtime = (HttpRuntime) typeof(HttpRuntime).InvokeMember(
+					"_theRuntime",
+					BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.GetField,
+					null, null, null);
+				if( runtime == null )
+				{
+					return;
+				}
+				shutDownMessage = (string) runtime.GetType().InvokeMember("_shutDownMessage",
+					BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.GetField,
+					null, runtime, null);
+				shutDownStack = (string) runtime.GetType().InvokeMember("_shutDownStack",
+					BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.GetField,
+					null, runtime, null);
 			}
-			string shutDownMessage = (string) runtime.GetType().InvokeMember("_shutDownMessage",
-				BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.GetField,
-				null, runtime, null);
-			string shutDownStack = (string) runtime.GetType().InvokeMember("_shutDownStack",
-				BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.GetField,
-				null, runtime, null);
+			catch (MissingFieldException)
+			{
+			}
 			Tracer.Trace(TraceLevel.Info, string.Format("Shutdown message: {0}", shutDownMessage));
 			Tracer.Trace(TraceLevel.Info, string.Format("Shutdown stack: {0}", shutDownStack));
 			Tracer.Exiting(this, "Application_End");

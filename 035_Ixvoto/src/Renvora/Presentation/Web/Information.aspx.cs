@@ -143,7 +143,7 @@ namespace Ixvoto.Renvora.Presentation.Web
                 // Offline networks get the CSS class "netnolink"; every other status gets
                 // "netavailable".
                 networksInformation.Text += string.Format("<li class=\"{0}\"><p>", network.Status == PhysicalNetworkStatus.Offline ? "netnolink" : "netavailable")
-                    + string.Format(devices, network.InterfacePort, network.Devices.Count) + "</p></li>";
+                    + string.Format(devices, network.Devices.Count, network.InterfacePort) + "</p></li>";
 			}
 
 			numDevices.Text = DictionaryFacade.GetDictionaryItem(SessionHelper.CultureCode,DictionaryConstants.LogicalName,276)

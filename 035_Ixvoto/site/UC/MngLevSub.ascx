@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="Ixvoto.Presentation.Web.MngLevSub" %>
+<asp:Literal ID="litMngLevSub" runat="server" />

@@ -1,0 +1,45 @@
+<%@ Control Language="C#" Inherits="Ixvoto.Presentation.Web.ToolBar" %>
+<div class="toolbar">
+    <asp:LinkButton ID="ilbBack" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbExport" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbChartCfg" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbSelectAll" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbUnselectAll" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbDataSheet" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbAdd" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbDelete" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbEdit" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbEditPage" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbOpenLayoutDesigner" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbDuplicate" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbSave" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbCancel" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbGridExpandAll" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbGridCollapseAll" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbGridSave" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbGridCancel" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbGridReset" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbGridManageInterfaces" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbGridApplyTemplate" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbGridManageTemplates" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbExecuteCommand" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbPrint" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbConfirmAlarms" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbRvdMaximize" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbRvdMinimize" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbLayoutMaximize" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbLayoutMinimize" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbLayoutFitObject" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbLayoutDuplicate" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbLayoutDelete" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbLayoutSave" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbLayoutCancel" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbRestoreDatabase" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbCopyFromDefault" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbCopyFromDevice" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbRead" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbWrite" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbSaveData" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbLoadData" runat="server" OnClick="ilbButton_LinkButtonClick" />
+    <asp:LinkButton ID="ilbNext" runat="server" OnClick="ilbButton_LinkButtonClick" />
+</div>

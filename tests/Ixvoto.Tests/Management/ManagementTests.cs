@@ -1,0 +1,248 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using Ixvoto.Tests.SqlServer;
+using Xunit;
+
+namespace Ixvoto.Tests.Management
+{
+    /// <summary>
+    /// The management's jobs against the SQL Server stand-in, under a display (Xvfb :99 when none is
+    /// set), each through the handlers of its page.
+    /// </summary>
+    public class ManagementTests
+    {
+        private static ManagementRunner _runner;
+
+        internal static void Display()
+        {
+            if (Environment.GetEnvironmentVariable("DISPLAY") != null) return;
+            // The server ends with the test process.
+            string xvfb = "Xvfb :99 >/dev/null 2>&1 & while kill -0 " + Process.GetCurrentProcess().Id + " 2>/dev/null; do sleep 1; done; kill $!";
+            Process.Start(new ProcessStartInfo("bash", "-c \"" + xvfb + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            for (int i = 0; i < 50 && !File.Exists("/tmp/.X11-unix/X99"); i++) System.Threading.Thread.Sleep(100);
+            Environment.SetEnvironmentVariable("DISPLAY", ":99");
+        }
+
+        /// <summary>
+        /// A copy of the program folder with the RenvoraDBMng stand-in (stubs/SelnoLor) in place of
+        /// the COM interop assembly, as the run scripts set it up; it is also the working folder.
+        /// </summary>
+        internal static string ProgramFolder(string name)
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            string root = bin;
+            while (!File.Exists(Path.Combine(root, "stubs/SelnoLor/bin/Interop.SelnoLor.dll"))) root = Path.GetDirectoryName(root);
+            string folder = Path.Combine(Path.GetTempPath(), name + "-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            foreach (string file in Directory.GetFiles(bin, "*", SearchOption.AllDirectories))
+            {
+                string copy = Path.Combine(folder, file.Substring(bin.Length).TrimStart('/'));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            File.Copy(Path.Combine(root, "stubs/SelnoLor/bin/Interop.SelnoLor.dll"), Path.Combine(folder, "Interop.SelnoLor.dll"), true);
+            Directory.SetCurrentDirectory(folder);
+            return folder;
+        }
+
+        private static ManagementRunner Runner()
+        {
+            if (_runner != null) return _runner;
+            SqlServerStandIn.Open().Dispose();
+            Display();
+            string bin = ProgramFolder("renvora-management");
+            // Mono keeps the event log in files only when told where.
+            Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + Path.Combine(bin, "eventlog"));
+            var domain = AppDomain.CreateDomain("Management", null, new AppDomainSetup
+            {
+                ApplicationBase = bin,
+                ConfigurationFile = Path.Combine(bin, "Ixvoto.Renvora.Presentation.Windows.Management.exe.config")
+            });
+            return _runner = (ManagementRunner)domain.CreateInstanceAndUnwrap(typeof(ManagementRunner).Assembly.FullName, typeof(ManagementRunner).FullName);
+        }
+
+        private static string Query(string sql)
+        {
+            var values = new List<string>();
+            using (var connection = SqlServerStandIn.Open())
+            using (var reader = new SqlCommand(sql, connection).ExecuteReader())
+                while (reader.Read())
+                    for (int i = 0; i < reader.FieldCount; i++) values.Add(Convert.ToString(reader[i]));
+            return string.Join(",", values);
+        }
+
+        [Fact]
+        public void OnlyTheAdministratorWithHisPasswordLogsIn()
+        {
+            Assert.True(Runner().Login("Administrator", "admin"));
+            Assert.False(Runner().Login("Administrator", "wrong"));
+        }
+
+        [Fact]
+        public void GeneralPageSavesUndoesAndRestoresDefaults()
+        {
+            var runner = Runner();
+            string before = Query("SELECT SetValue FROM GenericSettings WHERE Name = 'PlantName'");
+            try
+            {
+                runner.Call("LoadDataPageGeneral");
+                runner.Control<TextBox>("txtPlantName").Text = "Plant Eleven";
+                runner.Call("btnSaveGeneral_Click");
+                Assert.Equal("Plant Eleven", Query("SELECT SetValue FROM GenericSettings WHERE Name = 'PlantName'"));
+
+                runner.Control<TextBox>("txtPlantName").Text = "Not saved";
+                runner.Control<TextBox>("txtTempDataStorage").Text = "5";
+                runner.Call("btnUndoGeneral_Click");
+                Assert.Equal("Plant Eleven", runner.Control<TextBox>("txtPlantName").Text);
+
+                runner.Control<TextBox>("txtTempDataStorage").Text = "5";
+                runner.Call("btnRestoreGeneral_Click");
+                Assert.Equal("1", runner.Control<TextBox>("txtTempDataStorage").Text);
+            }
+            finally
+            {
+                using (var connection = SqlServerStandIn.Open())
+                using (var command = new SqlCommand("UPDATE GenericSettings SET SetValue = @v WHERE Name = 'PlantName'", connection))
+                {
+                    command.Parameters.AddWithValue("@v", before);
+                    command.ExecuteNonQuery();
+                }
+            }
+        }
+        private static void Execute(string sql, params object[] values)
+        {
+            using (var connection = SqlServerStandIn.Open())
+            using (var command = new SqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
+                command.ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
+        public void EventListShowsTheEntriesOfTheFilterDates()
+        {
+            string message = "Event " + Guid.NewGuid().ToString("N");
+            Runner().WriteEvent(message);
+
+            Assert.Contains(message, Runner().EventDescriptions(DateTime.Now.AddHours(-1), DateTime.Now.AddHours(1)));
+            Assert.DoesNotContain(message, Runner().EventDescriptions(DateTime.Now.AddDays(1), DateTime.Now.AddDays(2)));
+        }
+
+        [Fact]
+        public void NetworksPageSavesAndRestoresDefaults()
+        {
+            var runner = Runner();
+            try
+            {
+                runner.Call("btnRestoreNetworks_Click");
+                runner.Control<TextBox>("txtComEndTo").Text = "7";
+                runner.Control<TextBox>("txtMicronetUdpPort").Text = "2001";
+                runner.SetItems("lbIPAddress", "192.168.1.20");
+                runner.Call("btnSaveNetworks_Click");
+
+                runner.Control<TextBox>("txtComEndTo").Text = "9";
+                runner.SetItems("lbIPAddress");
+                runner.Call("LoadDataPageNetworks");
+                Assert.Equal("7", runner.Control<TextBox>("txtComEndTo").Text);
+                Assert.Equal("2001", runner.Control<TextBox>("txtMicronetUdpPort").Text);
+                Assert.Equal(new[] { "192.168.1.20" }, runner.Items("lbIPAddress"));
+                Assert.Equal("192.168.1.20", Query("SELECT SetValue FROM GenericSettings WHERE Name = 'LanAdapterAddress01'"));
+
+                runner.Call("btnRestoreNetworks_Click");
+                Assert.Equal("4", runner.Control<TextBox>("txtComEndTo").Text);
+            }
+            finally
+            {
+                Execute("UPDATE GenericSettings SET SetValue = '4' WHERE Name = 'COMPortEndScan'");
+                Execute("UPDATE GenericSettings SET SetValue = '' WHERE Name = 'LanAdapterAddress01'");
+            }
+        }
+
+        [Fact]
+        public void FieldBusPageSavesAndRestoresDefaults()
+        {
+            var runner = Runner();
+            try
+            {
+                runner.Call("btnRestoreFieldBus_Click");
+                runner.Control<TextBox>("txtFactor4BusAdapter").Text = "5";
+                runner.Control<TextBox>("txtRetryBusAdapter").Text = "4";
+                runner.Call("btnSaveFieldBus_Click");
+                Assert.Equal("4,1;2;3;5", Query("SELECT SetValue FROM GenericSettings WHERE Name IN ('BusAdapterRetry', 'BusAdapterFactors') ORDER BY Name DESC"));
+
+                runner.Control<TextBox>("txtFactor4BusAdapter").Text = string.Empty;
+                runner.Call("LoadDataPageFieldBus");
+                Assert.Equal("5", runner.Control<TextBox>("txtFactor4BusAdapter").Text);
+
+                runner.Call("btnRestoreFieldBus_Click");
+                Assert.Equal(string.Empty, runner.Control<TextBox>("txtFactor4BusAdapter").Text);
+                Assert.Equal("3", runner.Control<TextBox>("txtRetryBusAdapter").Text);
+            }
+            finally
+            {
+                Execute("UPDATE GenericSettings SET SetValue = '3' WHERE Name = 'BusAdapterRetry'");
+                Execute("UPDATE GenericSettings SET SetValue = '1;2;3' WHERE Name = 'BusAdapterFactors'");
+            }
+        }
+
+        [Fact]
+        public void DatabasePageBacksUpCleansUpRestoresAndRunsAScript()
+        {
+            var runner = Runner();
+            Execute("INSERT INTO Networks (Name, InterfacePort) VALUES ('Clean-up test', 11)");
+            try
+            {
+                runner.Call("btnBackup_Click");
+                runner.Call("btnCleanUpStep1_Click");
+                runner.Call("btnCleanUpStep2_Click");
+                runner.Call("btnCleanUpStep3_Click");
+                Assert.Equal("0", Query("SELECT COUNT(*) FROM Networks"));
+
+                runner.Call("btnRestore_Click");
+                Assert.Equal("1", Query("SELECT COUNT(*) FROM Networks WHERE Name = 'Clean-up test'"));
+
+                string script = Path.Combine(Path.GetTempPath(), "management-" + Guid.NewGuid().ToString("N") + ".sql");
+                File.WriteAllText(script, "UPDATE _ConfigDB_x.dbo.GenericSettings SET SetValue = 'By script' WHERE Name = 'Notes'\nGO\n");
+                runner.SetField("_scriptFile", script);
+                runner.Call("btnExecuteScript_Click");
+                Assert.Equal("By script", Query("SELECT SetValue FROM GenericSettings WHERE Name = 'Notes'"));
+            }
+            finally
+            {
+                Execute("DELETE FROM Networks WHERE Name = 'Clean-up test'");
+                Execute("UPDATE GenericSettings SET SetValue = '' WHERE Name = 'Notes'");
+            }
+        }
+
+        [Fact]
+        public void LicencePageSetsTheBlueCardCodeAndTheAdministratorPassword()
+        {
+            var runner = Runner();
+            Execute("INSERT INTO Networks (Name, InterfacePort) VALUES ('Licence test', 1234)");
+            int network = Convert.ToInt32(Query("SELECT ID_Network FROM Networks WHERE Name = 'Licence test'"));
+            try
+            {
+                runner.Call("LoadDataPageSoftwareLicense");
+                runner.SelectItem("cbPCInterface", network);
+                runner.Control<TextBox>("txtNewSerialNumber").Text = "5678";
+                runner.Call("btnLicenseUpgrade_Click");
+                Assert.Equal("5678", Query("SELECT InterfacePort FROM Networks WHERE ID_Network = " + network));
+
+                runner.Control<TextBox>("txtOldPassword").Text = "admin";
+                runner.Control<TextBox>("txtNewPassword").Text = "admin2";
+                runner.Control<TextBox>("txtConfirmNewPassword").Text = "admin2";
+                runner.Call("btnUpdatePassword_Click");
+                Assert.True(runner.Login("Administrator", "admin2"));
+            }
+            finally
+            {
+                Execute("DELETE FROM Networks WHERE Name = 'Licence test'");
+                Execute("UPDATE Users SET Password = 'admin' WHERE Name = 'Administrator'");
+            }
+        }
+    }
+}

@@ -1,0 +1,57 @@
+using System.Data.SqlClient;
+using System.Text.RegularExpressions;
+using Ixvoto.Dictionary;
+using Ixvoto.Renvora.Service.Proxy;
+using Ixvoto.Tests.Renvora;
+using Ixvoto.Tests.Service;
+using Xunit;
+
+namespace Ixvoto.Tests.Web
+{
+    /// <summary>
+    /// The gate of the login page (UC_Login) on the served site against the running service: the
+    /// login is refused while the acquisition is not running, and first of all when the database
+    /// version differs from the web application's.
+    /// </summary>
+    public class LoginPageTests : IClassFixture<RenvoraServiceHost>
+    {
+        private static bool LoginEnabled(string page)
+        {
+            Match button = Regex.Match(page, "<input[^>]*id=\"UC_Login1_btnLogin\"[^>]*>");
+            Assert.True(button.Success, page);
+            return !button.Value.Contains("disabled");
+        }
+
+        private static string Message(int label)
+        {
+            return DictionaryFacade.GetDictionaryItem("en-GB", ModuleIdConstants.WebPresentation, label);
+        }
+
+        [Fact]
+        public void TheLoginIsRefusedWhileTheAcquisitionIsStoppedOrTheVersionsDiffer()
+        {
+            RenvoraPlantProxy.Instance.StopAcquisitions();
+            using (WebSite site = new WebSite())
+            {
+                string page = site.Get("/Login.aspx");
+                Assert.Contains("<option selected=\"selected\" value=\"44\">English</option>", page);
+                Assert.False(LoginEnabled(page));
+                Assert.Contains("<strong>" + Message(1028) + "</strong>", page);
+
+                object version = RenvoraDatabase.Scalar("SELECT SetValue FROM GenericSettings WHERE Name = 'DB_VERSION'");
+                RenvoraDatabase.Scalar("UPDATE GenericSettings SET SetValue = @v WHERE Name = 'DB_VERSION'", new SqlParameter("@v", "0.0.1"));
+                try
+                {
+                    page = site.Get("/Login.aspx");
+                }
+                finally
+                {
+                    RenvoraDatabase.Scalar("UPDATE GenericSettings SET SetValue = @v WHERE Name = 'DB_VERSION'", new SqlParameter("@v", version));
+                }
+                Assert.False(LoginEnabled(page));
+                Assert.Contains("<strong>" + Message(1080) + " - " + Message(1081) + " 0.0.1 - ", page);
+                Assert.DoesNotContain(Message(1028), page);
+            }
+        }
+    }
+}

@@ -1,0 +1,97 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+
+namespace Ixvoto.Tests.Web
+{
+    /// <summary>
+    /// The web application (035_Ixvoto/site with the program's assemblies in its bin folder) served by
+    /// CassiniService on a free port of 127.0.0.1, as the README runs it; one browser session
+    /// (cookies) per instance.
+    /// </summary>
+    public sealed class WebSite : IDisposable
+    {
+        private readonly Process _server;
+        private readonly string _root;
+        private readonly CookieContainer _cookies = new CookieContainer();
+
+        public int Port { get; private set; }
+
+        public WebSite()
+        {
+            string main = AppDomain.CurrentDomain.BaseDirectory;
+            while (main != null && !Directory.Exists(Path.Combine(main, "035_Ixvoto/site"))) main = Path.GetDirectoryName(main);
+            if (main == null) throw new InvalidOperationException("035_Ixvoto/site not found above " + AppDomain.CurrentDomain.BaseDirectory);
+
+            _root = Path.Combine(Path.GetTempPath(), "renvora-site-" + Guid.NewGuid().ToString("N"));
+            Copy(Path.Combine(main, "035_Ixvoto/site"), _root);
+            string bin = Path.Combine(_root, "bin");
+            Directory.CreateDirectory(bin);
+            foreach (string file in Directory.GetFiles(Path.Combine(main, "bin")))
+            {
+                string name = Path.GetFileName(file);
+                bool program = name.EndsWith(".dll") || name.EndsWith(".config") || name == "hibernate.cfg.xml";
+                bool testing = name.StartsWith("xunit") || name.StartsWith("Microsoft.TestPlatform") || name.StartsWith("Microsoft.VisualStudio") || name.StartsWith("Ixvoto.Tests");
+                if (program && !testing) File.Copy(file, Path.Combine(bin, name));
+            }
+
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+
+            // The server runs until a line arrives on its input, which stays open until Dispose.
+            _server = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" /run \"{1}\" Index.aspx {2} nobrowser", Path.Combine(main, "bin/CassiniService.exe"), _root, Port))
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true
+            });
+            for (int i = 0; i < 300; i++)
+            {
+                try { using (new TcpClient("127.0.0.1", Port)) return; }
+                catch (SocketException) { Thread.Sleep(100); }
+            }
+            Dispose();
+            throw new InvalidOperationException("CassiniService did not start on port " + Port);
+        }
+
+        /// <summary>
+        /// The page at the path after the redirects, as the browser session sees it.
+        /// </summary>
+        public string Get(string path)
+        {
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:" + Port + path);
+            request.CookieContainer = _cookies;
+            request.Timeout = 300000;
+            using (WebResponse response = request.GetResponse())
+            using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                return reader.ReadToEnd();
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                _server.StandardInput.WriteLine();
+                if (!_server.WaitForExit(10000)) _server.Kill();
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            try { Directory.Delete(_root, true); }
+            catch (IOException) { }
+        }
+
+        private static void Copy(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+            foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
+        }
+    }
+}
