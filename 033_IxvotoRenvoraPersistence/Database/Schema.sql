@@ -527,6 +527,7 @@ INSERT INTO [dbo].[GenericSettings] ([Name], [SetValue]) VALUES
     (N'BusAdapterRetry', N'3'),
     (N'LanAdapterFactors', N'4;4'),
     (N'LanAdapterRetry', N'2'),
+    (N'LanAdapterAddress01', N'127.0.0.1'),
     (N'LanAdapterWiFiFactors', N'4;4'),
     (N'LanAdapterWiFiRetry', N'2'),
     (N'LanAdapterWithRadioFactors', N'6;6;6;6;6'),
@@ -606,11 +607,25 @@ INSERT INTO [dbo].[OperationsObjectsDictionary] ([OperationObjectID], [Descripti
     (9, N'LoadServicesCreation', 0, 1, 3),
     (10, N'ChannelsModification', 0, 1, 3),
     (11, N'ChannelsCreation', 0, 1, 3),
-    (12, N'ChannelsErase', 0, 1, 3)
+    (12, N'ChannelsErase', 0, 1, 3),
+    (13, N'AlarmsSetup', 0, 1, 3),
+    (14, N'ControlPanel', 0, 1, 3),
+    (15, N'ExecutionControl', 0, 1, 3),
+    (16, N'GlobalCommands', 0, 1, 3),
+    (17, N'GroupsAndUsersAdministration', 0, 1, 1),
+    (18, N'LayoutConfiguration', 0, 1, 3),
+    (19, N'LayoutView', 0, 1, 3),
+    (20, N'ModifyParameters', 0, 1, 3),
+    (21, N'NetworkManagement', 0, 1, 3),
+    (22, N'PlantConfiguration', 0, 1, 3),
+    (23, N'RVD', 0, 1, 3),
+    (24, N'SchedulerManagement', 0, 1, 2)
 GO
 INSERT INTO [dbo].[GroupsPermissionsCollection] ([Ref_GroupID], [Ref_OperationObjectID], [OperationObjectSettings]) VALUES
     (1, 1, 1), (1, 2, 1), (1, 3, 1), (1, 4, 1), (1, 5, 1), (1, 6, 1),
-    (1, 7, 1), (1, 8, 1), (1, 9, 1), (1, 10, 1), (1, 11, 1), (1, 12, 1)
+    (1, 7, 1), (1, 8, 1), (1, 9, 1), (1, 10, 1), (1, 11, 1), (1, 12, 1),
+    (1, 13, 1), (1, 14, 1), (1, 15, 1), (1, 16, 1), (1, 17, 1), (1, 18, 1),
+    (1, 19, 1), (1, 20, 1), (1, 21, 1), (1, 22, 1), (1, 23, 1), (1, 24, 1)
 GO
 
 -- Activity log functionalities and actions (ActivityFunctionalityEnumeratedAction 1..66) with their
@@ -633,6 +648,30 @@ INSERT INTO [dbo].[LoggingContextActions] ([ID], [IDLoggingContext], [IDDictiona
     (61, 11, 20161), (62, 11, 20162), (63, 11, 20163), (64, 11, 20164), (65, 11, 20165), (66, 14, 20166)
 GO
 INSERT INTO [dbo].[ModulesStrings] ([IDLanguage], [IDModule], [IDDictionary], [StringText]) VALUES
+    (44, 10, 1, N'Route {0}: the route type is not specified'),
+    (44, 10, 2, N'Route {0} belongs to another receiver'),
+    (44, 10, 3, N'Route {0}: the availability does not exist'),
+    (44, 1, 30001, N'Field-bus setting not found'),
+    (44, 1, 30002, N'No default field-bus profile for this interface'),
+    (44, 1, 30003, N'Interface search ended'),
+    (44, 1, 30004, N'Bus '),
+    (44, 1, 30005, N'Field-bus port lost: '),
+    (44, 1, 30006, N'Analogue input '),
+    (44, 1, 30007, N'Digital input '),
+    (44, 1, 30101, N'Wrong database version'),
+    (44, 1, 30102, N'found'),
+    (44, 1, 30103, N'expected'),
+    (44, 1, 30104, N'Communication error'),
+    (44, 1, 30105, N'Renvora plant'),
+    (44, 1, 30106, N'Missing generic setting SmsDeviceID'),
+    (44, 1, 30107, N'Missing generic setting FaxDeviceID'),
+    (44, 1, 30108, N'Message sent'),
+    (44, 1, 30109, N'Please check the remote dispatching module'),
+    (44, 1, 30110, N'Sending notification failed'),
+    (44, 1, 30120, N'Sending notification failed'),
+    (44, 1, 30130, N'Data acquisition started'),
+    (44, 1, 30131, N'Data acquisition stopped'),
+    (44, 1, 30132, N'Maximum number of structure changes reached'),
     (44, 1, 20001, N'System'),
     (44, 1, 20002, N'Acquisition'),
     (44, 1, 20003, N'Scheduler'),
@@ -1035,6 +1074,18 @@ CREATE TABLE [dbo].[AutomatiReport] (
     [ReportWeekMonth] bit NOT NULL DEFAULT (0),
     [StartTime] datetime NULL,
     [PeriodValue] int NOT NULL DEFAULT (0),
+    [ReportWeekDay] smallint NOT NULL DEFAULT (0),
+    [ReportNWorDay] smallint NOT NULL DEFAULT (0),
+    [ReportEnableTime1] bit NOT NULL DEFAULT (0),
+    [ReportEnableTime2] bit NOT NULL DEFAULT (0),
+    [ReportEnableTime3] bit NOT NULL DEFAULT (0),
+    [NextPrintTime] nvarchar(50) NULL,
+    [NextPrintTime0] nvarchar(50) NULL,
+    [NextPrintTime1] nvarchar(50) NULL,
+    [NextPrintTime2] nvarchar(50) NULL,
+    [NextPrintTime3] nvarchar(50) NULL,
+    [LastPrintTime] nvarchar(50) NULL,
+    [RerortRecoveryLost] bit NOT NULL DEFAULT (0),
     CONSTRAINT [PK_AutomatiReport] PRIMARY KEY ([ID_Report])
 )
 GO
