@@ -48,7 +48,7 @@ namespace Ixvoto.Common
         /// </summary>
         /// <param name="test">String to parse.</param>
         /// <returns>Result of parsing if successful, null otherwise.</returns>
-        public static Int32? ToInt32(string test)
+        public static Int32? ToInt32(this string test)
         {
             //  This conversion must only check signed decimal
             return FromSignedDecimalToInt32(test);
@@ -59,7 +59,7 @@ namespace Ixvoto.Common
         /// </summary>
         /// <param name="test">String to parse.</param>
         /// <returns>Result of parsing if successful, null otherwise.</returns>
-        public static UInt32? ToUInt32(string test)
+        public static UInt32? ToUInt32(this string test)
         {
             // The order of attempts matters. Hex comes first, then decimal, then binary.
             UInt32? temp;

@@ -6,7 +6,7 @@ namespace Ixvoto.Common
     /// <summary>
     /// String operations shared by all the layers.
     /// </summary>
-    public static class StringHelper
+    public static partial class StringHelper
     {
         #region Constants
 

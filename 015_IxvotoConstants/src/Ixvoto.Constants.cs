@@ -207,6 +207,18 @@ namespace Ixvoto.Constants {
 		BOOLEAN = Boolean,
 		DATE = Time,
 		NumericDataValueType = Numeric,
+		// Names the driver generator uses; the ones it tells apart from the others in one switch get values of their own.
+		Text = String,
+		Bool = Boolean,
+		Long = Boolean,
+		Decimal = Numeric,
+		Double = Numeric,
+		Real = Numeric,
+		Signed = 10,
+		Unsigned = 11,
+		None = 12,
+		Memory = 13,
+		Primary = 14,
 	};
 
 	/// <summary>
@@ -492,6 +504,14 @@ namespace Ixvoto.Constants {
 		NP_FULL_AC_PROTOCOL = Modbus,
 		NP_SMART_ADAPTER = UseSmartAdapter,
 		ProtocolFilter = MicronetAndModbus | UseSmartAdapter,
+		// Names the driver generator uses for the two protocols.
+		EngineeringToolkit = Micronet,
+		EcnetPacket = Micronet,
+		NetCommands = Micronet,
+		AccPullerProtocol = Micronet,
+		MasterLinkFrame = Modbus,
+		ModbusRTU = Modbus,
+		MicroplcProtocol = Modbus,
 	}
 
 	/// <summary>
@@ -602,7 +622,15 @@ namespace Ixvoto.Constants {
 		/// The sum of four distinct bits is 0x0F (15). A new category needs its own power of two
 		/// and must be added here too.
 		/// </summary>
-		All = (Fan + Defrost + Compressor + Door)
+		All = (Fan + Defrost + Compressor + Door),
+		// Names the driver generator uses for the markers of the resource sheet, and the tag groups it requires.
+		HumanInterfaceDevice = Door,
+		GeneralPurpouseAO = Fan,
+		GeneralPurpouseDO = Compressor,
+		GeneralPurpouseHO = Defrost,
+		CATEGORY_GROUP_READ = 0x10,
+		CATEGORY_GROUP_WRITE = 0x20,
+		CATEGORY_GROUP_EXECUTE = 0x40
 	}
 
 	/// <summary>
@@ -639,6 +667,17 @@ namespace Ixvoto.Constants {
 		Alarm,
 		AnalogOutput,
 		DigitalOutput,
+		// Names the driver generator uses; the client capacities it classifies get values of their own.
+		Default = None,
+		RI = AnalogInput,
+		RD = DigitalInput,
+		RO = AnalogOutput,
+		RC = DigitalOutput,
+		TEXTUAL = Status,
+		RestrictedTerminatorCapacity = 100,
+		ClientTerminatorCapacity = 101,
+		DataBlockPrecisionCapacity = 102,
+		DataBlockScalerCapacity = 103,
 	}
 
 	[Flags]

@@ -57,6 +57,13 @@ namespace Ixvoto.DataAcquisition.Common
         All = ~None,
 
         // The drivers library serves every tool.
-        Librarian = All
+        Librarian = All,
+
+        // Names the driver generator uses: the acquisition server is the Renvora service; the three
+        // tools a workbook row can be excluded from take bits of the future tools.
+        DataAcquisitionServer = Renvora,
+        FactoryTalkResourceMonitor = 16,
+        DataSurveyor = 32,
+        AlarmPreviewer = 64
     }
 }

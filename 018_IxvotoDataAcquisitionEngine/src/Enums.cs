@@ -48,6 +48,8 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
         /// transaction instruction is a Preset Multiple Registers(Writing)
         /// </summary>
         Writing,
+        // Name the driver generator uses.
+        Read = Reading,
     }
 
     /// <summary>
@@ -57,6 +59,11 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
     {
         CR,
         AC,
+        // Names the driver generator uses: a standard (constant) map, and a byte-protected (variable) one.
+        Standard = CR,
+        Constant = CR,
+        ByteProtected = AC,
+        Variable = AC,
     }
 
     /// <summary>

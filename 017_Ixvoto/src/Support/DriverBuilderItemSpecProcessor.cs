@@ -4,7 +4,6 @@ using Ixvoto.DataAcquisition.DriverGenerator.Common;
 using Ixvoto.DataAcquisition.DriverGenerator.Excel;
 using Ixvoto.DataAcquisition.DriverGenerator.Processors;
 using Ixvoto.DataAcquisition.Engine.Drivers;
-using Ixvoto.DataAcquisition.Engine.Drivers.Logic.Expressions;
 
 namespace Support
 {

@@ -414,5 +414,10 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors {
         public static string[] WRITE_VALUE_CONDITION_COLUMNS = new string[] {
                 Support.StringTable.ReadString(218497),
                 Support.StringTable.ReadString(218534)};
+
+        /// <summary>
+        /// The main sheet of the write operations.
+        /// </summary>
+        public static string WRITE_MAIN_SHEET = DataModelConstants.SHEET_WRITE;
     }
 }

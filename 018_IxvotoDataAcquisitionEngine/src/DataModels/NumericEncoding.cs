@@ -24,6 +24,10 @@ namespace Ixvoto.DataAcquisition.Engine.DataModels
         /// <summary>
         /// A sign-and-mantissa representation.
         /// </summary>
-        SignAndMantissa = 2
+        SignAndMantissa = 2,
+
+        // Names the driver generator uses; an unsigned value has an encoding of its own.
+        Complemented2 = TwosComplement,
+        Unsigned = 3
     }
 }

@@ -49,5 +49,16 @@ namespace Ixvoto.DataAcquisition.Engine.DataModels
         /// Year
         /// </summary>
         Year = 8,
+        // Names the driver generator uses: two component names, and the write-argument encodings it reads.
+        Day = MonthDay,
+        DayOfWeek = WeekDay,
+        DECODE = 100,
+        ENCODE = 101,
+        ENCODE_DATE = 102,
+        ENCODE_TIME_OF_DAY = 103,
+        ENCODE_YEAR = 104,
+        ENCODE_YEAR_DAY = 105,
+        ENCODE_TIME_DAY_YEAR = 106,
+        TIMEZONE = 107,
     }
 }

@@ -15,6 +15,21 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
         private const uint BUILD_PID = 3;
         private const uint REVISION_PID = 4;
 
+        public CompilerVersion()
+        {
+        }
+
+        /// <summary>
+        /// A version seeded from the given one (a part it lacks stays 0).
+        /// </summary>
+        public CompilerVersion(Version version)
+        {
+            Major = Math.Max(version.Major, 0);
+            Minor = Math.Max(version.Minor, 0);
+            Build = Math.Max(version.Build, 0);
+            Revision = Math.Max(version.Revision, 0);
+        }
+
         [ArchiveProperty(MAJOR_PID)]
         public int Major { get; set; }
 

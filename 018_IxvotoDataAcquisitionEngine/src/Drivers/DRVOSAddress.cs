@@ -34,6 +34,15 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
         {
         }
 
+        /// <summary>
+        /// The form the driver generator writes: the node is not part of the address, and the last
+        /// byte is the size of the area (2 for a single point, the array dimension for a stream).
+        /// </summary>
+        public DRVOSAddress(byte node, byte multiArea, byte offset, byte areaSize)
+            : base(multiArea, offset, areaSize)
+        {
+        }
+
         [ArchiveProperty(MULTI_AREA_PID)]
         public byte MultiArea
         {

@@ -18,5 +18,7 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
         /// logical AND between detection rules
         /// </summary>
         And,
+        // Name the driver generator uses.
+        LogicalAndIF = And,
     }
 }

@@ -42,6 +42,16 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
         /// <summary>
         /// Read from old archives only, where the index was a number.
         /// </summary>
+        /// <summary>
+        /// The index of the entry (archived through IndexProxy).
+        /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public TypeCodeIndex Index
+        {
+            get { return _index; }
+            set { _index = value; }
+        }
+
         [ArchiveProperty(ENTRY_INDEX_LEGACY_PID, true)]
         public int? EntryIndexLegacy
         {

@@ -19,7 +19,7 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
     /// </summary>
     [Serializable]
     [ArchiveType(20000)]
-    public class Driver
+    public partial class Driver
     {
         private static readonly DriverParts[] PART_ORDER = new DriverParts[]
         {

@@ -44,5 +44,10 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
         /// all parts of the driver
         /// </summary>
         All = Anagraphics | NotAnagraphic,
+        // Names the driver generator uses.
+        AllAlgoDependent = NotAnagraphic,
+        Devices = Anagraphics,
+        Tags = AutoAcquisitionBody,
+        TreeData = ParametersBody,
     }
 }

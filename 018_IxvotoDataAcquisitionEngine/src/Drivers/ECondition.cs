@@ -9,7 +9,7 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
     /// </summary>
     [Serializable]
     [ArchiveType(15000u)]
-    public class ECondition
+    public partial class ECondition
     {
         private const uint EXPRESSION_PID = 1;
         private const uint LABELS_PID = 2;

@@ -13,7 +13,7 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
     [Serializable]
     [ArchiveType(15010u)]
     [ArchiveType(15001u, typeof(List<ECondition>))]
-    public class EProgram
+    public partial class EProgram
     {
         private const uint CONDITION_LIST_PID = 1;
         private const uint ITERATIONS_SAFETY_CAP_PID = 2;

@@ -20,5 +20,13 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
         AsPolyCode = 1 << 3,
         AsPCHCode = 1 << 4,
         AsCustomCode = 1 << 5,
+        // Names the driver generator uses.
+        None = NotAnIdentityCode,
+        Undefined = NotAnIdentityCode,
+        ModelCode = AsModelCode,
+        FamilyCode = AsFamilyCode,
+        RevisionCode = AsRevisionCode,
+        PolyCode = AsPolyCode,
+        Binary = AsCustomCode,
     }
 }

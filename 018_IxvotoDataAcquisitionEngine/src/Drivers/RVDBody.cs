@@ -30,5 +30,38 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
 
         [ArchiveProperty(IMAGES_BODY_PRESENCE_PID)]
         public bool ImagesBodyPresence { get; set; }
+
+        /// <summary>
+        /// The image files the public items show, each once, in item order: under root when root is
+        /// given (each missing file is handed to onMissing, and the result is then null), else the
+        /// bare image names.
+        /// </summary>
+        public List<string> GetRequiredImagesFilenames(string root, Action<string> onMissing)
+        {
+            List<string> names = new List<string>();
+            foreach (RVDItemSpecification item in Items)
+            {
+                PublicRVDItem publicItem = item as PublicRVDItem;
+                if (publicItem == null) continue;
+                foreach (string image in new string[] { publicItem.OnOrDownImage, publicItem.OffOrUpImage })
+                {
+                    if (!string.IsNullOrEmpty(image) && !names.Contains(image)) names.Add(image);
+                }
+            }
+            if (root == null) return names;
+            List<string> files = new List<string>();
+            bool allFound = true;
+            foreach (string name in names)
+            {
+                string file = System.IO.Path.Combine(root, name);
+                if (!System.IO.File.Exists(file))
+                {
+                    allFound = false;
+                    if (onMissing != null) onMissing(file);
+                }
+                files.Add(file);
+            }
+            return allFound ? files : null;
+        }
     }
 }

@@ -25,6 +25,14 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
         {
         }
 
+        /// <summary>
+        /// One record of the given index, from the given row.
+        /// </summary>
+        public RecordAddress(byte recordIndex, byte startingRow)
+            : this(recordIndex, startingRow, 1)
+        {
+        }
+
         public RecordAddress(byte recordIndex, byte startingRow, byte numberOfRecords)
         {
             RecordIndex = recordIndex;

@@ -10,7 +10,7 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
     /// </summary>
     [Serializable]
     [ArchiveType(24000)]
-    public class WriteSpecification : ICompilable
+    public partial class WriteSpecification : ICompilable, IValueAccessCoordinatesProperty
     {
         private const uint ID_PID = 1;
         private const uint VALUE_BUILDING_PROGRAM_PID = 2;

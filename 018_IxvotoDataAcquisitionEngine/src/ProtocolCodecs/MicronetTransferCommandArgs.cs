@@ -22,6 +22,14 @@ namespace Ixvoto.DataAcquisition.Engine.ProtocolCodecs
             _parity = parity;
         }
 
+        /// <summary>
+        /// True when the baud rate has a code, so that a transfer command can carry it.
+        /// </summary>
+        public static bool CheckBaudRate(int baudRate)
+        {
+            return Array.IndexOf(BAUD_RATES, baudRate) >= 0;
+        }
+
         public int BaudRate
         {
             get { return _baudRate; }

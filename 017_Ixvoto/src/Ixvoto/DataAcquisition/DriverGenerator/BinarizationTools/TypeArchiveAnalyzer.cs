@@ -5,7 +5,6 @@ using System.Collections;
 using Ixvoto.DataAcquisition.Engine.Binarization;
 using Ixvoto.DataAcquisition.Engine.Drivers;
 using Ixvoto.DataAcquisition.Common;
-using Ixvoto.DataAcquisition.Engine.TypeIO;
 namespace Ixvoto.DataAcquisition.DriverGenerator.BinarizationTools
 {
     /// <summary>

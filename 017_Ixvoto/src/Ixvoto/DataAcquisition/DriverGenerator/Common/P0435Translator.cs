@@ -127,7 +127,8 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Common
             new Pair<P0435Functions, string>(P0435Functions.SHEET_4_MAIN_PARAMETERS, "07.C.PARAM_PRINCIPALI_P018"),
             new Pair<P0435Functions, string>(P0435Functions.SHEET_4_RESOURCES, "02.10.RISORSE"),
             new Pair<P0435Functions, string>(P0435Functions.SHEET_4_RVD, "02.12.VARIABILI_RITORNO"),
-            new Pair<P0435Functions, string>(P0435Functions.SHEET_4_PARAM_MANAGER, "07.C.PARAM_PRINCIPALI_P018")
+            new Pair<P0435Functions, string>(P0435Functions.SHEET_4_PARAM_MANAGER, "07.C.PARAM_PRINCIPALI_P018"),
+            new Pair<P0435Functions, string>(P0435Functions.SHEET_3_WRITE, "02.11.SCRITTURE")
 
         };
 
@@ -152,7 +153,8 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Common
             new Pair<P0435Functions, string>(P0435Functions.SHEET_4_RESOURCES, "02.10.RISORSE"),
             new Pair<P0435Functions, string>(P0435Functions.SHEET_4_RVD, "02.10.VARIABILI_RITORNO"),
             new Pair<P0435Functions, string>(P0435Functions.SHEET_4_DATA_ACQUISITION_INIT, "07.E.INIT_PARAM_DATA_ACQUISITION"),
-            new Pair<P0435Functions, string>(P0435Functions.SHEET_4_PARAM_MANAGER, "07.C.PARAM_PRINCIPALI_BASE")
+            new Pair<P0435Functions, string>(P0435Functions.SHEET_4_PARAM_MANAGER, "07.C.PARAM_PRINCIPALI_BASE"),
+            new Pair<P0435Functions, string>(P0435Functions.SHEET_3_WRITE, "02.11.SCRITTURE")
 
         };
 
@@ -184,7 +186,8 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Common
             new Pair<P0435Functions, string>(P0435Functions.COLUMN_4_PARAM_DESCRIPTION, "DESCRIZIONE_PARAMETRO"),
             new Pair<P0435Functions, string>(P0435Functions.COLUMN_4_PROGRESSIVE, "PROGRESSIVO"),
             new Pair<P0435Functions, string>(P0435Functions.COLUMN_4_EXCLUDE_FROM, "ESCLUDI_DA"),
-            new Pair<P0435Functions, string>(P0435Functions.COLUMN_4_ERROR_CONDITION, "ERROR_CONDITION")
+            new Pair<P0435Functions, string>(P0435Functions.COLUMN_4_ERROR_CONDITION, "ERROR_CONDITION"),
+            new Pair<P0435Functions, string>(P0435Functions.COLUMN_4_UNIT, "ID_UNITA_MISURA")
         };
 
         /// <summary>
@@ -220,7 +223,8 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Common
             new Pair<P0435Functions, string>(P0435Functions.COLUMN_4_PARAM_DESCRIPTION, "DESCRIZIONE_CLIENT"),
             new Pair<P0435Functions, string>(P0435Functions.COLUMN_4_PROGRESSIVE, "PROGRESSIVO"),
             new Pair<P0435Functions, string>(P0435Functions.COLUMN_4_EXCLUDE_FROM, "ESCLUDI_DA"),
-            new Pair<P0435Functions, string>(P0435Functions.COLUMN_4_ERROR_CONDITION, "ERROR_CONDITION")
+            new Pair<P0435Functions, string>(P0435Functions.COLUMN_4_ERROR_CONDITION, "ERROR_CONDITION"),
+            new Pair<P0435Functions, string>(P0435Functions.COLUMN_4_UNIT, "ID_UNITA_MISURA")
         };
 
 

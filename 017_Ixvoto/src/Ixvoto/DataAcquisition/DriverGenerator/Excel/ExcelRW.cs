@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Data.OleDb;
+using JetOleDb; // the Jet provider is served by the stand-in in stubs/JetOleDb
 using System.Data;
 using System.Runtime.CompilerServices;
 using Ixvoto.Common;

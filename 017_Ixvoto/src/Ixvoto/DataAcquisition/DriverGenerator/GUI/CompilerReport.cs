@@ -4,7 +4,6 @@ using Ixvoto.DataAcquisition.DriverGenerator.Common;
 using Ixvoto.DataAcquisition.Engine;
 using System.Xml.Serialization;
 using Ixvoto.DataAcquisition.Engine.Drivers;
-using Ixvoto.DataAcquisition.Engine.Chunks;
 
 namespace Ixvoto.DataAcquisition.DriverGenerator.GUI
 {

@@ -23,6 +23,26 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Legacy
         private const int k_idLastRow = 13;
         private const int k_progVarNameIndex = 20;
         private const int k_progVarProgressiveIndex = 21;
+        // Dictionary columns read by Description, one per language code of its switch.
+        private const string k_ProgVarGerman = Common.DIZIONARIO2ColumnNames.LINGUA_39_ITALIANO;
+        private const string k_ProgVarSimplifiedChinese = Common.DIZIONARIO2ColumnNames.LINGUA_31_OLANDESE;
+        private const string k_ProgVarUKEnglish = Common.DIZIONARIO2ColumnNames.LINGUA_44_INGLESE;
+        private const string k_ProgVarFrench = Common.DIZIONARIO2ColumnNames.LINGUA_33_FRANCESE;
+        private const string k_ProgVarSpanish = Common.DIZIONARIO2ColumnNames.LINGUA_34_SPAGNOLO;
+        private const string k_ProgVarItalian = Common.DIZIONARIO2ColumnNames.LINGUA_49_TEDESCO;
+        private const string k_ProgVarSweden = Common.DIZIONARIO2ColumnNames.LINGUA_46_SVEDESE;
+        private const string k_ProgVarUSEnglish = Common.DIZIONARIO2ColumnNames.LINGUA_00_UT;
+        private const string k_ProgVarKorean = Common.DIZIONARIO2ColumnNames.LINGUA_86_CINESE;
+        private const string k_ProgVarPolish = Common.DIZIONARIO2ColumnNames.LINGUA_48_POLACCO;
+        private const string k_ProgVarPortuguese = Common.DIZIONARIO2ColumnNames.LINGUA_351_PORTOGHESE;
+        private const string k_ProgVarCzech = Common.DIZIONARIO2ColumnNames.LINGUA_420_CECOSLOVACCO;
+        private const string k_ProgVarDutch = Common.DIZIONARIO2ColumnNames.LINGUA_36_UNGHERESE;
+        private const string k_ProgVarChineseTW = Common.DIZIONARIO2ColumnNames.LINGUA_810_RUSSO;
+        // The progressive placeholder of a translated name, and the spellings it is written with.
+        private const string k_ProgVarLimitShort = "{0}";
+        private const string k_ProgVarLimitSearch = "{ 0 }";
+        private const string k_ProgVarLimitSearch2 = "{0 }";
+        private const string k_ProgVarLimitSearch3 = "{ 0}";
 
         private DictionaryProcessor m_DictionaryProcessor;
         private ExcelSheet m_ExcelSheet;

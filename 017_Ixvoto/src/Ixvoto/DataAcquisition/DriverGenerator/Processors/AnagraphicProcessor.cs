@@ -6,6 +6,7 @@ using Ixvoto.Constants;
 using Ixvoto.DataAcquisition.Common;
 using Ixvoto.DataAcquisition.DriverGenerator.Common;
 using Ixvoto.DataAcquisition.DriverGenerator.Excel;
+using Ixvoto.DataAcquisition.DriverGenerator.Properties;
 using Ixvoto.DataAcquisition.Engine.Drivers;
 
 namespace Ixvoto.DataAcquisition.DriverGenerator.Processors

@@ -841,14 +841,18 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
                         String[] parseDictionary = parsePackage[1].Split('-');
                         if (parseDictionary.Length == 2 && IsDictionaryKey(parseDictionary[0], dictionaryProcessor) == null)
                         {
-                            valueDictionaryEntry = new DictionaryEntry(parseDictionary[0], parseDictionary[1]);
+                            TypeCodeIndex keyIndex;
+                            GetDictionaryKeyIndex(parseDictionary[1], out keyIndex);
+                            valueDictionaryEntry = new DictionaryEntry(parseDictionary[0], keyIndex);
                         }
                         else
                         {
                             String memorySectionPath = StringHelper.FromCodeToMemory(parsePackage[1]);
                             if (memorySectionPath != null)
                             {
-                                valueDictionaryEntry = new DictionaryEntry(DataDictionaryConstants.MEMORY, memorySectionPath);
+                                TypeCodeIndex memoryIndex;
+                                GetDictionaryKeyIndex(memorySectionPath, out memoryIndex);
+                                valueDictionaryEntry = new DictionaryEntry(DataDictionaryConstants.MEMORY, memoryIndex);
                             }
                             else
                             {

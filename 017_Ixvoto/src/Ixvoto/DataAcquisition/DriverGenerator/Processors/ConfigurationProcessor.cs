@@ -360,7 +360,7 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
         /// </summary>
         private bool ProcessForcedDriverNam(string value, Limitations limitations)
         {
-            if (null == StringHelper.ConditionalChop(value, string.Empty, P0435Functions.FORCED_DRIVER_NAME_SUFFIX))
+            if (null == StringHelper.ConditionalChop(value, string.Empty, P0435Translator.GetString(P0435Functions.FORCED_DRIVER_NAME_SUFFIX, P0435Version)))
             {
                 return false;
             }

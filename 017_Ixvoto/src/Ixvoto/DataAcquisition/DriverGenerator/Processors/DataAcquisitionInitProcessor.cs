@@ -189,7 +189,7 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
                 return Error;
 
             MemoryAddressCollection _mac = new MemoryAddressCollection();
-            bool b = ep.AddAddresses(_mac);
+            ep.AddAddresses(_mac);
 
             uint RXBufferSize = driver.Anagraphics.RxBufferSize.Value;
             uint TXBufferSize = driver.Anagraphics.TxBufferSize.Value;

@@ -8,7 +8,6 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
     using Ixvoto.DataAcquisition.Common;
     using Ixvoto.Common;
     using Ixvoto.DataAcquisition.DriverGenerator.Excel;
-    using Ixvoto.DataAcquisition.DriverGenerator.Dictionary;
 
     #endregion Using Directives
 

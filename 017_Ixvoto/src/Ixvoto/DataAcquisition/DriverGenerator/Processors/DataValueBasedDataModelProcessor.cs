@@ -173,7 +173,7 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
         /// </summary>
         private bool InternalObjectInstantiatorV3_16(ExcelSheet currentSheet, string currentId, out T itemObject)
         {
-            string strUnit = currentSheet.GetElement(P0435Functions.COLUMN_4_UNIT, currentId);
+            string strUnit = currentSheet.GetElement(P0435Translator.GetColumns(P0435Functions.COLUMN_4_UNIT, P0435Version), currentId);
             if (strUnit == STR_VALUE_STRING) {
                 itemObject = InstantiateStringSpecification();
             } else if (strUnit == STR_VALUE_BOOLEAN) {
@@ -191,7 +191,7 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
         /// </summary>
         private bool InternalObjectInstantiatorV4_1(ExcelSheet currentSheet, string currentId, out T itemObject)
         {
-            string strUnit = currentSheet.GetElement(P0435Functions.COLUMN_4_UNIT, currentId);
+            string strUnit = currentSheet.GetElement(P0435Translator.GetColumns(P0435Functions.COLUMN_4_UNIT, P0435Version), currentId);
             bool isNumeric = false;
             itemObject = default(T);
             if (!string.IsNullOrEmpty(strUnit)) {
@@ -214,7 +214,7 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
                 } else {
                     Error error = new Error(TranslationMetadata.VALUE_IDENTIFIER_NOT_FOUND_IN_INI, new string[] { strUnit });
                     error.RowName = currentId;
-                    error.ColumnName = P0435Functions.COLUMN_4_UNIT;
+                    error.ColumnName = P0435Translator.GetColumns(P0435Functions.COLUMN_4_UNIT, P0435Version);
                     error.SheetName = currentSheet.SheetName;
                     AddNotification(error);
                     return false;
@@ -332,11 +332,11 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
         /// </summary>
         private Error InternallyGetStringLengthV4_1(ExcelSheet sheet, string id, out uint? stringLength)
         {
-            string sLen = sheet.GetElement(P0435Functions.COLUMN_4_FILTER, id);
+            string sLen = sheet.GetElement(P0435Translator.GetColumns(P0435Functions.COLUMN_4_FILTER, P0435Version), id);
             stringLength  = CommonProcessors.ProcessFilterElementsAsArray(sLen);
             if (!stringLength.HasValue) {
                 Error error = new Error(TranslationMetadata.VALUE_P0435_ERROR_INVALID_FILTER_POSITION_LIMIT);
-                error.ColumnName = P0435Functions.COLUMN_4_FILTER;
+                error.ColumnName = P0435Translator.GetColumns(P0435Functions.COLUMN_4_FILTER, P0435Version);
                 return error;
             }
             return null;

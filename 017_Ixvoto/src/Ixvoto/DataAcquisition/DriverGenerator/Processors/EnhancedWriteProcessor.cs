@@ -48,7 +48,7 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
 		/// </summary>
 		protected override string MainSheetName
 		{
-			get { return P0435Translator.GetSheet(P0435Functions.SHEET_3_WRITE); }
+			get { return P0435Translator.GetSheet(P0435Functions.SHEET_3_WRITE, P0435Version); }
 		}
 		
 		/// <summary>

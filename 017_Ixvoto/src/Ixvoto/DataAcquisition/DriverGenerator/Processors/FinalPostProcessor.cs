@@ -164,7 +164,7 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
                 ParameterSpecification parameter = kvp.Value;
                 // Succeeds on the first parameter carrying the tag-property bit; an empty
                 // parameter set reports the error.
-                if ((parameter.Properties & (uint)ParameterCategory.CATEGORY_TAG_PROPERTY) == (uint)ParameterCategory.CATEGORY_TAG_PROPERTY)
+                if (((uint)parameter.Properties & (uint)ParameterCategory.CATEGORY_TAG_PROPERTY) == (uint)ParameterCategory.CATEGORY_TAG_PROPERTY)
                 {
                     return true;
                 }

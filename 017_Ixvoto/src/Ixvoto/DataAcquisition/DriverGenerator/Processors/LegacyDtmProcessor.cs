@@ -117,7 +117,7 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
 			
 			var path = CompilerConfiguration.AutoDriverDirectory + @"\" + driverClassName + StringTable.ReadString(220689);
 			var success = FileSystemHelper.SafeDelete(path);
-			var created = FileSystemHelper.ManagedWrite(path, files.ToString(), null);
+			var created = FileSystemHelper.ManagedWrite(path, files.ToString());
 		}
 
 		private bool CreateLegacyPortionOfDtm(string driverClassName, Driver driver)
@@ -1050,49 +1050,6 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
 			typeName = StringTable.ReadString(225967);
 			var parameterValues = new Pair<string, object>(GetValueListString<T>(forObject), null);
 			parameters.Add(parameterValues);
-		}
-	}
-
-	public delegate void ConstructorGetter<T>(T forObject, out string typeName, List<Pair<string, object>> parameters);
-
-	// For supporting legacy code, multiple legacy constructors must be supported.
-	// Each time a different prototype must be used of the same constructor.
-	public abstract class LegacyConstructorProviderCore
-	{
-		public Type Type { get; private set; }
-
-		protected LegacyConstructorProviderCore( Type type )
-		{
-			Type = type;
-		}
-
-		public bool MatchesType(object forObject)
-		{
-			return Type.IsInstanceOfType(forObject);
-		}
-
-		public abstract bool GetConstructor(object forObject, out string typeName, out List<Pair<string, object>> parameters);
-	}
-
-	public class LegacyConstructorProvider<T> : LegacyConstructorProviderCore
-	{
-		private ConstructorGetter<T> _constructorGetter;
-
-		public LegacyConstructorProvider( ConstructorGetter<T> constructorGetter ) : base( typeof(T) )
-		{
-			_constructorGetter = constructorGetter;
-		}
-
-		/// <summary>
-		/// The cast cannot fail when reached through GetConstructorProvider, because MatchesType
-		/// already checked the type.
-		/// </summary>
-		public override bool GetConstructor(object forObject, out string typeNameC, out List<Pair<string, object>> parametersC )
-		{
-			var casted = (T)forObject;
-			parametersC = new List<Pair<string, object>>();
-			_constructorGetter(casted, out typeNameC, parametersC);
-			return true;
 		}
 	}
 }

@@ -5,7 +5,6 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
 	using Ixvoto.DataAcquisition.DriverGenerator.Excel;
 	using Ixvoto.DataAcquisition.Engine.Binarization;
 	using Ixvoto.DataAcquisition.Engine.Drivers;
-	using Ixvoto.DataAcquisition.Engine.Drivers.Resources;
 	
 	/// <summary>
 	/// Processor that creates legacy resources.

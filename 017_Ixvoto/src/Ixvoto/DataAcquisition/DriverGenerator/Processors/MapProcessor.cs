@@ -197,5 +197,13 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
         }
 
         #endregion Private Methods
+
+        /// <summary>
+        /// Not usable as a pipeline step; callers go through ExtractValuesFromMap.
+        /// </summary>
+        public override bool Run(ref Dictionary<string, ExcelSheet> sheetCollection, ref Driver driver)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

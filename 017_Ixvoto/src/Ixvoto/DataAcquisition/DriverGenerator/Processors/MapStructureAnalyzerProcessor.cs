@@ -42,7 +42,7 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
 			if(!sheetCollection.ContainsKey(parMgrName))
 				return false;
 			ExcelSheet parMgr = sheetCollection[parMgrName];
-			Ixvoto.DataAcquisition.DriverGenerator.Common.MapStructure parMap;
+			MapStructure parMap;
 			// Only the success flag is used here. The map structure that comes back is discarded.
 			return GetMapStructure(parMgr, P0435Version, fix, out parMap);
 		}

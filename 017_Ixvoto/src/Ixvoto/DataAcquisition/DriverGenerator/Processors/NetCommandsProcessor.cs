@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using Ixvoto.DataAcquisition.DriverGenerator.Excel;
 using Ixvoto.DataAcquisition.Engine.Drivers;
-using Ixvoto.DataAcquisition.DriverGenerator.Prefixes;
 using Ixvoto.DataAcquisition.DriverGenerator.Common;
 using Ixvoto.Constants;
 using Ixvoto.DataAcquisition.Common;

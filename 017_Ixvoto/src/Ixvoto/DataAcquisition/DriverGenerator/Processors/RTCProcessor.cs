@@ -35,6 +35,11 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
         private const string ENVIRONMENT_VARIABLE_ID_PREFIX = "AUTOMATIC_RTC_#";
 
         /// <summary>
+        /// Suffisso delle variabili di ambiente aggiunte automaticamente
+        /// </summary>
+        private const string ENVIRONMENT_VARIABLE_SUFFIX = "#";
+
+        /// <summary>
         /// Identificativo a stringa del punto di ingresso per tutti i dispositivi per l'apertura,
         /// qualunque sia il tool utilizzato
         /// </summary>

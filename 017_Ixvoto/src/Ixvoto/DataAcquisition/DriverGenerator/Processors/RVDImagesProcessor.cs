@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Ixvoto.DataAcquisition.DriverGenerator.Excel;
 using Ixvoto.DataAcquisition.Engine.Drivers;
-using Ixvoto.DataAcquisition.DriverGenerator.Prefixes;
 using Ixvoto.Compact.ZipManager;
 using System.IO;
 using System.Security.Cryptography;

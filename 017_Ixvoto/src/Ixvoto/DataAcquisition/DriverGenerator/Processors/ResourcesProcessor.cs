@@ -661,7 +661,7 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
                     if (null != lookupNotification)
                         break;
 
-                    DataValue keyAsDataValue = resource.GetEmptyDataValue();
+                    DataValue keyAsDataValue = resource.GetEmptyDataValue(null);
                     switch (keyAsDataValue.DataValueType)
                     {
                         case DataValueType.Boolean:

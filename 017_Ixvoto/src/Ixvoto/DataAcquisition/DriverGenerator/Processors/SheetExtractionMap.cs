@@ -1,7 +1,6 @@
 using Ixvoto.DataAcquisition.Engine.Drivers;
 using Ixvoto.DataAcquisition.DriverGenerator.Common;
 using Ixvoto.BusinessObjects;
-using Ixvoto.DataAcquisition.DriverGenerator.Grammar;
 
 namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
 {

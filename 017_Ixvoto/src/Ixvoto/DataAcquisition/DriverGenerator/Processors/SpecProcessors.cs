@@ -3,7 +3,6 @@ using System;
 using Ixvoto.DataAcquisition.DriverGenerator.Common;
 using Ixvoto.DataAcquisition.DriverGenerator.Excel;
 using Ixvoto.DataAcquisition.Engine.Drivers;
-using Ixvoto.DataAcquisition.Engine.Drivers.Logic.Expressions;
 using Support;
 
 namespace Ixvoto.DataAcquisition.DriverGenerator.Processors

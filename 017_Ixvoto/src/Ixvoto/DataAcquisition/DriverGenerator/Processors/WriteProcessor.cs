@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using Ixvoto.DataAcquisition.Common.Interfaces;
 using Ixvoto.DataAcquisition.DriverGenerator.Excel;
-using Ixvoto.DataAcquisition.Commands;
 using Ixvoto.DataAcquisition.Common;
 using Ixvoto.DataAcquisition.DriverGenerator.Common;
 
 using Ixvoto.DataAcquisition.Engine.Drivers;
 using Ixvoto.Common;
 using RpnConditionBuilder = Support.RpnConditionBuilder;
+using StringTable = Ixvoto.DataAcquisition.DriverGenerator.Processors.VBProgramMessages;
 
 namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
 {
