@@ -334,7 +334,11 @@ namespace Ixvoto.BusinessObjects
         WRRemoteAudit = Other,
         // Names the service (042) logs its start and its end with.
         Executing = SystemStartUp,
-        Terminating = SystemShutDown
+        Terminating = SystemShutDown,
+        // Names the settings pages log with.
+        AlarmClass_Update = AlarmManagementModify,
+        SAVE = RecipientsModify,
+        RECIPIENTS = RecipientsDelete
     }
 
     

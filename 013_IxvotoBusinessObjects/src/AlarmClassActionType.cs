@@ -67,6 +67,8 @@ namespace Ixvoto.BusinessObjects
         SendMessageToReceivers = SendAlarmMessageToReceivers,
         OperatorListener = SendAlarmMessageToReceivers,
         AlarmRelay = ActivateAlarmRelay,
-        DigitalOutput = ActivateAlarmRelay
+        DigitalOutput = ActivateAlarmRelay,
+        WriteDigitalOutput = ActivateAlarmRelay,
+        SendEMailNotification = Email
     }
 }

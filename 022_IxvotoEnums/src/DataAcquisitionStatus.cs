@@ -26,6 +26,8 @@ namespace Ixvoto.Enums
 		// Names the web pages use.
 		Enabled = Running,
 		Operating = Running,
-		NotOperating = NotRunning
+		NotOperating = NotRunning,
+		STOPPED = NotRunning,
+		Started = Running
 	}
 }

@@ -11,6 +11,12 @@ namespace Ixvoto.Enums
         Status          = 3,
         Alarm           = 4,
         AnalogOutput    = 5,
-        DigitalOutput   = 6
+        DigitalOutput   = 6,
+        // Names the plant views give the analog value resources that carry a measure unit.
+        Transition      = AnalogInput,
+        AnalogicCounter = AnalogInput,
+        // The name the chart configuration gives the two-state resources.
+        Bool            = DigitalInput,
+        Analog          = AnalogInput
     }
 }

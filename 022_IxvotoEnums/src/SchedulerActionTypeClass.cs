@@ -13,6 +13,12 @@ namespace Ixvoto.Enums
         ExtendedCommand,
 
         ExportExcel = ExportToExcelFile,
-        ExportText = ExportToTextFile
+        ExportText = ExportToTextFile,
+        // Names the scheduler pages use.
+        File = ExportToTextFile,
+        Export = ExportToExcelFile,
+        Printer = Print,
+        Service = NetworkCommand,
+        ExternalApplication = ExtendedCommand
     }
 }

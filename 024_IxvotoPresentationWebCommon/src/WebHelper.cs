@@ -1,5 +1,6 @@
 using System;
 using System.Web;
+using Ixvoto.Constants;
 
 namespace Ixvoto.Presentation.Web.Common
 {
@@ -68,6 +69,64 @@ namespace Ixvoto.Presentation.Web.Common
         {
             DateTime value;
             return DateTime.TryParse(text, out value) && value == DateTime.MinValue;
+        }
+
+        /// <summary>
+        /// The start of the quick interval with the given index in the interval lists (last hour,
+        /// 6 hours, 12 hours, day, week, month, year, always) ending at the given time. "Always"
+        /// and an unknown index give DateTime.MinValue.
+        /// </summary>
+        public static DateTime GetTimeSpan(DateTime end, int intervalIndex)
+        {
+            switch (intervalIndex)
+            {
+                case 0: return end.AddHours(-1);
+                case 1: return end.AddHours(-6);
+                case 2: return end.AddHours(-12);
+                case 3: return end.AddDays(-1);
+                case 4: return end.AddDays(-7);
+                case 5: return end.AddMonths(-1);
+                case 6: return end.AddYears(-1);
+                default: return DateTime.MinValue;
+            }
+        }
+
+        /// <summary>
+        /// The symbol of a measure unit, by the data-acquisition manager's unit number (0 Celsius,
+        /// 1 Fahrenheit, 2 bar, ... 22 string); an unknown number gives "NA".
+        /// </summary>
+        public static string GetDescResourceUnit(int measureUnitId)
+        {
+            string[] units = {
+                UserInterfaceConstants.UM_CELSIUS, UserInterfaceConstants.UM_FAHRENHEIT, UserInterfaceConstants.UM_BAR,
+                UserInterfaceConstants.UM_RH, UserInterfaceConstants.UM_GENERIC_NUMBER, UserInterfaceConstants.UM_PASCAL,
+                string.Empty, UserInterfaceConstants.UM_PSI, UserInterfaceConstants.UM_VOLT, UserInterfaceConstants.UM_AMPERE,
+                UserInterfaceConstants.UM_HERTZ, UserInterfaceConstants.UM_PERCENTAGE, UserInterfaceConstants.UM_SECONDS,
+                UserInterfaceConstants.UM_MINUTES, UserInterfaceConstants.UM_HOURS,
+                UserInterfaceConstants.UM_CELSIUS + " " + UserInterfaceConstants.UM_X10,
+                UserInterfaceConstants.UM_SECONDS + " " + UserInterfaceConstants.UM_X10,
+                UserInterfaceConstants.UM_BAR + " " + UserInterfaceConstants.UM_X10,
+                UserInterfaceConstants.UM_REAMUR + " " + UserInterfaceConstants.UM_X10,
+                UserInterfaceConstants.UM_CELSIUS + "/" + UserInterfaceConstants.UM_FAHRENHEIT,
+                UserInterfaceConstants.UM_MINUTES + "/" + UserInterfaceConstants.UM_SECONDS,
+                UserInterfaceConstants.UM_HOURS + "/" + UserInterfaceConstants.UM_MINUTES + "/" + UserInterfaceConstants.UM_SECONDS,
+                UserInterfaceConstants.UM_STRING };
+            return measureUnitId >= 0 && measureUnitId < units.Length ? units[measureUnitId] : UserInterfaceConstants.UM_NOT_AVAILABLE;
+        }
+
+        /// <summary>
+        /// A script block that turns every element with a "rel" attribute naming a hidden field
+        /// into a colour picker: a click opens the browser's colour input, and the chosen colour
+        /// goes into the hidden field and the element's background.
+        /// </summary>
+        public static string SetColorPickerVisibility()
+        {
+            return "<script type=\"text/javascript\">document.addEventListener('click', function (e) {" +
+                   " var el = e.target.closest ? e.target.closest('[rel]') : null; if (!el) return;" +
+                   " var hidden = document.getElementById(el.getAttribute('rel')); if (!hidden) return;" +
+                   " var input = document.createElement('input'); input.type = 'color'; input.value = hidden.value;" +
+                   " input.onchange = function () { hidden.value = input.value; el.style.backgroundColor = input.value; };" +
+                   " input.click(); });</script>";
         }
 
         #endregion

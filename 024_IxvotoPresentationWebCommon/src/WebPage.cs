@@ -28,6 +28,30 @@ namespace Ixvoto.Presentation.Web.Common
             get { return new WebHelper(Context); }
         }
 
+        /// <summary>
+        /// A new formatter on every access, in the session's culture.
+        /// </summary>
+        public FormatHelper FormatHelper
+        {
+            get { return new FormatHelper(SessionHelper.CultureCode); }
+        }
+
+        /// <summary>
+        /// A new helper on every access, for the current request.
+        /// </summary>
+        public DataAcquisitionStatusHelper DataAcquisitionStatusHelper
+        {
+            get { return new DataAcquisitionStatusHelper(Context); }
+        }
+
+        /// <summary>
+        /// The business function (permission area) the page belongs to; pages of a settings area override it.
+        /// </summary>
+        public virtual int BusinessFunctionId
+        {
+            get { return 0; }
+        }
+
         #endregion
 
         #region Event handling

@@ -670,9 +670,10 @@ namespace Ixvoto.Renvora.Business
         _descriptionsCultureCode = descriptionsCultureCode;
 
         _computerInfoItems = new List<ComputerInformationItem>();
-        this.fillComputerProcessorInfo();
-        this.fillSystemInfo();
-        this.fillMemoryInfo();
+        // Where WMI or kernel32 is not available (Mono), what cannot be read is left out.
+        try { this.fillComputerProcessorInfo(); } catch( Exception ) { }
+        try { this.fillSystemInfo(); } catch( Exception ) { }
+        try { this.fillMemoryInfo(); } catch( Exception ) { }
 
         _dbInfoItems = new List<DatabaseInformationItem>();
         this.fillDatabaseInfo();
@@ -952,7 +953,9 @@ namespace Ixvoto.Renvora.Business
           List<PrinterInfo> theList = new List<PrinterInfo>();
           
           // riempie la lista delle stampanti
-          this.fillPrintersInfos( theList );
+          try { this.fillPrintersInfos( theList ); }
+          // Where WMI is not available (Mono), the names come from the print system, without port.
+          catch( Exception ) { theList.Clear(); foreach( string name in System.Drawing.Printing.PrinterSettings.InstalledPrinters ) theList.Add( new PrinterInfo( name ) ); }
 
           return theList;
         }

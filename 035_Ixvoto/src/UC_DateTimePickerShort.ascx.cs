@@ -167,14 +167,14 @@ public class UC_DateTimePickerShort : UC_DateTimePicker
 
     #region SetLabels
     ///<summary>
-    ///Establece los Label del Control 
+    ///Establece los Label del Control (the texts UC_DateTimePicker shows for the same labels)
     ///</summary>
     protected override void SetLabels()
     {
-        year.Text = DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, DictionaryProject.COMMON, DictionaryTable.Words, WordKeys.YEAR);
-        month.Text = DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, DictionaryProject.COMMON, DictionaryTable.Words, WordKeys.MONTH);
-        day.Text = DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, DictionaryProject.RENVORA, DictionaryTable.Dialogs, RenvoraDialogKeys.REP_FIELD_COUNTER_DATE);
-        error.Text = DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, DictionaryProject.RENVORA, DictionaryTable.Message, RenvoraMessageKeys.RENVORA_DATE_INCORRECT);
+        year.Text = DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, 0, 205);
+        month.Text = DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, 0, 206);
+        day.Text = DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, 1, 797);
+        error.Text = DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, 1, 640);
     }
     #endregion SetLabels
 

@@ -59,7 +59,7 @@ namespace Ixvoto.Presentation.Web
 		/// </summary>
 		protected void Page_Load(object sender, EventArgs e)
 		{
-            ((WebUser)Session["WebUser"]).HistoricalDataStep = Constants.INITIAL_HISTORICAL_DATA_STEP_03;
+            ((WebUser)Session["WebUser"]).HistoricalDataStep = HistoricalDataStep.PART_3;
 
 			//Handle the click events of the PageToolBar Buttons
 			ToolBar1.ButtonClick += new ButtonClickEventHandler(PageToolbar1_ButtonClick);
@@ -277,6 +277,17 @@ namespace Ixvoto.Presentation.Web
 		/// <summary>
 		/// Saves the profile
 		/// </summary>
+		/// <summary>
+		/// Back returns to the wizard's second step.
+		/// </summary>
+		private void PageToolbar1_ButtonClick(object sender, ToolbarEventArgs ea)
+		{
+			if (ea.ToolbarButtonType == ToolbarButtonType.Back)
+			{
+				Response.Redirect("/Data/HistoricalTable_02.aspx");
+			}
+		}
+
 		protected void SaveProfile_Click(object sender, EventArgs e)
 		{
 			// A name made only of spaces is rejected the same way as an empty one.

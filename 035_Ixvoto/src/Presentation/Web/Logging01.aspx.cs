@@ -19,6 +19,7 @@ namespace Ixvoto.Presentation.Web
   using Ixvoto.Presentation.Web.Common;
   using Ixvoto.Presentation.Web.UC;
   using Ixvoto.Presentation.Common;
+  using Dictionary = Ixvoto.Dictionary;
 
   /// <summary>
   /// The first page used to select the report filters.

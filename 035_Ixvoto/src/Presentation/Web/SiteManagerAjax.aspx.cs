@@ -1,8 +1,5 @@
 using System;
 using System.Web.UI;
-using CrystalDecisions.Shared;
-using CrystalDecisions.Web;
-using CrystalDecisions.CrystalReports.Engine;
 using Ixvoto.Common;
 using Ixvoto.Enums;
 using Ixvoto.Dictionary;

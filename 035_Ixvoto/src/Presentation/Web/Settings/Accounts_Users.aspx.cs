@@ -13,6 +13,7 @@ namespace Ixvoto.Presentation.Web.Settings
   using Ixvoto.Presentation.Web.UC;
   using Ixvoto.Presentation.Common;
   using Ixvoto.Dictionary;
+  using Dictionary = Ixvoto.Dictionary;
   using Ixvoto.BusinessObjects.Accounts;
   using Ixvoto.Renvora.Business;
   using Ixvoto.BusinessObjects;

@@ -11,7 +11,6 @@ using System.Web.UI.WebControls.WebParts;
 using Ixvoto.BusinessObjects;
 using Ixvoto.BusinessObjects.Authentication;
 using Ixvoto.Business;
-using Ixvoto.BusinessObjects.Authorization;
 using Ixvoto.Common;
 using Ixvoto.Dictionary;
 using Ixvoto.Presentation.Web.UC;

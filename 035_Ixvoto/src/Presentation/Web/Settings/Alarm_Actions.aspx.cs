@@ -17,7 +17,6 @@ using Ixvoto.Enums;
 using Ixvoto.Common;
 using Ixvoto.Business;
 using Ixvoto.Presentation.Web.UC;
-using Ixvoto.Security;
 using System.Xml.Serialization;
 using Ixvoto.BusinessObjects.Authentication;
 using Ixvoto.Renvora.Presentation.Web.UC;

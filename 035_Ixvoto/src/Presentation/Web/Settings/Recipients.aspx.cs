@@ -19,9 +19,9 @@ namespace Ixvoto.Presentation.Web.Settings
     using Ixvoto.BusinessObjects;
     using Ixvoto.BusinessObjects.Authentication;
     using Ixvoto.Dictionary;
+    using Dictionary = Ixvoto.Dictionary;
 
     using System.Web.Script.Serialization;
-    using Ixvoto.BusinessObjects.AlarmClasses;
 
     /// <summary>
     /// Field names match the client record structure keys wdeRecordId, recName and recDescription,

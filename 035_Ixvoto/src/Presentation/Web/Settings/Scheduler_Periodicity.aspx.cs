@@ -21,8 +21,6 @@ using Ixvoto.Presentation.Web.UC;
 using Ixvoto.BusinessObjects.Authentication;
 using Ixvoto.Renvora;
 using Ixvoto.Renvora.Business;
-using Ixvoto.Renvora.Business.Interfaces;
-using Ixvoto.Renvora.Exceptions;
 using Ixvoto.Renvora.Scheduler;
 using Ixvoto.Renvora.Presentation.Web.UC;
  

@@ -3,9 +3,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Ixvoto.Enums;
 using Ixvoto.Dictionary;
-using Ixvoto.BusinessObjects.General;
 using Ixvoto.BusinessObjects.Authentication;
-using Ixvoto.BusinessObjects.Configuration;
 using Ixvoto.Common;
 using Hashtable = System.Collections.Hashtable;
 

@@ -17,6 +17,8 @@ namespace Ixvoto.Presentation.Web.UC
         /// </summary>
         None = 0,
 
+        NoResult = None,
+
         /// <summary>
         /// Si eseguito un errore in fase di save delle modifiche apportate dall'utente
         /// </summary>

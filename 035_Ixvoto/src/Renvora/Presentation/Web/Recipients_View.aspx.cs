@@ -1,7 +1,6 @@
 namespace Ixvoto.Renvora.Presentation.Web
 {
     using System;
-    using Ixvoto.Security;
     using Ixvoto.Presentation.Web.Common;
     using Ixvoto.Presentation.Web;
     using Ixvoto.BusinessObjects;

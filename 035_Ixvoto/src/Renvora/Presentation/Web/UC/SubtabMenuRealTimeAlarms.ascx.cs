@@ -5,6 +5,7 @@ using Ixvoto.Dictionary;
 using Ixvoto.Presentation.Web.UC;
 
 using Ixvoto.Renvora.Presentation.Web.UC;
+using Ixvoto.Enums;
 
 namespace Ixvoto.Renvora.Presentation.Web.UC
 {

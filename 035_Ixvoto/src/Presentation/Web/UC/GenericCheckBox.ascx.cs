@@ -1,0 +1,47 @@
+using System;
+using System.Web.UI.WebControls;
+
+namespace Ixvoto.Presentation.Web.UC
+{
+    /// <summary>
+    /// Check box cell: a checked box posts "on", and its name is forwarded as the selected key.
+    /// </summary>
+    public class GenericCheckBox : GenericItemBase
+    {
+        protected Literal litOutput;
+
+        protected override void SetItemSpecificProperty(GenericRenderingCell cell)
+        {
+            cell.CellType = GenericRenderingCellType.CheckBox;
+            cell.Name = GetItemName(cell);
+            cell.DomId = GetItemId(cell);
+            // A bound boolean value checks the box.
+            cell.Selected = cell.ValueToDisplay == bool.TrueString;
+        }
+
+        protected override string GetItemName(GenericRenderingCell cell)
+        {
+            return cell.SchemaCell.ID;
+        }
+
+        protected override string GetDataToForward(string dataFromPost, GenericRenderingCell cell)
+        {
+            return cell.Name;
+        }
+
+        protected override string GetItemId(GenericRenderingCell cell)
+        {
+            return cell.SchemaCell.ID;
+        }
+
+        protected override void SetLabels()
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+
+        protected override void SetImages()
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+    }
+}
