@@ -338,7 +338,11 @@ namespace Ixvoto.BusinessObjects
         // Names the settings pages log with.
         AlarmClass_Update = AlarmManagementModify,
         SAVE = RecipientsModify,
-        RECIPIENTS = RecipientsDelete
+        RECIPIENTS = RecipientsDelete,
+        DeleteTimeFrame = AlarmClassesTimeIntervalDelete,
+        SaveCreateTimeframe = AlarmClassesTimeIntervalModify,
+        SystemSettings_Recipient_Availability_DeleteAnAvailability = RecipientsTimeIntervalDelete,
+        SystemSettings_Recipient_Availability_ModifyExistingAvailability = RecipientsTimeIntervalModify
     }
 
     

@@ -69,5 +69,6 @@ namespace Ixvoto.BusinessObjects
 
         ALWAYS = Always,
         CUSTOM = OnRules,
+        Technical = Always,
     }
 }

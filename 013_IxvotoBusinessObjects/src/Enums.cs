@@ -674,7 +674,10 @@ namespace Ixvoto.BusinessObjects
         /// <summary>
         /// All days.
         /// </summary>
-        AllDays = 0x7f
+        AllDays = 0x7f,
+        All = AllDays,
+        Every = AllDays,
+        None = NoDay
     }
 
     #endregion

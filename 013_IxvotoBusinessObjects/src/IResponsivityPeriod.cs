@@ -63,5 +63,6 @@ namespace Ixvoto.BusinessObjects
 		/// Rules on timeframes, intervals, and weeks.
 		/// </summary>
 		OnTimeframes = 0x01,
+		CLASS = Always,
 	}
 }

@@ -6,10 +6,13 @@
     function fields(name) { return document.getElementsByName(name); }
 
     function setValue(name, value) {
+        // A record field names its form elements, or else the one element of that id.
         var els = fields(name);
+        if (els.length == 0 && document.getElementById(name)) els = [document.getElementById(name)];
         for (var i = 0; i < els.length; i++) {
             var el = els[i];
             if (value instanceof Array) el.checked = listed(value, el.value);
+            else if (typeof value == 'boolean' && (el.type == 'checkbox' || el.type == 'radio')) el.checked = value;
             else if (el.type == 'checkbox') el.checked = value === true || value == 'true' || value == name;
             else if (el.type == 'radio') el.checked = String(el.value) == String(value);
             else el.value = (value === null || value === undefined) ? '' : value;
