@@ -14,6 +14,7 @@ namespace Ixvoto.DeviceManager.Network
         private const int O_RDWR = 0x0002;
         private const int O_NOCTTY = 0x0100;
         private const short POLLIN = 0x0001;
+        private const int EINTR = 4;
 
         [StructLayout(LayoutKind.Sequential)]
         private struct PollFd
@@ -56,7 +57,10 @@ namespace Ixvoto.DeviceManager.Network
         public int Read(byte[] buffer, int timeout)
         {
             PollFd[] fds = new PollFd[] { new PollFd { fd = _fd, events = POLLIN } };
-            if (poll(fds, 1, timeout) <= 0)
+            int ready;
+            // A signal (Mono stops the threads for a collection with one) ends poll early with EINTR: poll again.
+            while ((ready = poll(fds, 1, timeout)) < 0 && Marshal.GetLastWin32Error() == EINTR) { }
+            if (ready <= 0)
             {
                 throw new TimeoutException();
             }

@@ -55,7 +55,10 @@ namespace MfkKey
                 // A frame ends when it has the length its fields give, or when the line stays quiet for 30 ms.
                 PollFd[] fds = { new PollFd { fd = fd, events = 1 /* POLLIN */ } };
                 bool complete = false;
-                if (poll(fds, 1, frame.Count == 0 ? 500 : 30) > 0)
+                int ready;
+                // A signal (Mono stops the threads for a collection with one) ends poll early with EINTR (4): poll again.
+                while ((ready = poll(fds, 1, frame.Count == 0 ? 500 : 30)) < 0 && Marshal.GetLastWin32Error() == 4) { }
+                if (ready > 0)
                 {
                     int count = (int)read(fd, buffer, (IntPtr)buffer.Length);
                     if (count <= 0) throw new IOException("read failed");

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Ixvoto.Business;
 using Ixvoto.Business.Interfaces;
 using Ixvoto.BusinessObjects;
@@ -11,15 +10,16 @@ namespace Ixvoto.Tests.Business
     public class ManagerTests
     {
         // Set as the web application (Global.asax) sets it: the manager builds its Renvora proxy,
-        // which loads Ixvoto.Renvora.Service.Proxy.dll from the folder of Ixvoto.Business.dll.
-        // No part of this program builds that client yet, so the code's own error comes out.
+        // which finds its implementation in Ixvoto.Renvora.Business.dll and hands it the call,
+        // answered from the database's generic settings.
         [Fact]
-        public void AWebManagerBuildsItsRenvoraProxyWhichNeedsTheNamedAssembly()
+        public void AWebManagerHandsItsCallsToTheImplementationInTheRenvoraBusinessAssembly()
         {
-            RVDManager.Type = ManagerType.WEB;
+            PlantInformationManager.Type = ManagerType.WEB;
 
-            var error = Assert.Throws<FileNotFoundException>(() => RVDManager.Instance);
-            Assert.Contains("Ixvoto.Renvora.Service.Proxy.dll", error.FileName ?? error.Message);
+            PlantInformation information = PlantInformationManager.Instance.GetPlantInformation();
+
+            Assert.Equal(Ixvoto.Renvora.Business.GenericSettingsManager.GetGenericSetting("DB_VERSION").Value, information.DbVersion);
         }
 
         // The proxies' lookup: the assembly is taken by file name from the folder of

@@ -58,7 +58,7 @@ namespace Ixvoto.Tests.DeviceManager
 
             api.WriteFwx(fwx, 9, false, "1", 9600, 0, 0, response);
 
-            Assert.Equal("", response.ResponseCode);
+            Assert.True(response.ResponseCode == "", response.ResponseCode + ": " + response.DetailedMessage);
             DeviceApplicationPackage package = new DeviceApplicationPackage(fwx);
             byte[] expected = new MultiFunctionKeyProxy("COM9").CreateApplicationDataToWrite(package.Encryption, package.Payload, package.MicroProcessorType, package.BootLoaderSize);
             NetworkMfk key = new NetworkMfk("COM9");

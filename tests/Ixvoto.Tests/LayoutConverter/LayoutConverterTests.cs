@@ -14,7 +14,7 @@ namespace Ixvoto.Tests.LayoutConverter
     /// Runs the layout converters as a user does (mono X.exe in a working folder holding hibernate.cfg.xml)
     /// against the SQL Server stand-in, then reads LayoutImages/LayoutObjects.
     /// </summary>
-    public class LayoutConverterTests
+    public class LayoutConverterTests : IDisposable
     {
         private readonly string _bin = AppDomain.CurrentDomain.BaseDirectory;
         private readonly string _work = Path.Combine(Path.GetTempPath(), "layoutconverter-" + Guid.NewGuid().ToString("N"));
@@ -28,6 +28,14 @@ namespace Ixvoto.Tests.LayoutConverter
             _connectionString = XDocument.Load(cfg).Descendants().First(e => e.Name.LocalName == "property").Value;
             // Both converters decode every stored image first, so each test starts from an empty image table.
             Sql("DELETE FROM LayoutImages");
+        }
+
+        // The objects left in layout 1 would be loaded with the layout that takes the id 1.
+        public void Dispose()
+        {
+            Sql("DELETE FROM LayoutObjects WHERE Caption LIKE 'lc-%'");
+            Sql("DELETE FROM LayoutImages");
+            Directory.Delete(_work, true);
         }
 
         [Fact]

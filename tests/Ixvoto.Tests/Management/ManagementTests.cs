@@ -74,6 +74,23 @@ namespace Ixvoto.Tests.Management
             return string.Join(",", values);
         }
 
+        /// <summary>The generic settings as they are, for <see cref="Restore"/>: the pages save and restore defaults.</summary>
+        private static Dictionary<string, string> Settings()
+        {
+            var settings = new Dictionary<string, string>();
+            using (var connection = SqlServerStandIn.Open())
+            using (var reader = new SqlCommand("SELECT Name, SetValue FROM GenericSettings", connection).ExecuteReader())
+                while (reader.Read()) settings[reader.GetString(0)] = reader.IsDBNull(1) ? null : reader.GetString(1);
+            return settings;
+        }
+
+        private static void Restore(Dictionary<string, string> before)
+        {
+            foreach (var setting in Settings())
+                if (!before.ContainsKey(setting.Key)) Execute("DELETE FROM GenericSettings WHERE Name = @p0", setting.Key);
+                else if (before[setting.Key] != setting.Value) Execute("UPDATE GenericSettings SET SetValue = @p1 WHERE Name = @p0", setting.Key, (object)before[setting.Key] ?? DBNull.Value);
+        }
+
         [Fact]
         public void OnlyTheAdministratorWithHisPasswordLogsIn()
         {
@@ -85,7 +102,7 @@ namespace Ixvoto.Tests.Management
         public void GeneralPageSavesUndoesAndRestoresDefaults()
         {
             var runner = Runner();
-            string before = Query("SELECT SetValue FROM GenericSettings WHERE Name = 'PlantName'");
+            var before = Settings();
             try
             {
                 runner.Call("LoadDataPageGeneral");
@@ -104,12 +121,7 @@ namespace Ixvoto.Tests.Management
             }
             finally
             {
-                using (var connection = SqlServerStandIn.Open())
-                using (var command = new SqlCommand("UPDATE GenericSettings SET SetValue = @v WHERE Name = 'PlantName'", connection))
-                {
-                    command.Parameters.AddWithValue("@v", before);
-                    command.ExecuteNonQuery();
-                }
+                Restore(before);
             }
         }
         private static void Execute(string sql, params object[] values)
@@ -136,6 +148,7 @@ namespace Ixvoto.Tests.Management
         public void NetworksPageSavesAndRestoresDefaults()
         {
             var runner = Runner();
+            var before = Settings();
             try
             {
                 runner.Call("btnRestoreNetworks_Click");
@@ -157,8 +170,7 @@ namespace Ixvoto.Tests.Management
             }
             finally
             {
-                Execute("UPDATE GenericSettings SET SetValue = '4' WHERE Name = 'COMPortEndScan'");
-                Execute("UPDATE GenericSettings SET SetValue = '' WHERE Name = 'LanAdapterAddress01'");
+                Restore(before);
             }
         }
 
@@ -166,6 +178,7 @@ namespace Ixvoto.Tests.Management
         public void FieldBusPageSavesAndRestoresDefaults()
         {
             var runner = Runner();
+            var before = Settings();
             try
             {
                 runner.Call("btnRestoreFieldBus_Click");
@@ -184,8 +197,7 @@ namespace Ixvoto.Tests.Management
             }
             finally
             {
-                Execute("UPDATE GenericSettings SET SetValue = '3' WHERE Name = 'BusAdapterRetry'");
-                Execute("UPDATE GenericSettings SET SetValue = '1;2;3' WHERE Name = 'BusAdapterFactors'");
+                Restore(before);
             }
         }
 
@@ -193,6 +205,7 @@ namespace Ixvoto.Tests.Management
         public void DatabasePageBacksUpCleansUpRestoresAndRunsAScript()
         {
             var runner = Runner();
+            var before = Settings();
             Execute("INSERT INTO Networks (Name, InterfacePort) VALUES ('Clean-up test', 11)");
             try
             {
@@ -214,7 +227,7 @@ namespace Ixvoto.Tests.Management
             finally
             {
                 Execute("DELETE FROM Networks WHERE Name = 'Clean-up test'");
-                Execute("UPDATE GenericSettings SET SetValue = '' WHERE Name = 'Notes'");
+                Restore(before);
             }
         }
 

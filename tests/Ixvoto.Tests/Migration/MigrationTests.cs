@@ -12,7 +12,7 @@ namespace Ixvoto.Tests.Migration
     /// The Renvora 200 migration tool's jobs on a copy of Renvora200/ (devices 224-226, "14:00".."14:02")
     /// made for the run, against the SQL Server stand-in, under a display (Xvfb :99 when none is set).
     /// </summary>
-    public class MigrationTests
+    public class MigrationTests : IDisposable
     {
         private static MigrationRunner _runner;
         private readonly string _run = Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -62,16 +62,14 @@ namespace Ixvoto.Tests.Migration
             return string.Join(",", values);
         }
 
-        /// <summary>Devices 224 (EWTV 270 linked to 226), 225 (standby) and 226 (EWTV 280) as the database knows them.</summary>
+        /// <summary>Devices 224 (EWTV 270 linked to 226), 225 (standby) and 226 (EWTV 280) as the database knows them, on a network of their own.</summary>
         private static void SeedNetwork()
         {
+            Clean();
             using (var connection = SqlServerStandIn.Open())
                 foreach (string sql in new[] {
-                    "DELETE FROM VirtualResources WHERE Ref_IDVirtualInstr IN (SELECT ID_VirtualInstrument FROM VirtualInstruments WHERE Notes LIKE '14:0_')",
-                    "DELETE FROM VirtualInstruments WHERE Notes LIKE '14:0_'",
-                    "DELETE FROM PhysResources WHERE REF_IDPhysInstrument IN (SELECT ID_PhysInstrument FROM PhysInstruments WHERE NetworkAddress LIKE '14:0_')",
-                    "DELETE FROM PhysInstruments WHERE NetworkAddress LIKE '14:0_'",
-                    "INSERT INTO PhysInstruments (Ref_IDNet, Description, NetworkAddress) VALUES (1, 'SER77:T301', '14:01')",
+                    "INSERT INTO Networks (Name, InterfacePort) VALUES ('Renvora 200', 77)",
+                    "INSERT INTO PhysInstruments (Ref_IDNet, Description, NetworkAddress) SELECT ID_Network, 'SER77:T301', '14:01' FROM Networks WHERE Name = 'Renvora 200'",
                     "INSERT INTO PhysResources (REF_IDPhysInstrument, Name) SELECT ID_PhysInstrument, 'Probe' FROM PhysInstruments WHERE NetworkAddress = '14:01'",
                     "INSERT INTO VirtualInstruments (Name, Description, Notes) VALUES ('VI224', 'SER77:EWTV270', '14:00'), ('VI225', 'SER77:T301', '14:01'), ('VI226', 'SER77:EWTV280', '14:02')",
                     "INSERT INTO VirtualResources (Ref_IDVirtualInstr, ResourceType, EventAlarmCode) SELECT ID_VirtualInstrument, 4, 101 FROM VirtualInstruments WHERE Notes = '14:00'",
@@ -79,6 +77,33 @@ namespace Ixvoto.Tests.Migration
                     "INSERT INTO VirtualResources (Ref_IDVirtualInstr, ResourceType, Name) SELECT ID_VirtualInstrument, 2, 'in' FROM VirtualInstruments WHERE Notes = '14:00'",
                     "INSERT INTO VirtualResources (Ref_IDVirtualInstr, ResourceType, Name) SELECT ID_VirtualInstrument, 2, 'in' FROM VirtualInstruments WHERE Notes = '14:00'",
                     "INSERT INTO VirtualResources (Ref_IDVirtualInstr, ResourceType, Name) SELECT ID_VirtualInstrument, 2, 'in' FROM VirtualInstruments WHERE Notes = '14:00'" })
+                    SqlServerStandIn.Execute(connection, sql);
+        }
+
+        /// <summary>Removes the seeded devices and what the tool wrote (also a killed run's).</summary>
+        public void Dispose()
+        {
+            Clean();
+        }
+
+        private static void Clean()
+        {
+            const string acquired = "_AcquiredDB_x.dbo.";
+            const string classes = "(SELECT AlarmClassID FROM " + acquired + "AlarmClassesDictionary WHERE Description LIKE 'Alarm panel %')";
+            using (var connection = SqlServerStandIn.Open())
+                foreach (string sql in new[] {
+                    "DELETE FROM VirtualResources WHERE Ref_IDVirtualInstr IN (SELECT ID_VirtualInstrument FROM VirtualInstruments WHERE Notes LIKE '14:0_')",
+                    "DELETE FROM VirtualInstruments WHERE Notes LIKE '14:0_'",
+                    "DELETE FROM PhysResources WHERE REF_IDPhysInstrument IN (SELECT ID_PhysInstrument FROM PhysInstruments WHERE NetworkAddress LIKE '14:0_')",
+                    "DELETE FROM PhysInstruments WHERE NetworkAddress LIKE '14:0_'",
+                    "DELETE FROM Networks WHERE Name = 'Renvora 200'",
+                    "DELETE FROM " + acquired + "AlarmClassesConnection WHERE Ref_AlarmClassID IN " + classes,
+                    "DELETE FROM " + acquired + "AlarmClasses WHERE AlarmClassID IN " + classes,
+                    "DELETE FROM " + acquired + "AlarmClassesDictionary WHERE Description LIKE 'Alarm panel %'",
+                    "DELETE FROM " + acquired + "PhysDestinations WHERE Ref_IdLogDest IN (SELECT Id_LogDest FROM " + acquired + "LogicalDestinations WHERE Description = 'FROM RENVORA 200')",
+                    "DELETE FROM " + acquired + "LogicalDestinations WHERE Description = 'FROM RENVORA 200'",
+                    "DELETE FROM " + acquired + "TimeIntervals WHERE Ref_IDSet IN (SELECT IDSet FROM " + acquired + "IntervalSets WHERE Note = 'FROM RENVORA 200')",
+                    "DELETE FROM " + acquired + "IntervalSets WHERE Note = 'FROM RENVORA 200'" })
                     SqlServerStandIn.Execute(connection, sql);
         }
 

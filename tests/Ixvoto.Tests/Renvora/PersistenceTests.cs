@@ -156,13 +156,26 @@ namespace Ixvoto.Tests.Renvora
                 "  FROM VirtualInstruments V JOIN PhysInstruments I ON V.Ref_IDPhysInstrument = I.ID_PhysInstrument JOIN PhysResources R ON R.REF_IDPhysInstrument = I.ID_PhysInstrument WHERE I.Description = @Device",
                 new SqlParameter("@Port", port), new SqlParameter("@Device", device));
 
-            PhysicalNetwork network = new NetworksManager().LoadDetachedNetworks().Single(n => n.InterfacePort == port);
+            try
+            {
+                PhysicalNetwork network = new NetworksManager().LoadDetachedNetworks().Single(n => n.InterfacePort == port);
 
-            PhysicalDevice loaded = network.Devices.Single();
-            Assert.Equal(device, loaded.DescriptionComplete);
-            Assert.Equal("Temperature", loaded.Resources.Single().Name);
-            Assert.Equal("Cold room", loaded.LogicalDevice.Name);
-            Assert.Equal("Room temperature", loaded.LogicalDevice.Resources.Single().Name);
+                PhysicalDevice loaded = network.Devices.Single();
+                Assert.Equal(device, loaded.DescriptionComplete);
+                Assert.Equal("Temperature", loaded.Resources.Single().Name);
+                Assert.Equal("Cold room", loaded.LogicalDevice.Name);
+                Assert.Equal("Room temperature", loaded.LogicalDevice.Resources.Single().Name);
+            }
+            finally
+            {
+                RenvoraDatabase.Scalar(
+                    "DELETE FROM VirtualResources WHERE Ref_IDVirtualInstr IN (SELECT V.ID_VirtualInstrument FROM VirtualInstruments V JOIN PhysInstruments I ON V.Ref_IDPhysInstrument = I.ID_PhysInstrument WHERE I.Description = @Device); " +
+                    "DELETE FROM VirtualInstruments WHERE Ref_IDPhysInstrument IN (SELECT ID_PhysInstrument FROM PhysInstruments WHERE Description = @Device); " +
+                    "DELETE FROM PhysResources WHERE REF_IDPhysInstrument IN (SELECT ID_PhysInstrument FROM PhysInstruments WHERE Description = @Device); " +
+                    "DELETE FROM PhysInstruments WHERE Description = @Device; " +
+                    "DELETE FROM Networks WHERE InterfacePort = @Port",
+                    new SqlParameter("@Port", port), new SqlParameter("@Device", device));
+            }
         }
 
         [Fact]
