@@ -39,8 +39,8 @@ fi
 
 # The TDS listener.
 listening() { (exec 3<>"/dev/tcp/127.0.0.1/$PORT") 2>/dev/null; }
+dotnet build "$HERE/SqlServerStub.csproj" -c Release -v q -nologo >"$STATE/build.log" 2>&1 || { cat "$STATE/build.log"; exit 1; }
 if ! listening; then
-  dotnet build "$HERE/SqlServerStub.csproj" -c Release -v q -nologo >"$STATE/build.log" 2>&1 || { cat "$STATE/build.log"; exit 1; }
   setsid dotnet "$HERE/bin/SqlServerStub.dll" --port "$PORT" --socket "$SOCK" </dev/null >"$STATE/stub.log" 2>&1 &
   echo $! >"$STATE/stub.pid"
   for i in $(seq 60); do listening && break; sleep 0.5; done
