@@ -25,6 +25,34 @@ namespace Ixvoto.Business
         #endregion
                                
 
+        #region Real-time data table columns
+
+        // The columns of the real-time alarm data table (DataTableConstants.RealTimeAlarmData)
+        // by the names the pages use.
+        public const string RT_WSROW_INSTRUMENT_ID = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData.DEVICE_ID;
+        public const string RT_WSROW_INSTRUMENT_NAME = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData.DEVICE_NAME;
+        public const string RT_WSROW_INSTRUMENT_NO_LINK = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData.DEVICE_NO_LINK;
+        public const string RT_WSROW_INSTRUMENT_ALARM_STATUS = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData.DEVICE_ALARM_STATUS;
+        public const string RT_WSROW_INSTRUMENT_COMPRESSOR_STATUS = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData.DEVICE_COMPRESSOR_STATUS;
+        public const string RT_WSROW_INSTRUMENT_DEFROST_STATUS = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData.DEVICE_DEFROST_STATUS;
+        public const string RT_WSROW_INSTRUMENT_FAN_STATUS = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData.DEVICE_FAN_STATUS;
+        public const string RT_WSROW_INSTRUMENT_DOOR_OPEN_STATUS = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData.DEVICE_DOOR_OPEN_STATUS;
+        public const string RT_WSROW_RESOURCE_ID = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData.RESOURCE_ID;
+        public const string RT_WSROW_RESOURCE_ALARM_STATUS = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData.RESOURCE_ALARM_STATUS;
+        public const string RT_WSROW_RESOURCE_STAND_BY_FLAG = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData.RESOURCE_STAND_BYFLAG;
+        public const string RT_WSROW_RESOURCE_TYPE = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData.RESOURCE_TYPE;
+        public const string RT_WSROW_RESOURCE_VALUE = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData.RESOURCE_VALUE;
+        public const string RT_WSROW_RESOURCE_MEASURE_UNIT = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData.RESOURCE_MU;
+        public const string RT_INSTRUMENT_LINK_IMAGE_URL = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData.DEVICE_LINK_IMAGE_URL;
+        public const string RT_INSTRUMENT_ALARM_IMAGE_URL = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData.DEVICE_ALARM_IMAGE_URL;
+        public const string RT_INSTRUMENT_COMPRESSOR_IMAGE_URL = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData.DEVICE_COMPRESSOR_IMAGE_URL;
+        public const string RT_INSTRUMENT_DEFROST_IMAGE_URL = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData.DEVICE_DEFROST_IMAGE_URL;
+        public const string RT_INSTRUMENT_FAN_IMAGE_URL = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData.DEVICE_FAN_IMAGE_URL;
+        public const string RT_INSTRUMENT_DOOR_IMAGE_URL = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData.DEVICE_DOOR_IMAGE_URL;
+        public const string RT_RESOURCE_IMAGE_URL = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData.RESOURCE_IMAGE_URL;
+
+        #endregion
+
         #region Public
 
         /// <summary>

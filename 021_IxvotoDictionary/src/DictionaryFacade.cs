@@ -292,6 +292,21 @@ namespace Ixvoto.Dictionary
         }
 
         /// <summary>
+        /// Returns a label found by key in a table of a program's dictionary, or a decorated tag.
+        /// The table is the module that holds the key; this program keeps one dictionary, so the
+        /// project names no other.
+        /// </summary>
+        /// <param name="cultureCode">The culture code</param>
+        /// <param name="project">The program whose dictionary holds the table</param>
+        /// <param name="table">The table (DictionaryTable), that is the module ID</param>
+        /// <param name="labelKey">The label key</param>
+        /// <returns>#CultureCode#ModuleID#LabelKey# If it cannot find a matching label</returns>
+        public static string GetDictionaryItem(string cultureCode, DictionaryProject project, int table, string labelKey)
+        {
+            return GetDictionaryItem(cultureCode, (int?)table, labelKey);
+        }
+
+        /// <summary>
         /// Passes in the cultureCode and uses the underlying Cultures objectmodel 
         /// to retrieve the languageID from the passed in culturecode. We use this 
         /// method to aid modules in determing the languageID from cultures and

@@ -11,5 +11,6 @@ namespace Ixvoto.Dictionary
         public const int WebPrompt = ModuleIdConstants.WebPresentation;
         public const int Button = ModuleIdConstants.Common;
         public const int CommonMessagesAndCaptions = ModuleIdConstants.WebPresentation;
+        public const int Label = ModuleIdConstants.WebPresentation;
     }
 }
