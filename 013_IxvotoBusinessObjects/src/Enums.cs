@@ -29,7 +29,15 @@ namespace Ixvoto.BusinessObjects
         /// <summary>
         /// Confirmed alarm (ON and confirmed by the user).
         /// </summary>
-        Confirmed = 0x04
+        Confirmed = 0x04,
+        /// <summary>
+        /// Names the networks grid uses: no alarm (sleeping), on (active), off (sleeping),
+        /// inhibited (confirmed).
+        /// </summary>
+        Normal = Sleeping,
+        On = Active,
+        Off = Sleeping,
+        Inhibited = Confirmed
     }
 
     #endregion

@@ -26,6 +26,9 @@ namespace Ixvoto.Enums
         OK = Available,
         NO_LINK = NoLink,
         DOWN = 4,
-        SATELLITE_ANTENNA = 5
+        SATELLITE_ANTENNA = 5,
+        // Names the networks grid uses: a network with no link, a network with nothing found.
+        Local = NoLink,
+        Empty = None
     }
 }

@@ -17,6 +17,13 @@ namespace Ixvoto.Enums
         AnalogicCounter = AnalogInput,
         // The name the chart configuration gives the two-state resources.
         Bool            = DigitalInput,
-        Analog          = AnalogInput
+        Analog          = AnalogInput,
+        // Names the networks grid gives the resource types.
+        AnalogValue     = AnalogInput,
+        DigitalStatus   = DigitalInput,
+        DeviceStatus    = Status,
+        DigitalAlarm    = Alarm,
+        AnalogSetpoint  = AnalogOutput,
+        DigitalControl  = DigitalOutput
     }
 }

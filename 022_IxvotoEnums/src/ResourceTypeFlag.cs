@@ -15,6 +15,14 @@ namespace Ixvoto.Enums
         Status          = 0x0008,
         Alarm           = 0x0010,
         AnalogOutput    = 0x0020,
-        DigitalOutput   = 0x0040
+        DigitalOutput   = 0x0040,
+        // Names the networks grid gives the same resource types (see ResourceType); Time has no
+        // resource type of this program and a bit of its own.
+        AnalogValue     = AnalogInput,
+        DigitalStatus   = DigitalInput,
+        DeviceStatus    = Status,
+        AnalogSetpoint  = AnalogOutput,
+        DigitalControl  = DigitalOutput,
+        Time            = 0x0080
     }
 }

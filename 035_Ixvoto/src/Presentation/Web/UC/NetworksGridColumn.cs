@@ -11,11 +11,6 @@ namespace Ixvoto.Presentation.Web.UC
     using Ixvoto.Business;
     using Ixvoto.Dictionary;
     using Ixvoto.Common;
-    using CrystalDecisions.Web;
-    using CrystalDecisions.Shared;
-    using CrystalDecisions.CrystalReports;
-    using CrystalDecisions.CrystalReports.Engine;
-    using CrystalDecisions.ReportSource;
     using Ixvoto.Presentation.Common;
     using Ixvoto.BusinessObjects;
     using Ixvoto.Enums;
