@@ -342,7 +342,8 @@ namespace Ixvoto.BusinessObjects
         DeleteTimeFrame = AlarmClassesTimeIntervalDelete,
         SaveCreateTimeframe = AlarmClassesTimeIntervalModify,
         SystemSettings_Recipient_Availability_DeleteAnAvailability = RecipientsTimeIntervalDelete,
-        SystemSettings_Recipient_Availability_ModifyExistingAvailability = RecipientsTimeIntervalModify
+        SystemSettings_Recipient_Availability_ModifyExistingAvailability = RecipientsTimeIntervalModify,
+        SystemSettings_Network_Setup_ModifyNetworkSetupSite = NetworkConfigurationModify
     }
 
     

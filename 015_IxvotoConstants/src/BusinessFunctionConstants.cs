@@ -30,5 +30,12 @@ namespace Ixvoto.Constants
         public const int UPGRADE_DRIVERS = 7;
         public const int UPGRADE_LANGUAGES = 8;
         public const int USER_MANAGEMENT = 9;
+        /// <summary>
+        /// Labels (module DictionaryType.BusinessFunction) that name the business areas in the
+        /// pages' titles: DictionaryConstants' SETTINGS_1, NETWORKS_1 and MAINTENANCE_1.
+        /// </summary>
+        public const int SITES_DEF = 1039;
+        public const int NETWORKS_DEF = 1052;
+        public const int NETWORKS_MANUTENTION = 1057;
     }
 }

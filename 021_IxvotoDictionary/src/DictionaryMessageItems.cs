@@ -12,5 +12,6 @@ namespace Ixvoto.Dictionary
         public const int ERROR_VERSION_INSTALLED = DictionaryConstants.SOFTWARE_VERSION_1;
         public const int SUPERVISOR_DATA_ACQUISITION_STOPPED = DictionaryConstants.PLEASE_START_THE_RENVORA_APPLICATION_SERVER_1;
         public const int SUPERVISOR_CALL_FROM_WEB_SERVER_FAILED = DictionaryConstants.RENVORA_APPLICATION_SERVER_PROXY_EXCEPTION_1;
+        public const int SUPERVISOR_ACQUIRING_DETAILED_REASON = DictionaryConstants.IT_IS_NECESSARY_TO_STOP_DATA_ACQUISITION_1;
     }
 }

@@ -14,6 +14,10 @@ namespace Ixvoto.Enums
         Attributes = Naming,
         ProfibusAddresses = FieldBus,
         // Spelling of the service (042).
-        Fieldbus = FieldBus
+        Fieldbus = FieldBus,
+        // Names of the web pages: the field bus page saves the devices' profiles, the maintenance
+        // page their enabled (commissioned) state.
+        Networks = FieldBus,
+        NetworkSubLevelEdition = Maintenance
     }
 }

@@ -12,6 +12,7 @@ using Ixvoto.Enums;
 using Ixvoto.Presentation.Common;
 using Ixvoto.Presentation.Web.Common;
 using Ixvoto.Presentation.Web.UC;
+using BusinessFunctionConstants = Ixvoto.Constants.BusinessFunctionConstants;
 
 namespace Ixvoto.Presentation.Web.Settings
 {
@@ -145,7 +146,7 @@ namespace Ixvoto.Presentation.Web.Settings
 
                     // The posted form values are matched against the networks loaded earlier in
                     // this same request.
-                    NetworksGridPostedSiteInfo networksGridPostedSiteInfo = NetworksGrid.LoadPostedItems(Request, networks, BusinessFunctionId);
+                    NetworksGridPostedSiteInfo networksGridPostedSiteInfo = NetworksGrid.LoadPostedItems(Request, networks, (byte)BusinessFunctionId);
 
                     NetworksGridManager.Instance.SaveSite(networksGridPostedSiteInfo, LogicalDataChange.NetworkSubLevelEdition);
 

@@ -18,7 +18,7 @@ namespace Ixvoto.Presentation.Web.Settings
 	{
 		#region Controls
 
-		protected Ixvoto.Presentation.Web.UC.ToolBar		ToolBar1;
+		protected Ixvoto.Presentation.Web.ToolBar		ToolBar1;
 		protected Ixvoto.Presentation.Web.UC.NetworkFilter	NetworkFilter1;
 		protected Ixvoto.Presentation.Web.UC.NetworksGrid		NetworksGrid1;
 		protected Ixvoto.Presentation.Web.UC.SubtabMenuNetworks SubtabMenuNetworks1;
