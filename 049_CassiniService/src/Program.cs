@@ -301,8 +301,8 @@ namespace CassiniService
         {
             string[] args = Environment.GetCommandLineArgs();
             // Only the executable path is present, so the process was presumably started by the
-            // service control manager.
-            if (args == null || args.Length == 1)
+            // service control manager. Under mono-service the command line is mono-service's own.
+            if (args == null || args.Length == 1 || Path.GetFileName(args[0]) == "mono-service.exe")
             {
                 Console.WriteLine("Attempting to run Cassini as windows service.\nUse /? parameter to find out about how to use Cassini in console mode.");
                 RunAsService();

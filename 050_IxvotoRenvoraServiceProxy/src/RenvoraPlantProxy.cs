@@ -5,6 +5,7 @@ using System.Collections.ObjectModel;
 using System.Configuration;
 using System.ServiceModel;
 using System.ServiceModel.Configuration;
+using System.Threading;
 using Ixvoto.Business.Interfaces;
 using Ixvoto.BusinessObjects;
 using Ixvoto.Enums;
@@ -119,6 +120,11 @@ namespace Ixvoto.Renvora.Service.Proxy
         {
             T channel = Factory<T>().CreateChannel();
             ICommunicationObject communication = (ICommunicationObject)channel;
+            // Mono's HTTP channel hands parts of a request on to the caller's synchronization
+            // context: on a window's thread, which waits here for the reply, the call would never
+            // end. The call runs without it.
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
             try
             {
                 TResult result = operation(channel);
@@ -135,6 +141,10 @@ namespace Ixvoto.Renvora.Service.Proxy
                     _factories.Remove(typeof(T));
                 }
                 throw;
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
             }
         }
 
