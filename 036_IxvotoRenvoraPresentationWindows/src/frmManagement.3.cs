@@ -471,11 +471,11 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
         private void InitStartStopActions(InitAction type)
         {
             //Images
-            pbStartStopStep1.ImageLocation = Application.StartupPath + "\\Resources\\StepIdle.png";
-            pbStartStopStep2.ImageLocation = Application.StartupPath + "\\Resources\\StepIdle.png";
-            pbStartStopStep3.ImageLocation = Application.StartupPath + "\\Resources\\StepIdle.png";
-            pbStartStopStep4.ImageLocation = Application.StartupPath + "\\Resources\\StepIdle.png";
-            pbStartStopStep5.ImageLocation = Application.StartupPath + "\\Resources\\StepIdle.png";
+            pbStartStopStep1.ImageLocation = (Application.StartupPath + "\\Resources\\StepIdle.png").Replace('\\', '/');
+            pbStartStopStep2.ImageLocation = (Application.StartupPath + "\\Resources\\StepIdle.png").Replace('\\', '/');
+            pbStartStopStep3.ImageLocation = (Application.StartupPath + "\\Resources\\StepIdle.png").Replace('\\', '/');
+            pbStartStopStep4.ImageLocation = (Application.StartupPath + "\\Resources\\StepIdle.png").Replace('\\', '/');
+            pbStartStopStep5.ImageLocation = (Application.StartupPath + "\\Resources\\StepIdle.png").Replace('\\', '/');
             pbStartStopStep1.Refresh();
             pbStartStopStep2.Refresh();
             pbStartStopStep3.Refresh();
@@ -560,27 +560,30 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
             }
             if (pbxImage != null)
             {
+                // Mono's PictureBox refuses a new picture while the last one still loads in the
+                // background, and the steps change faster than that: each picture loads at once.
+                pbxImage.WaitOnLoad = true;
                 switch (status)
                 {
                     case ActionStatus.None:
                         lblText.ForeColor = Color.DarkGray;
-                        pbxImage.ImageLocation = Application.StartupPath + "\\Resources\\StepIdle.png";
+                        pbxImage.ImageLocation = (Application.StartupPath + "\\Resources\\StepIdle.png").Replace('\\', '/');
                         break;
                     case ActionStatus.Running:
                         lblText.ForeColor = Color.Black;
-                        pbxImage.ImageLocation = Application.StartupPath + "\\Resources\\StepBusy.png";
+                        pbxImage.ImageLocation = (Application.StartupPath + "\\Resources\\StepBusy.png").Replace('\\', '/');
                         break;
                     case ActionStatus.Succeeded:
                         lblText.ForeColor = Color.Black;
-                        pbxImage.ImageLocation = Application.StartupPath + "\\Resources\\StepSuccess.png";
+                        pbxImage.ImageLocation = (Application.StartupPath + "\\Resources\\StepSuccess.png").Replace('\\', '/');
                         break;
                     case ActionStatus.Failed:
                         lblText.ForeColor = Color.Black;
-                        pbxImage.ImageLocation = Application.StartupPath + "\\Resources\\StepFailed.png";
+                        pbxImage.ImageLocation = (Application.StartupPath + "\\Resources\\StepFailed.png").Replace('\\', '/');
                         break;
                     case ActionStatus.Skipped:
                         lblText.ForeColor = Color.DarkGray;
-                        pbxImage.ImageLocation = Application.StartupPath + "\\Resources\\StepIdle.png";
+                        pbxImage.ImageLocation = (Application.StartupPath + "\\Resources\\StepIdle.png").Replace('\\', '/');
                         break;
                 }
                 // A null message keeps the caption already on the label, which is why the

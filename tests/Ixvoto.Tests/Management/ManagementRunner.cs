@@ -52,13 +52,27 @@ namespace Ixvoto.Tests.Management
             MethodInfo info = typeof(frmManagement).GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).First(m => m.Name == method);
             if (info.GetParameters().Length == 2 && args.Length == 0)
                 args = new object[] { Form, EventArgs.Empty };
+            // The handlers run with the window's synchronization context, as Application.Run sets it.
+            var context = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             using (var answer = new Timer { Interval = 100 })
             {
                 answer.Tick += delegate { Answer(); };
                 answer.Start();
                 try { return info.Invoke(Form, args); }
                 catch (TargetInvocationException ex) { throw new InvalidOperationException(ex.InnerException.ToString()); }
+                finally { System.Threading.SynchronizationContext.SetSynchronizationContext(context); }
             }
+        }
+
+        /// <summary>
+        /// Lets the window handle its messages (redraws, picture loads) for a while, as its message
+        /// loop does between the user's clicks.
+        /// </summary>
+        public void Wait(int milliseconds)
+        {
+            for (var watch = System.Diagnostics.Stopwatch.StartNew(); watch.ElapsedMilliseconds < milliseconds; System.Threading.Thread.Sleep(20))
+                Application.DoEvents();
         }
 
         public string[] Items(string listBox)

@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
+using Ixvoto.Enums;
 using Ixvoto.Tests.SqlServer;
 using Xunit;
 
@@ -16,6 +17,7 @@ namespace Ixvoto.Tests.Management
     public class ManagementTests
     {
         private static ManagementRunner _runner;
+        private static string _folder;
 
         internal static void Display()
         {
@@ -53,7 +55,7 @@ namespace Ixvoto.Tests.Management
             if (_runner != null) return _runner;
             SqlServerStandIn.Open().Dispose();
             Display();
-            string bin = ProgramFolder("renvora-management");
+            string bin = _folder = ProgramFolder("renvora-management");
             // Mono keeps the event log in files only when told where.
             Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + Path.Combine(bin, "eventlog"));
             var domain = AppDomain.CreateDomain("Management", null, new AppDomainSetup
@@ -89,6 +91,68 @@ namespace Ixvoto.Tests.Management
             foreach (var setting in Settings())
                 if (!before.ContainsKey(setting.Key)) Execute("DELETE FROM GenericSettings WHERE Name = @p0", setting.Key);
                 else if (before[setting.Key] != setting.Value) Execute("UPDATE GenericSettings SET SetValue = @p1 WHERE Name = @p0", setting.Key, (object)before[setting.Key] ?? DBNull.Value);
+        }
+
+        /// <summary>
+        /// Ends a service the tab started (mono-service's lock file in the temporary folder names its
+        /// process) and removes the lock file.
+        /// </summary>
+        private static void EndService(string program)
+        {
+            string lockFile = Path.Combine(Path.GetTempPath(), program + ".lock");
+            if (!File.Exists(lockFile)) return;
+            try
+            {
+                string id = File.ReadAllText(lockFile).Trim();
+                if (File.ReadAllText("/proc/" + id + "/cmdline").Contains(program))
+                    using (Process service = Process.GetProcessById(int.Parse(id))) { service.Kill(); service.WaitForExit(10000); }
+            }
+            catch (Exception) { } // the process has ended
+            File.Delete(lockFile);
+        }
+
+        [Fact]
+        public void ServiceTabStartsAndStopsTheApplicationServer()
+        {
+            var runner = Runner();
+            // The service runs from the program folder, with the COM server stand-ins (README).
+            string stubs = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(stubs, "stubs/DAMSERVERLib/bin"))) stubs = Path.GetDirectoryName(stubs);
+            stubs = Path.Combine(stubs, "stubs");
+            foreach (string stub in new[] { "DAMSERVERLib", "CDMLib", "EAMLib", "DorveDex" })
+                File.Copy(Path.Combine(stubs, stub, "bin", "Interop." + stub + ".dll"), Path.Combine(_folder, "Interop." + stub + ".dll"), true);
+            File.Copy(Path.Combine(stubs, "DAMSERVERLib/bin/DAMSERVER.network.xml"), Path.Combine(_folder, "DAMSERVER.network.xml"), true);
+            // The tab loads its pictures from Resources beside Application.StartupPath, the test
+            // host's here: lend it the program's (as the monitor's test does).
+            string pictures = Path.Combine(Application.StartupPath, "Resources");
+            bool lent = !Directory.Exists(pictures);
+            if (lent) Process.Start("ln", "-s " + Path.Combine(_folder, "Resources") + " " + pictures).WaitForExit();
+            try
+            {
+                runner.Call("trmServiceStatus_Tick");
+                Assert.Equal(ServiceStatus.Stopped, runner.Control<ServiceStatus>("_serviceStatus"));
+
+                runner.Call("btnStartStopService_Click");
+                // The status timer's ticks, until the service answers that it runs.
+                for (var watch = Stopwatch.StartNew(); watch.Elapsed.TotalSeconds < 60 && runner.Control<ServiceStatus>("_serviceStatus") != ServiceStatus.Running; )
+                {
+                    runner.Wait(1000);
+                    runner.Call("trmServiceStatus_Tick");
+                }
+                Assert.Equal(ServiceStatus.Running, runner.Control<ServiceStatus>("_serviceStatus"));
+                Assert.True(runner.Control<Button>("btnStartStopService").Enabled);
+                runner.Wait(1000);
+
+                runner.Call("btnStartStopService_Click");
+                Assert.Equal(ServiceStatus.Stopped, runner.Control<ServiceStatus>("_serviceStatus"));
+                Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), "Ixvoto.Renvora.Service.exe.lock")));
+            }
+            finally
+            {
+                EndService("Ixvoto.Renvora.Service.exe");
+                EndService("CassiniService.exe");
+                if (lent) File.Delete(pictures);
+            }
         }
 
         [Fact]
