@@ -126,7 +126,7 @@ namespace Ixvoto.Tests.Management
             // host's here: lend it the program's (as the monitor's test does).
             string pictures = Path.Combine(Application.StartupPath, "Resources");
             bool lent = !Directory.Exists(pictures);
-            if (lent) Process.Start("ln", "-s " + Path.Combine(_folder, "Resources") + " " + pictures).WaitForExit();
+            if (lent) Process.Start("ln", "-sfn " + Path.Combine(_folder, "Resources") + " " + pictures).WaitForExit();
             try
             {
                 runner.Call("trmServiceStatus_Tick");
@@ -139,6 +139,8 @@ namespace Ixvoto.Tests.Management
                     runner.Wait(1000);
                     runner.Call("trmServiceStatus_Tick");
                 }
+                // Ticks that follow each other closely keep answering.
+                for (int i = 0; i < 3; i++) runner.Call("trmServiceStatus_Tick");
                 Assert.Equal(ServiceStatus.Running, runner.Control<ServiceStatus>("_serviceStatus"));
                 Assert.True(runner.Control<Button>("btnStartStopService").Enabled);
                 runner.Wait(1000);

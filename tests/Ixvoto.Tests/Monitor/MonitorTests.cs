@@ -22,7 +22,7 @@ namespace Ixvoto.Tests.Monitor
             // Mono takes from the process's program: here the test host. Lend it the program's.
             string pictures = Path.Combine(System.Windows.Forms.Application.StartupPath, "Resources");
             bool lent = !Directory.Exists(pictures);
-            if (lent) System.Diagnostics.Process.Start("ln", "-s " + Path.Combine(bin, "Resources") + " " + pictures).WaitForExit();
+            if (lent) System.Diagnostics.Process.Start("ln", "-sfn " + Path.Combine(bin, "Resources") + " " + pictures).WaitForExit();
             var domain = AppDomain.CreateDomain("Monitor", null, new AppDomainSetup
             {
                 ApplicationBase = bin,
