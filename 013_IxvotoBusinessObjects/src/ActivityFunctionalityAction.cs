@@ -342,7 +342,9 @@ namespace Ixvoto.BusinessObjects
         DeleteTimeFrame = AlarmClassesTimeIntervalDelete,
         SaveCreateTimeframe = AlarmClassesTimeIntervalModify,
         SystemSettings_Recipient_Availability_DeleteAnAvailability = RecipientsTimeIntervalDelete,
-        SystemSettings_Recipient_Availability_ModifyExistingAvailability = RecipientsTimeIntervalModify
+        SystemSettings_Recipient_Availability_ModifyExistingAvailability = RecipientsTimeIntervalModify,
+        // Name the remote display page logs its start with.
+        RVDSettingsWorkingMode = RVDOperations
     }
 
     

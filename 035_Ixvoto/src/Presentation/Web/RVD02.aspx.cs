@@ -5,9 +5,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Ixvoto.Enums;
 using Ixvoto.Dictionary;
-using Ixvoto.BusinessObjects.PIWatching;
-using Ixvoto.BusinessObjects.Configuration;
-using Ixvoto.BusinessObjects.Device;
 using Ixvoto.BusinessObjects.Authentication;
 using Ixvoto.Business;
 using Ixvoto.Trace;
@@ -15,7 +12,6 @@ using Ixvoto.Presentation.Web.Common;
 using Ixvoto.Presentation.Web.UC;
 using Ixvoto.BusinessObjects;
 using Ixvoto.BusinessObjects.Settings;
-using Ixvoto.BusinessObjects.System;
 
 
 namespace Ixvoto.Presentation.Web         
