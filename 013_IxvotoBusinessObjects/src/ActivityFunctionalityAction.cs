@@ -344,7 +344,8 @@ namespace Ixvoto.BusinessObjects
         SystemSettings_Recipient_Availability_DeleteAnAvailability = RecipientsTimeIntervalDelete,
         SystemSettings_Recipient_Availability_ModifyExistingAvailability = RecipientsTimeIntervalModify,
         // Name the remote display page logs its start with.
-        RVDSettingsWorkingMode = RVDOperations
+        RVDSettingsWorkingMode = RVDOperations,
+        SystemSettings_Network_Setup_ModifyNetworkSetupSite = NetworkConfigurationModify
     }
 
     
