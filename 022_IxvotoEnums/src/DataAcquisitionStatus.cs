@@ -28,6 +28,7 @@ namespace Ixvoto.Enums
 		Operating = Running,
 		NotOperating = NotRunning,
 		STOPPED = NotRunning,
-		Started = Running
+		Started = Running,
+		Run = Running
 	}
 }

@@ -65,6 +65,14 @@ namespace Ixvoto.Presentation.Web.Common
             base.OnLoad(e);
         }
 
+        /// <summary>
+        /// The text of the pages' dictionary module with this id, in the session's culture.
+        /// </summary>
+        protected string Translate(int id)
+        {
+            return Ixvoto.Dictionary.DictionaryFacade.GetDictionaryItem(SessionHelper.CultureCode, Ixvoto.Dictionary.ModuleIdConstants.WebPresentation, id);
+        }
+
         #endregion
 
         #region Abstract methods
