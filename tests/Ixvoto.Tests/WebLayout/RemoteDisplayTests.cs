@@ -1,10 +1,14 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Web;
+using System.Web.Hosting;
 using Ixvoto.Business;
 using Ixvoto.BusinessObjects;
 using Ixvoto.Enums;
 using Ixvoto.Presentation.Common;
+using Ixvoto.Presentation.Web.UC;
 using Ixvoto.Renvora.Business;
 using Ixvoto.Tests.Service;
 using Xunit;
@@ -27,6 +31,60 @@ namespace Ixvoto.Tests.WebLayout
             CommandManager.Type = ManagerType.WEB;
             RVDManager.Type = ManagerType.WEB;
             LayoutPageManager.Type = ManagerType.WEB;
+            NetworksGridManager.Type = ManagerType.WEB;
+            SupervisorManager.Type = ManagerType.WEB;
+            SchedulerManager.Type = ManagerType.WEB;
+        }
+
+        /// <summary>
+        /// The grid form posted to a page, as HttpRequest.Form reads it.
+        /// </summary>
+        private sealed class PostedForm : SimpleWorkerRequest
+        {
+            private readonly byte[] _body;
+
+            public PostedForm(string body) : base("/", "/", "Tools/RVD01.aspx", "", new StringWriter())
+            {
+                _body = Encoding.ASCII.GetBytes(body);
+            }
+
+            public override string GetHttpVerbName() { return "POST"; }
+            public override byte[] GetPreloadedEntityBody() { return _body; }
+            public override bool IsEntireEntityBodyIsPreloaded() { return true; }
+
+            public override string GetKnownRequestHeader(int index)
+            {
+                if (index == HeaderContentType) return "application/x-www-form-urlencoded";
+                if (index == HeaderContentLength) return _body.Length.ToString();
+                return base.GetKnownRequestHeader(index);
+            }
+        }
+
+        /// <summary>
+        /// RVD01 lists the site's networks for the device choice; Next with no device chosen finds
+        /// no single selected device, which the page answers with its message instead of going on.
+        /// </summary>
+        [Fact]
+        public void TheDeviceChoiceListsTheSiteAndRefusesNoDevice()
+        {
+            NetworksGridSiteDTO site = NetworksGridManager.Instance.GetSiteDTO(false, "en-GB", false);
+            Assert.Contains(site.Networks, n => n.InterfacePort == Serial);
+
+            HttpRequest request = new HttpContext(new PostedForm("ctl00=")).Request;
+            Assert.Null(NetworksGrid.LoadPostedItems(request, site.Networks, 2).GetSingleDeviceSelected());
+        }
+
+        /// <summary>
+        /// The site manager runs commands only while the data acquisition runs; the status the web
+        /// pages read from the service says it doesn't (demo licence), so the page shows its message.
+        /// </summary>
+        [Fact]
+        public void TheSiteManagerWaitsForTheDataAcquisition()
+        {
+            SupervisorStatusHelper.Update();
+
+            Assert.Equal(ServiceStatus.Running, SupervisorStatus.ServiceStatus);
+            Assert.NotEqual(DataAcquisitionStatus.Run, SupervisorStatus.DataAcquisitionStatus);
         }
 
         [Fact]
