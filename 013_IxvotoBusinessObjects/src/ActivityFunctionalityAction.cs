@@ -342,7 +342,10 @@ namespace Ixvoto.BusinessObjects
         DeleteTimeFrame = AlarmClassesTimeIntervalDelete,
         SaveCreateTimeframe = AlarmClassesTimeIntervalModify,
         SystemSettings_Recipient_Availability_DeleteAnAvailability = RecipientsTimeIntervalDelete,
-        SystemSettings_Recipient_Availability_ModifyExistingAvailability = RecipientsTimeIntervalModify
+        SystemSettings_Recipient_Availability_ModifyExistingAvailability = RecipientsTimeIntervalModify,
+        // Names the command and parameter pages log with.
+        COMMAND = Other,
+        ParameterModificationFromHMI = DeviceParameterTableModify
     }
 
     

@@ -43,6 +43,11 @@ namespace Ixvoto.BusinessObjects
         public object ParamCurrentValue { get; set; }
 
         /// <summary>
+        /// The value last written to the device from the parameter page; null when none was.
+        /// </summary>
+        public object ParamNewValue { get; set; }
+
+        /// <summary>
         /// True for the network parameters (address, family, table...), by label.
         /// </summary>
         public bool IsParameterReadOnly()

@@ -39,6 +39,17 @@ namespace Ixvoto.Constants
         public const string IMAGES_PATH_OTHERS_START_STOP = "/media/img/Others/StartStop/";
         public const string IMAGES_PATH_STATUSBAR = "/media/img/Statusbar/";
         public const string IMAGES_PATH_TOOLBAR = "/media/img/Toolbar/";
+
+        /// <summary>
+        /// The dictionary group of the pages' texts.
+        /// </summary>
+        public const int DictionaryResource = 1;
+        /// <summary>
+        /// Sections of a parameter map file (INI) and the DAM type name of a text parameter.
+        /// </summary>
+        public const string SetupSection = "Setup";
+        public const string ParametersSection = "Parameters";
+        public const string ParamTypeString = "DAM_TYPE_STRING";
         #endregion
     }
     #endregion

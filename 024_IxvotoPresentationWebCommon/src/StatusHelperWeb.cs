@@ -1,4 +1,5 @@
 using System;
+using System.Web;
 using Ixvoto.Enums;
 
 namespace Ixvoto.Presentation.Web.Common
@@ -14,7 +15,31 @@ namespace Ixvoto.Presentation.Web.Common
 
         #endregion
 
+        #region Private members
+
+        private readonly HttpContext _context;
+
+        #endregion
+
+        #region Ctor
+
+        public StatusHelperWeb(HttpContext context)
+        {
+            _context = context;
+        }
+
+        #endregion
+
         #region Methods
+
+        /// <summary>
+        /// Sends the user to the courtesy page when the data acquisition is not running, before a
+        /// page talks to the devices.
+        /// </summary>
+        public void CheckAcquisitionStatus()
+        {
+            new DataAcquisitionStatusHelper(_context).ManageRenvoraStatus(true);
+        }
 
         /// <summary>
         /// The image of a resource type, given as the enum or as its number (e.g. a data row's

@@ -45,6 +45,14 @@ namespace Ixvoto.Presentation.Web.Common
         }
 
         /// <summary>
+        /// A new helper on every access, for the current request.
+        /// </summary>
+        public StatusHelperWeb StatusHelperWeb
+        {
+            get { return new StatusHelperWeb(Context); }
+        }
+
+        /// <summary>
         /// The business function (permission area) the page belongs to; pages of a settings area override it.
         /// </summary>
         public virtual int BusinessFunctionId

@@ -16,6 +16,7 @@
   using System.Collections.ObjectModel;
   using System.Drawing;
   using System.Threading;
+  using WebConstants = Ixvoto.Constants.WebConstants;
 
   namespace Ixvoto.Presentation.Web
   {
