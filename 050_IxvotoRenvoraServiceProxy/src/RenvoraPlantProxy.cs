@@ -8,6 +8,7 @@ using System.ServiceModel.Configuration;
 using Ixvoto.Business.Interfaces;
 using Ixvoto.BusinessObjects;
 using Ixvoto.Enums;
+using Ixvoto.Renvora.Common;
 using Ixvoto.Renvora.Service.Common;
 using Ixvoto.Renvora.Service.Common.BusinessObjects;
 using Ixvoto.Renvora.Service.Common.Layout.DTOs.ForService;
@@ -125,7 +126,7 @@ namespace Ixvoto.Renvora.Service.Proxy
                 communication.Close();
                 return result;
             }
-            catch
+            catch (Exception e)
             {
                 communication.Abort();
                 // A failed call may leave the factory unusable (Mono closes it with the channel):
@@ -134,6 +135,10 @@ namespace Ixvoto.Renvora.Service.Proxy
                 {
                     _factories.Remove(typeof(T));
                 }
+                // The callers (the managers' users) catch a failed service call as ServiceProxyException.
+                FaultException<ExceptionDetail> fault = e as FaultException<ExceptionDetail>;
+                if (fault != null) throw new ServiceProxyException(fault.Detail);
+                if (e is CommunicationException || e is TimeoutException) throw new ServiceProxyException(e);
                 throw;
             }
         }
