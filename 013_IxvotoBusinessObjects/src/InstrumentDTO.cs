@@ -42,6 +42,6 @@ namespace Ixvoto.BusinessObjects
         /// <summary>
         /// The outcome of the last command sent to the device; empty when there is none.
         /// </summary>
-        public string CommandResult { get; set; }
+        public string CommandResult { get; set; } = string.Empty;
     }
 }

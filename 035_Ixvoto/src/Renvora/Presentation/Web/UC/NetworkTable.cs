@@ -115,7 +115,7 @@ namespace Ixvoto.Renvora.Presentation.Web.UC
                     writer.Write("<td>" + HttpUtility.HtmlEncode(instrument.Name) + " [" + HttpUtility.HtmlEncode(instrument.NetworkAddress) + "]</td>");
                     if (ShowDescription)
                     {
-                        writer.Write("<td>" + HttpUtility.HtmlEncode(instrument.Description) + "</td>");
+                        writer.Write("<td>" + HttpUtility.HtmlEncode(instrument.DescriptionComplete) + "</td>");
                     }
 
                     if (ShowDeviceModel)
