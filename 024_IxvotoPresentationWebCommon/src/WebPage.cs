@@ -75,6 +75,26 @@ namespace Ixvoto.Presentation.Web.Common
 
         #endregion
 
+        #region Localization
+
+        /// <summary>
+        /// The dictionary's text of the label in the session's culture.
+        /// </summary>
+        protected string Translate(int labelId)
+        {
+            return Ixvoto.Dictionary.DictionaryFacade.GetDictionaryItem(SessionHelper.CultureCode, labelId);
+        }
+
+        /// <summary>
+        /// The dictionary's text of the label of the module in the session's culture.
+        /// </summary>
+        protected string Translate(int moduleId, int labelId)
+        {
+            return Ixvoto.Dictionary.DictionaryFacade.GetDictionaryItem(SessionHelper.CultureCode, moduleId, labelId);
+        }
+
+        #endregion
+
         #region Abstract methods
 
         /// <summary>

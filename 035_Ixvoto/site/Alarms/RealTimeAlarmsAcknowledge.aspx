@@ -1,0 +1,16 @@
+<%@ Page Language="C#" MasterPageFile="~/WorkingArea.master" Inherits="Ixvoto.Presentation.Web.RealTimeAlarmsAcknowledge" %>
+<%@ Register TagPrefix="uc" TagName="PageTitle" Src="~/UC/PageTitle.ascx" %>
+<%@ Register TagPrefix="uc" TagName="NetworkFilter" Src="~/UC/NetworkFilter.ascx" %>
+<%@ Register TagPrefix="uc" TagName="NetworksGrid" Src="~/UC/NetworksGrid.ascx" %>
+<asp:Content ContentPlaceHolderID="PageTitleArea" runat="server">
+    <uc:PageTitle ID="PageTitle1" runat="server" />
+</asp:Content>
+<asp:Content ContentPlaceHolderID="ToolbarArea" runat="server">
+    <asp:Literal ID="litToolbar" runat="server" />
+</asp:Content>
+<asp:Content ContentPlaceHolderID="FilterArea" runat="server">
+    <uc:NetworkFilter ID="NetworkFilter1" runat="server" />
+</asp:Content>
+<asp:Content ContentPlaceHolderID="ContentArea" runat="server">
+    <uc:NetworksGrid ID="NetworksGrid1" runat="server" />
+</asp:Content>
