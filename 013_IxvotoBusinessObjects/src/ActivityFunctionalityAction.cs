@@ -342,7 +342,10 @@ namespace Ixvoto.BusinessObjects
         DeleteTimeFrame = AlarmClassesTimeIntervalDelete,
         SaveCreateTimeframe = AlarmClassesTimeIntervalModify,
         SystemSettings_Recipient_Availability_DeleteAnAvailability = RecipientsTimeIntervalDelete,
-        SystemSettings_Recipient_Availability_ModifyExistingAvailability = RecipientsTimeIntervalModify
+        SystemSettings_Recipient_Availability_ModifyExistingAvailability = RecipientsTimeIntervalModify,
+        AlarmClassSaveSettings = AlarmManagementModify,
+        AlarmClasses_Saved = AlarmManagementModify,
+        AlarmClasses_Deleted = AlarmManagementDelete
     }
 
     

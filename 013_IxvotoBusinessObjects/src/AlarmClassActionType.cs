@@ -69,6 +69,11 @@ namespace Ixvoto.BusinessObjects
         AlarmRelay = ActivateAlarmRelay,
         DigitalOutput = ActivateAlarmRelay,
         WriteDigitalOutput = ActivateAlarmRelay,
-        SendEMailNotification = Email
+        SendEMailNotification = Email,
+        // Names the alarm classes view (035 Alarm_View) uses.
+        VoiceMail = Fax,
+        MessageToReceiver = SendAlarmMessageToReceivers,
+        Popup = DisplayPopup,
+        PrintOut = PrintAlarmMessage
     }
 }

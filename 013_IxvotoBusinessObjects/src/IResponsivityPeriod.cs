@@ -64,5 +64,7 @@ namespace Ixvoto.BusinessObjects
 		/// </summary>
 		OnTimeframes = 0x01,
 		CLASS = Always,
+		AlwaysPeriod = Always,
+		OnTimeframesPeriod = OnTimeframes,
 	}
 }

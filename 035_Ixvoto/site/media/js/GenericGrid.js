@@ -9,14 +9,24 @@
         // A record field names its form elements, or else the one element of that id.
         var els = fields(name);
         if (els.length == 0 && document.getElementById(name)) els = [document.getElementById(name)];
+        // Or the check boxes of a bound list, named <field>_<id> (GenericCheckBox).
+        var keyed = els.length == 0;
+        if (keyed) els = boxes(name + '_');
         for (var i = 0; i < els.length; i++) {
             var el = els[i];
-            if (value instanceof Array) el.checked = listed(value, el.value);
+            if (value instanceof Array) el.checked = listed(value, keyed ? el.name.slice(name.length + 1) : el.value);
             else if (typeof value == 'boolean' && (el.type == 'checkbox' || el.type == 'radio')) el.checked = value;
             else if (el.type == 'checkbox') el.checked = value === true || value == 'true' || value == name;
             else if (el.type == 'radio') el.checked = String(el.value) == String(value);
             else el.value = (value === null || value === undefined) ? '' : value;
         }
+    }
+
+    function boxes(prefix) {
+        var inputs = document.getElementsByTagName('input'), found = [];
+        for (var i = 0; i < inputs.length; i++)
+            if (inputs[i].type == 'checkbox' && inputs[i].name.indexOf(prefix) == 0) found.push(inputs[i]);
+        return found;
     }
 
     // A list value ([{ ActionID: 3, IsSelected: true }, ...]) checks the boxes whose value is a

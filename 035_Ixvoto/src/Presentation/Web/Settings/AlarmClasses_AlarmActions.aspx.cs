@@ -20,8 +20,6 @@ namespace Ixvoto.Presentation.Web.Settings
     using Ixvoto.Dictionary;
 
     using System.Web.Script.Serialization;
-    using Ixvoto.BusinessObjects.AlarmClasses;
-    using Ixvoto.BusinessObjects.Plant;
 
     /// <summary>
     /// Field names are the client form keys; the two radio flags choose between acting always and

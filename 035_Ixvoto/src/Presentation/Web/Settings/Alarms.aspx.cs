@@ -12,15 +12,9 @@ using Ixvoto.Dictionary;
 using Ixvoto.Business;
 using System.Collections.Generic;
 using Ixvoto.Presentation.Common;
-using Ixvoto.BusinessObjects.Presentation.Alarms;
 using Ixvoto.Common;
-using Ixvoto.BusinessObjects.Presentation;    
-using Ixvoto.Renvora.TemporalScheduler;
 using Ixvoto.Enums;
 using Ixvoto.Renvora.Presentation.Web;
-using Ixvoto.BusinessObjects.Presentation.Themes;
-using Ixvoto.Programs.Scheduler;
-using Ixvoto.BusinessObjects.Activity_Logging;
 using Ixvoto.Renvora.Service.Common;
 using Ixvoto.Renvora.Business;
 

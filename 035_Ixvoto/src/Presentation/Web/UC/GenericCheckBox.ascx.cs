@@ -21,7 +21,12 @@ namespace Ixvoto.Presentation.Web.UC
 
         protected override string GetItemName(GenericRenderingCell cell)
         {
-            return cell.SchemaCell.ID;
+            // A box bound to a key (one of a list, e.g. a permission id) is named after it:
+            // "decPermissions_3"; an unbound or boolean-bound box keeps its own id.
+            string key = cell.ValueToDisplay;
+            if (string.IsNullOrEmpty(key) || key == bool.TrueString || key == bool.FalseString)
+                return cell.SchemaCell.ID;
+            return cell.SchemaCell.ID + "_" + key;
         }
 
         protected override string GetDataToForward(string dataFromPost, GenericRenderingCell cell)
@@ -31,7 +36,7 @@ namespace Ixvoto.Presentation.Web.UC
 
         protected override string GetItemId(GenericRenderingCell cell)
         {
-            return cell.SchemaCell.ID;
+            return GetItemName(cell);
         }
 
         protected override void SetLabels()

@@ -1,0 +1,29 @@
+<%@ Page Language="C#" MasterPageFile="~/WorkingArea.master" Inherits="Ixvoto.Presentation.Web.Settings.Alarm_Alarms" %>
+<%@ Register TagPrefix="uc" TagName="PageTitle" Src="~/UC/PageTitle.ascx" %>
+<%@ Register TagPrefix="uc" TagName="ToolBar" Src="~/UC/ToolBar.ascx" %>
+<%@ Register TagPrefix="uc" TagName="GeneralMessage" Src="~/UC/GeneralMessage.ascx" %>
+<%@ Register TagPrefix="uc" TagName="GenericClientServerConnector" Src="~/UC/GenericClientServerConnector.ascx" %>
+<%@ Register TagPrefix="wde" Namespace="Ixvoto.Presentation.Web.UC" Assembly="Ixvoto.Renvora.Presentation.Web" %>
+<%@ Register TagPrefix="uc" TagName="SubtabMenuAlarms" Src="~/UC/SubtabMenuAlarms.ascx" %>
+<asp:Content ContentPlaceHolderID="PageTitleArea" runat="server">
+    <uc:PageTitle ID="PageTitle1" runat="server" />
+</asp:Content>
+<asp:Content ContentPlaceHolderID="SubtabsArea" runat="server">
+    <uc:SubtabMenuAlarms ID="SubtabMenuAlarms1" runat="server" />
+</asp:Content>
+<asp:Content ContentPlaceHolderID="ToolbarArea" runat="server">
+    <uc:ToolBar ID="ToolBar1" runat="server" RecordEditCommandsVisible="true" PageEditCommandsVisible="true" />
+</asp:Content>
+<asp:Content ContentPlaceHolderID="ContentArea" runat="server">
+    <uc:GeneralMessage ID="genMessage" runat="server" />
+    <h2 id="AlarmClassesListTitle" runat="server"></h2>
+    <wde:GenericGrid ID="gGridAlarmClasses" runat="server" IsList="true">
+        <wde:GenericContainer ID="GenericContainer0" runat="server" ShowHeader="true">
+            <wde:GenericText ID="colAlarmClassName" runat="server" FieldName="Name" Selectable="true" />
+        </wde:GenericContainer>
+    </wde:GenericGrid>
+    <uc:GenericClientServerConnector ID="gcsConnector" runat="server" />
+    <h2 id="AlarmAlarmsDetailsTitle" runat="server"></h2>
+    <p id="AlarmsTriggersLabel" runat="server"></p>
+    <asp:Literal ID="AlarmAlarmsListContent" runat="server" />
+</asp:Content>
