@@ -628,6 +628,13 @@ INSERT INTO [dbo].[GroupsPermissionsCollection] ([Ref_GroupID], [Ref_OperationOb
     (1, 19, 1), (1, 20, 1), (1, 21, 1), (1, 22, 1), (1, 23, 1), (1, 24, 1)
 GO
 
+-- Accounts_Groups: the page names one permission category, General (PermissionCategoryType.General = 1),
+-- and lists its permissions (PermissionType 1..12) under it; the others stay in their categories.
+UPDATE [dbo].[OperationsObjectsCategories] SET [Description] = N'General' WHERE [CategoryID] = 1
+GO
+UPDATE [dbo].[OperationsObjectsDictionary] SET [Ref_CategoryID] = 1 WHERE [OperationObjectID] BETWEEN 1 AND 12
+GO
+
 -- Activity log functionalities and actions (ActivityFunctionalityEnumeratedAction 1..66) with their
 -- English texts (module 1, labels 20001.. and 20101..).
 INSERT INTO [dbo].[LoggingContext] ([ID], [IDDictionary]) VALUES
