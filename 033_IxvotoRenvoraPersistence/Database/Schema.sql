@@ -1154,6 +1154,13 @@ GO
 INSERT INTO [dbo].[Rel_ISetAlarmClass] ([Ref_IDAlarmClass], [Ref_IDSet], [Inclusive]) VALUES
     (9999, 10000, 1)
 GO
+
+-- Alarm_Categories: a deleted class takes its responsivity period links with it (AlarmClass.DeleteAlarmClass
+-- deletes the class rows only), so the next class, which takes the freed number, can link its periods and a
+-- timeframe it used can be deleted.
+ALTER TABLE [dbo].[Rel_ISetAlarmClass] ADD CONSTRAINT [Rel_ISetAlarmClass_FK1] FOREIGN KEY ([Ref_IDAlarmClass])
+    REFERENCES [dbo].[AlarmClasses] ([AlarmClassID]) ON DELETE CASCADE
+GO
 INSERT INTO [dbo].[TimeIntervalsAlarmCls] ([Ref_IdAlarmClassCnx], [Id_Interval], [Ref_IDSet], [StartDate], [StopDate], [StartTime], [StopTime]) VALUES
     (9999, 10001, 10000, '2000-01-01 00:00:00', '2000-12-31 00:00:00', '2000-01-01 00:00:00', '2000-01-01 23:59:00')
 GO

@@ -43,6 +43,8 @@ namespace SqlServerStub
             else if (t == typeof(uint) || t == typeof(long) || t == typeof(ulong)) col.Kind = IntResult() ? Kind.Int : Kind.BigInt;
             else if (t == typeof(float)) col.Kind = Kind.Real;
             else if (t == typeof(double)) col.Kind = Kind.Float;
+            // MariaDB makes SUM of integers DECIMAL(p < 38, 0); SQL Server answers int.
+            else if (t == typeof(decimal) && c.NumericScale == 0 && c.NumericPrecision < 38 && IntResult()) col.Kind = Kind.Int;
             else if (t == typeof(decimal))
             {
                 col.Kind = Kind.Decimal;
@@ -361,6 +363,9 @@ namespace SqlServerStub
         {
             s = Regex.Replace(s, @"(`dbo`|\bdbo)\s*\.", "", I).Replace("..", ".");
             s = Regex.Replace(s, @"\bGETDATE\s*\(\s*\)", "NOW(3)", I);
+            // UPDATE alias SET ... FROM tables [WHERE ...]: MariaDB names the tables after UPDATE.
+            s = Regex.Replace(s, @"^(\s*)UPDATE\s+(\w+)\s+SET\s+(.+?)\s+FROM\s+(.+?)(\s+WHERE\s.*)?$", m =>
+                Regex.IsMatch(m.Groups[4].Value, $@"\b{m.Groups[2].Value}\b", I) && !Regex.IsMatch(m.Groups[3].Value, @"\bSELECT\b", I) ? $"{m.Groups[1].Value}UPDATE {m.Groups[4].Value} SET {m.Groups[3].Value}{m.Groups[5].Value}" : m.Value, I);
             s = Regex.Replace(s, @"\bGETUTCDATE\s*\(\s*\)", "UTC_TIMESTAMP(3)", I);
             s = Regex.Replace(s, @"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b", "CAST(LAST_INSERT_ID() AS DECIMAL(38,0))", I);
             s = Regex.Replace(s, @"\bISNULL\s*\(", "IFNULL(", I);
