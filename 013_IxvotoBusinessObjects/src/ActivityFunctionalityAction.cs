@@ -345,7 +345,8 @@ namespace Ixvoto.BusinessObjects
         SystemSettings_Recipient_Availability_ModifyExistingAvailability = RecipientsTimeIntervalModify,
         AlarmClassSaveSettings = AlarmManagementModify,
         AlarmClasses_Saved = AlarmManagementModify,
-        AlarmClasses_Deleted = AlarmManagementDelete
+        AlarmClasses_Deleted = AlarmManagementDelete,
+        SystemSettings_Network_Setup_ModifyNetworkSetupSite = NetworkConfigurationModify
     }
 
     
