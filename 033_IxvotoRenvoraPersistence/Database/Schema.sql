@@ -588,26 +588,27 @@ INSERT INTO [dbo].[Users] ([Name], [Password], [Description], [Active], [UserCat
     (N'Administrator', N'admin', N'Administrator', 1, 0, 1)
 GO
 
--- Permissions of the account settings page (PermissionType, in the order the page lists them) and
+-- Permissions of the account settings page (PermissionType, in the order the page lists them, under its one
+-- category General) and
 -- the administrator group holding every one of them.
 INSERT INTO [dbo].[OperationsObjectsCategories] ([CategoryID], [Description], [Ref_IDDictionary]) VALUES
-    (1, N'Accounts', 0),
+    (1, N'General', 0),
     (2, N'Scheduler', 0),
     (3, N'Plant', 0)
 GO
 INSERT INTO [dbo].[OperationsObjectsDictionary] ([OperationObjectID], [Description], [Ref_IDDictionary], [EntityType], [Ref_CategoryID]) VALUES
     (1, N'GroupsCreation', 0, 1, 1),
-    (2, N'ScheduledJobsCreation', 0, 1, 2),
+    (2, N'ScheduledJobsCreation', 0, 1, 1),
     (3, N'NewUsersCreation', 0, 1, 1),
     (4, N'UsersModification', 0, 1, 1),
-    (5, N'LoadServicesModification', 0, 1, 3),
-    (6, N'LoadServicesErase', 0, 1, 3),
-    (7, N'EquipmentModification', 0, 1, 3),
-    (8, N'EquipmentErase', 0, 1, 3),
-    (9, N'LoadServicesCreation', 0, 1, 3),
-    (10, N'ChannelsModification', 0, 1, 3),
-    (11, N'ChannelsCreation', 0, 1, 3),
-    (12, N'ChannelsErase', 0, 1, 3),
+    (5, N'LoadServicesModification', 0, 1, 1),
+    (6, N'LoadServicesErase', 0, 1, 1),
+    (7, N'EquipmentModification', 0, 1, 1),
+    (8, N'EquipmentErase', 0, 1, 1),
+    (9, N'LoadServicesCreation', 0, 1, 1),
+    (10, N'ChannelsModification', 0, 1, 1),
+    (11, N'ChannelsCreation', 0, 1, 1),
+    (12, N'ChannelsErase', 0, 1, 1),
     (13, N'AlarmsSetup', 0, 1, 3),
     (14, N'ControlPanel', 0, 1, 3),
     (15, N'ExecutionControl', 0, 1, 3),
@@ -626,13 +627,6 @@ INSERT INTO [dbo].[GroupsPermissionsCollection] ([Ref_GroupID], [Ref_OperationOb
     (1, 7, 1), (1, 8, 1), (1, 9, 1), (1, 10, 1), (1, 11, 1), (1, 12, 1),
     (1, 13, 1), (1, 14, 1), (1, 15, 1), (1, 16, 1), (1, 17, 1), (1, 18, 1),
     (1, 19, 1), (1, 20, 1), (1, 21, 1), (1, 22, 1), (1, 23, 1), (1, 24, 1)
-GO
-
--- Accounts_Groups: the page names one permission category, General (PermissionCategoryType.General = 1),
--- and lists its permissions (PermissionType 1..12) under it; the others stay in their categories.
-UPDATE [dbo].[OperationsObjectsCategories] SET [Description] = N'General' WHERE [CategoryID] = 1
-GO
-UPDATE [dbo].[OperationsObjectsDictionary] SET [Ref_CategoryID] = 1 WHERE [OperationObjectID] BETWEEN 1 AND 12
 GO
 
 -- Activity log functionalities and actions (ActivityFunctionalityEnumeratedAction 1..66) with their
