@@ -345,7 +345,13 @@ namespace Ixvoto.BusinessObjects
         SystemSettings_Recipient_Availability_ModifyExistingAvailability = RecipientsTimeIntervalModify,
         // Name the remote display page logs its start with.
         RVDSettingsWorkingMode = RVDOperations,
-        SystemSettings_Network_Setup_ModifyNetworkSetupSite = NetworkConfigurationModify
+        AlarmClassSaveSettings = AlarmManagementModify,
+        AlarmClasses_Saved = AlarmManagementModify,
+        AlarmClasses_Deleted = AlarmManagementDelete,
+        SystemSettings_Network_Setup_ModifyNetworkSetupSite = NetworkConfigurationModify,
+        // Names the command and parameter pages log with.
+        COMMAND = Other,
+        ParameterModificationFromHMI = DeviceParameterTableModify
     }
 
     
