@@ -528,7 +528,17 @@ namespace Ixvoto.BusinessObjects
         /// </summary>
         AlarmTable,
         // Name the service layout (042) uses for the button that runs a command.
-        CommandButton = SmartButton
+        CommandButton = SmartButton,
+        // Names the layout DTOs (040) use: the plain text, the bar, the value, the label, the
+        // pictures, the button and the parameter table.
+        StaticText = None,
+        DigitalBar = AnalogicGraph,
+        Numeric = LabelValue,
+        TextLabel = LabelStaticValue,
+        Picture = PicDynamic,
+        PictureStatic = PicStatic,
+        Button = SmartButton,
+        SpecialList = ParamTable
     }
     #endregion
     #region EnumeratedRouteType

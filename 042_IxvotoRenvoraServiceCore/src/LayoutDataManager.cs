@@ -72,6 +72,9 @@ namespace Ixvoto.Renvora.Service.Core
             stored.Objects.Clear();
             foreach (LayoutObject layoutObject in layout.Objects)
             {
+                // The stored rows go as orphans; the posted objects are stored anew, since the
+                // session still holds the stored objects under their ids.
+                layoutObject.Id = 0;
                 layoutObject.Layout = stored;
                 stored.Objects.Add(layoutObject);
             }

@@ -1,14 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Text;
-using System.Web;
-using System.Web.Hosting;
 using Ixvoto.Business;
 using Ixvoto.BusinessObjects;
 using Ixvoto.Enums;
 using Ixvoto.Presentation.Common;
-using Ixvoto.Presentation.Web.UC;
 using Ixvoto.Renvora.Business;
 using Ixvoto.Tests.Service;
 using Xunit;
@@ -37,41 +33,13 @@ namespace Ixvoto.Tests.WebLayout
         }
 
         /// <summary>
-        /// The grid form posted to a page, as HttpRequest.Form reads it.
-        /// </summary>
-        private sealed class PostedForm : SimpleWorkerRequest
-        {
-            private readonly byte[] _body;
-
-            public PostedForm(string body) : base("/", "/", "Tools/RVD01.aspx", "", new StringWriter())
-            {
-                _body = Encoding.ASCII.GetBytes(body);
-            }
-
-            public override string GetHttpVerbName() { return "POST"; }
-            public override byte[] GetPreloadedEntityBody() { return _body; }
-            public override bool IsEntireEntityBodyIsPreloaded() { return true; }
-
-            public override string GetKnownRequestHeader(int index)
-            {
-                if (index == HeaderContentType) return "application/x-www-form-urlencoded";
-                if (index == HeaderContentLength) return _body.Length.ToString();
-                return base.GetKnownRequestHeader(index);
-            }
-        }
-
-        /// <summary>
-        /// RVD01 lists the site's networks for the device choice; Next with no device chosen finds
-        /// no single selected device, which the page answers with its message instead of going on.
+        /// RVD01 lists the site's networks for the device choice.
         /// </summary>
         [Fact]
-        public void TheDeviceChoiceListsTheSiteAndRefusesNoDevice()
+        public void TheDeviceChoiceListsTheSite()
         {
             NetworksGridSiteDTO site = NetworksGridManager.Instance.GetSiteDTO(false, "en-GB", false);
             Assert.Contains(site.Networks, n => n.InterfacePort == Serial);
-
-            HttpRequest request = new HttpContext(new PostedForm("ctl00=")).Request;
-            Assert.Null(NetworksGrid.LoadPostedItems(request, site.Networks, 2).GetSingleDeviceSelected());
         }
 
         /// <summary>

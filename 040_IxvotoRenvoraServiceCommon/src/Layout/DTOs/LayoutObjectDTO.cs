@@ -135,7 +135,7 @@ namespace Ixvoto.Renvora.Service.Common.Layout.DTOs
                      }
                      forRemoval.Add(resource);
                      string msg = string.Format("resource.LayoutId={0} resource.ObjectId={1} resource.Id={2}",
-                        resource.LayoutId, resource.ObjectId, resource.Id);
+                        layoutObject.Layout == null ? 0 : layoutObject.Layout.Id, layoutObject.Id, resource.Id);
                      // Each dropped link is logged with its layout, object and resource ids so the
                      // removal can be traced afterwards.
                      Tracer.Trace(TraceLevel.DATA, this, System.Reflection.MethodBase.GetCurrentMethod().Name, null, msg);
@@ -167,7 +167,7 @@ namespace Ixvoto.Renvora.Service.Common.Layout.DTOs
             layoutObject.Top = (int)Support.PixelsToTwipsY(y);
             layoutObject.Width = (int)Support.PixelsToTwipsX(w);
             layoutObject.Height = (int)Support.PixelsToTwipsY(h);
-            layoutObject.ZOrder = z;
+            layoutObject.ZOrder = (short)z;
             // FillObjectProperties must set FunctionCode, because the resource check below reads
             // it and a new LayoutObject otherwise holds its default.
             FillObjectProperties(layoutObject);

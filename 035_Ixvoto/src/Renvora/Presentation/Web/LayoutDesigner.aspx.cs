@@ -18,7 +18,7 @@ namespace Ixvoto.Renvora.Presentation.Web
     {
         //----- >   INSTANCE FIELDS   --------------------------------------------------------------   
         private string _layoutID;
-        private Layout _layout;
+        private Ixvoto.BusinessObjects.Layout _layout;
         private IDictionary<string, short> _commandsIndexes;
 
         protected Ixvoto.Presentation.Web.ToolBar ToolBar1;
@@ -97,7 +97,7 @@ namespace Ixvoto.Renvora.Presentation.Web
 
             SetParametrizedItems();
 
-            IList<Layout> layouts;
+            IList<Ixvoto.BusinessObjects.Layout> layouts;
             LayoutDTO layoutDTO;
             string jsonData;
 
@@ -111,7 +111,7 @@ namespace Ixvoto.Renvora.Presentation.Web
                     case "load":
                         this._layoutID = (string)Session["LayoutID"];
                         layouts = LayoutPageManager.Instance.LoadFullLayouts();
-                        foreach (Layout l in layouts)
+                        foreach (Ixvoto.BusinessObjects.Layout l in layouts)
                         {
                             if (l.Id.ToString() == this._layoutID)
                             {
