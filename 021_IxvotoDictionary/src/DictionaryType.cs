@@ -12,5 +12,6 @@ namespace Ixvoto.Dictionary
         public const int Button = ModuleIdConstants.Common;
         public const int CommonMessagesAndCaptions = ModuleIdConstants.WebPresentation;
         public const int Label = ModuleIdConstants.WebPresentation;
+        public const int Crosstab = ModuleIdConstants.Common;
     }
 }

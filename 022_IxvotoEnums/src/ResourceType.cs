@@ -17,6 +17,8 @@ namespace Ixvoto.Enums
         AnalogicCounter = AnalogInput,
         // The name the chart configuration gives the two-state resources.
         Bool            = DigitalInput,
+        // The name the archive wizard gives the measured-variable resources, which carry a measure unit.
+        MESVAR          = AnalogInput,
         Analog          = AnalogInput
     }
 }

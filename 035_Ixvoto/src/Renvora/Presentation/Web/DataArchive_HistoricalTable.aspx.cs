@@ -62,7 +62,7 @@ namespace Ixvoto.Renvora.Presentation.Web
             SubtabMenuDataArchive1.DataTabVisible = SessionHelper.HistoricalDataRestoredForArchive;
 
             //Our Historical Data wizard is on step 3
-            SessionHelper.HistoricalDataRestoredWizardStep = Constants.INITIAL_HISTORICAL_DATA_STEP_03;
+            SessionHelper.HistoricalDataRestoredWizardStep = HistoricalDataStep.PART_3;
 
             //Handle the click events of the PageToolBar Buttons
             ToolBar1.ButtonClick += new ButtonClickEventHandler(PageToolbar1_ButtonClick);
@@ -116,6 +116,16 @@ namespace Ixvoto.Renvora.Presentation.Web
                 lblDateFrom.Text = _historicalDataSource.dtStart.ToShortDateString() + " " + _historicalDataSource.dtStart.ToShortTimeString();
                 lblDateTo.Text = _historicalDataSource.dtEnd.ToShortDateString() + " " + _historicalDataSource.dtEnd.ToShortTimeString();
                 lblPlantCfgValue.Text = _historicalDataSource.lbl_PlantCfgValue;
+            }
+        }
+        /// <summary>
+        /// Back returns to the archive wizard's second step.
+        /// </summary>
+        private void PageToolbar1_ButtonClick(object sender, ToolbarEventArgs ea)
+        {
+            if (ea.ToolbarButtonType == ToolbarButtonType.Back)
+            {
+                Response.Redirect("/Data/DataArchive_Historical02.aspx");
             }
         }
         #endregion

@@ -291,7 +291,6 @@ namespace Ixvoto.Renvora.Presentation.Web
 
 		protected override void SetTitle()
 		{
-			throw new Exception("The method or operation is not implemented.");
 		}
 	}
 }
