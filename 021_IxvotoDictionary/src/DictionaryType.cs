@@ -13,5 +13,6 @@ namespace Ixvoto.Dictionary
         public const int CommonMessagesAndCaptions = ModuleIdConstants.WebPresentation;
         public const int Label = ModuleIdConstants.WebPresentation;
         public const int Crosstab = ModuleIdConstants.Common;
+        public const int BusinessFunction = ModuleIdConstants.WebPresentation;
     }
 }

@@ -19,6 +19,13 @@ namespace Ixvoto.Enums
         Bool            = DigitalInput,
         // The name the archive wizard gives the measured-variable resources, which carry a measure unit.
         MESVAR          = AnalogInput,
-        Analog          = AnalogInput
+        Analog          = AnalogInput,
+        // Names the networks grid gives the resource types.
+        AnalogValue     = AnalogInput,
+        DigitalStatus   = DigitalInput,
+        DeviceStatus    = Status,
+        DigitalAlarm    = Alarm,
+        AnalogSetpoint  = AnalogOutput,
+        DigitalControl  = DigitalOutput
     }
 }
