@@ -7,7 +7,6 @@ using Ixvoto.Common;
 using Ixvoto.Presentation.Common;
 using Ixvoto.Presentation.Web.UC;
 using Ixvoto.Renvora.Presentation.Common;
-using Ixvoto.Renvora.Presentation.Common.Utils;
 using Ixvoto.Presentation.Web.Common;
 
 namespace Ixvoto.Renvora.Presentation.Web
