@@ -17,6 +17,10 @@ namespace Ixvoto.Enums
 		Resume = Running,
 		Exceptional = NotComputable,
 		Catastrophic = Errors,
+		// Names the network discovery and naming pages use.
+		Off = NotRunning,
+		Stop = NotRunning,
+		StartedWhileNotStopped = Running,
 		// Names the service (039/041/042) uses.
 		Activated = Running,
 		Deactivated = NotRunning,

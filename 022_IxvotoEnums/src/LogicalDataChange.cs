@@ -14,6 +14,8 @@ namespace Ixvoto.Enums
         Attributes = Naming,
         ProfibusAddresses = FieldBus,
         // Spelling of the service (042).
-        Fieldbus = FieldBus
+        Fieldbus = FieldBus,
+        // Names and alarm delays, as the naming page saves them.
+        AnagraphicAndCommands = Naming
     }
 }

@@ -12,6 +12,9 @@ namespace Ixvoto.Enums
         Alarm           = 4,
         AnalogOutput    = 5,
         DigitalOutput   = 6,
+        // Names the naming page gives the sensor inputs when it applies a template.
+        DigitalSensor   = DigitalInput,
+        AnalogSensor    = AnalogInput,
         // Names the plant views give the analog value resources that carry a measure unit.
         Transition      = AnalogInput,
         AnalogicCounter = AnalogInput,
