@@ -10,8 +10,9 @@ namespace Ixvoto.Enums
         New,
         NoLink,
 
+        // The networks the web scan sends to discovery: those the DAM scans (042's Selected, Shared).
         Open = Available,
-        Closed = NoLink,
+        Closed = New,
         // Names the service (041/042) uses: found by DAM and in the database, found by DAM only,
         // in the database but not found; working; failing.
         Selected = Available,
