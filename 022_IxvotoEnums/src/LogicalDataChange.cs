@@ -15,6 +15,10 @@ namespace Ixvoto.Enums
         ProfibusAddresses = FieldBus,
         // Spelling of the service (042).
         Fieldbus = FieldBus,
+        // Names of the web pages: the field bus page saves the devices' profiles, the maintenance
+        // page their enabled (commissioned) state.
+        Networks = FieldBus,
+        NetworkSubLevelEdition = Maintenance,
         // Names and alarm delays, as the naming page saves them.
         AnagraphicAndCommands = Naming
     }
