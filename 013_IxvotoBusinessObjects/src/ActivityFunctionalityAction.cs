@@ -332,6 +332,8 @@ namespace Ixvoto.BusinessObjects
         COOL_MODE_COMMAND = NetworkCommandsCoolMode,
         UNKNOWN_COMMAND = Other,
         WRRemoteAudit = Other,
+        // Name the network discovery page logs the end of a scan with.
+        UpdateDiscoveriedNetworks = NetworkConfigurationScan,
         // Names the service (042) logs its start and its end with.
         Executing = SystemStartUp,
         Terminating = SystemShutDown,

@@ -89,6 +89,29 @@ namespace Ixvoto.Presentation.Web.Settings
         }
         
         /// <summary>
+        /// Next scans the networks checked in the grid in the background and shows the
+        /// scan-in-progress page, which waits for CallbackMethod; Back returns to the first step.
+        /// </summary>
+        private void PageToolbar1_ButtonClick(object sender, ToolbarEventArgs ea)
+        {
+            switch (ea.ToolbarButtonType)
+            {
+                case ToolbarButtonType.Back:
+                    Response.Redirect("/Settings/Networks_Discover.aspx");
+                    break;
+                case ToolbarButtonType.Next:
+                    string cultureCode = (string)Session["UserCultureCode"];
+                    NetworksGridSiteDTO site = NetworksGridManager.Instance.GetSiteDTO(true, cultureCode, false);
+                    NetworksGridPostedSiteInfo scanInfo = NetworksGrid.LoadPostedItems(Request, site.Networks, 1);
+                    Session["ScanInProgress"] = true;
+                    ScanSiteAsyncCaller caller = new ScanSiteAsyncCaller(NetworksGridManager.Instance.ScanSite);
+                    caller.BeginInvoke(scanInfo, cultureCode, new AsyncCallback(CallbackMethod), caller);
+                    Response.Redirect("/Settings/Networks_Discover_011.aspx");
+                    break;
+            }
+        }
+
+        /// <summary>
         /// Completion callback for the asynchronous site scan; it runs outside the request, so its
         /// only output is what it writes to the session and the activity log.
         /// </summary>

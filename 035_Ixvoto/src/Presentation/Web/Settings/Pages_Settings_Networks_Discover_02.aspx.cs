@@ -56,7 +56,7 @@ namespace Ixvoto.Presentation.Web.Settings
             SetGridColumns();
             // The handler has to be attached on every load, before postback events are raised, or
             // toolbar clicks are lost.
-            ToolBar1.ButtonClick += new ToolBar.ButtonClickEventHandler(PageToolbar1_ButtonClick);
+            ToolBar1.ButtonClick += new ButtonClickEventHandler(PageToolbar1_ButtonClick);
             NetworksGrid1.ShowLevel = VisibleLevel.OneTwo;
             NetworksGrid1.Level2.ColumnsDictionary[ColumnType.Level2ResourcesCount.ToString()].Visible = false;
             if (!IsPostBack)

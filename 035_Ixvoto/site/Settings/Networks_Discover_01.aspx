@@ -1,0 +1,19 @@
+<%@ Page Language="C#" MasterPageFile="~/WorkingArea.master" Inherits="Ixvoto.Presentation.Web.Settings.Networks_Discover_01" %>
+<%@ Register TagPrefix="uc" TagName="PageTitle" Src="~/UC/PageTitle.ascx" %>
+<%@ Register TagPrefix="uc" TagName="ToolBar" Src="~/UC/ToolBar.ascx" %>
+<%@ Register TagPrefix="uc" TagName="SubtabMenuNetworks" Src="~/UC/SubtabMenuNetworks.ascx" %>
+<%@ Register TagPrefix="uc" TagName="NetworksGrid" Src="~/UC/NetworksGrid.ascx" %>
+<%@ Register TagPrefix="uc" TagName="GeneralMessage" Src="~/UC/GeneralMessage.ascx" %>
+<asp:Content ContentPlaceHolderID="PageTitleArea" runat="server">
+    <uc:PageTitle ID="PageTitle1" runat="server" />
+</asp:Content>
+<asp:Content ContentPlaceHolderID="SubtabsArea" runat="server">
+    <uc:SubtabMenuNetworks ID="SubtabMenuNetworks1" runat="server" />
+</asp:Content>
+<asp:Content ContentPlaceHolderID="ToolbarArea" runat="server">
+    <uc:ToolBar ID="ToolBar1" runat="server" BackVisible="true" NextVisible="true" />
+</asp:Content>
+<asp:Content ContentPlaceHolderID="ContentArea" runat="server">
+    <uc:GeneralMessage ID="GeneralMessage1" runat="server" />
+    <uc:NetworksGrid ID="NetworksGrid1" runat="server" />
+</asp:Content>

@@ -1,0 +1,28 @@
+<%@ Page Language="C#" MasterPageFile="~/WorkingArea.master" Inherits="Ixvoto.Presentation.Web.Settings.Networks_Naming" %>
+<%@ Register TagPrefix="uc" TagName="PageTitle" Src="~/UC/PageTitle.ascx" %>
+<%@ Register TagPrefix="uc" TagName="ToolBar" Src="~/UC/ToolBar.ascx" %>
+<%@ Register TagPrefix="uc" TagName="SubtabMenuNetworks" Src="~/UC/SubtabMenuNetworks.ascx" %>
+<%@ Register TagPrefix="uc" TagName="NetworkFilter" Src="~/UC/NetworkFilter.ascx" %>
+<%@ Register TagPrefix="uc" TagName="NetworksGrid" Src="~/UC/NetworksGrid.ascx" %>
+<%@ Register TagPrefix="uc" TagName="GeneralMessage" Src="~/UC/GeneralMessage.ascx" %>
+<asp:Content ContentPlaceHolderID="PageTitleArea" runat="server">
+    <uc:PageTitle ID="PageTitle1" runat="server" />
+</asp:Content>
+<asp:Content ContentPlaceHolderID="SubtabsArea" runat="server">
+    <uc:SubtabMenuNetworks ID="SubtabMenuNetworks1" runat="server" />
+</asp:Content>
+<asp:Content ContentPlaceHolderID="ToolbarArea" runat="server">
+    <uc:ToolBar ID="ToolBar1" runat="server" GridExplorationVisible="true" GridEditingVisible="true" GridTemplatesVisible="true" />
+</asp:Content>
+<asp:Content ContentPlaceHolderID="FilterArea" runat="server">
+    <uc:NetworkFilter ID="NetworkFilter1" runat="server" />
+    <div id="TemplateSection" runat="server">
+        <h3 id="TemplateTitle" runat="server"></h3>
+        <table><tr><td><asp:Literal ID="litTemplates" runat="server" />
+        </table>
+    </div>
+</asp:Content>
+<asp:Content ContentPlaceHolderID="ContentArea" runat="server">
+    <uc:GeneralMessage ID="GeneralMessage1" runat="server" />
+    <uc:NetworksGrid ID="NetworksGrid1" runat="server" />
+</asp:Content>
