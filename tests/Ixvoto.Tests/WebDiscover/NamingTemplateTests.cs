@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using Ixvoto.Enums;
 using Ixvoto.Presentation.Common;
 using Ixvoto.Presentation.Web.Settings;
@@ -14,12 +16,12 @@ namespace Ixvoto.Tests.WebDiscover
     /// </summary>
     public class NamingTemplateTests
     {
-        private class NamingPage : Networks_Naming
+        // The page's own ApplyTemplate, on a page not constructed: a constructed page starts
+        // System.Web's runtime, which takes over the configuration of the whole test run.
+        private static void ApplyTemplate(NetworksGridPostedDeviceInfo device, NetworksDeviceTemplate template)
         {
-            public void Apply(NetworksGridPostedDeviceInfo device, NetworksDeviceTemplate template)
-            {
-                ApplyTemplate(device, template);
-            }
+            object page = FormatterServices.GetUninitializedObject(typeof(Networks_Naming));
+            typeof(Networks_Naming).GetMethod("ApplyTemplate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { device, template });
         }
 
         private static NetworksGridPostedResourceInfo Resource(NetworksGridPostedDeviceInfo device, string code, ResourceType type)
@@ -49,7 +51,7 @@ namespace Ixvoto.Tests.WebDiscover
                 NetworksGridPostedResourceInfo light = Resource(device, "3", ResourceType.DigitalSensor);
                 NetworksGridPostedResourceInfo door = Resource(device, "4", ResourceType.DigitalSensor);
                 NetworksGridPostedResourceInfo alarm = Resource(device, "10", ResourceType.Alarm);
-                new NamingPage().Apply(device, template);
+                ApplyTemplate(device, template);
 
                 Assert.Equal("Air", air.Name);
                 Assert.Equal(10, air.Delay);

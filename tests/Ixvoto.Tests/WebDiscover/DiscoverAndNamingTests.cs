@@ -14,9 +14,9 @@ namespace Ixvoto.Tests.WebDiscover
     /// service, as the page's asynchronous scan calls NetworksGridManager; Naming (Networks_Naming)
     /// checks the posted alarm delays against the AlarmDelay setting and saves the names.
     /// </summary>
-    public class NetworksTests : IClassFixture<RenvoraServiceHost>
+    public class DiscoverAndNamingTests : IClassFixture<RenvoraServiceHost>
     {
-        public NetworksTests(RenvoraServiceHost host)
+        public DiscoverAndNamingTests(RenvoraServiceHost host)
         {
             // As Global.asax sets the managers for the web application.
             CommandManager.Type = ManagerType.WEB;
