@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="Ixvoto.Renvora.Presentation.Web.UC.Chart" %>
+<asp:Image ID="imgChart" runat="server" EnableViewState="false" />
