@@ -27,5 +27,16 @@ namespace Ixvoto.BusinessObjects
         /// The value as the layout pages show it.
         /// </summary>
         public double ResourceValue4Layout { get; set; }
+
+        public string InstrumentName { get; set; }
+
+        public string ResourceName { get; set; }
+
+        /// <summary>
+        /// The measure unit id (WebHelper.GetDescResourceUnit gives its text).
+        /// </summary>
+        public int ResourceMeasureUnit { get; set; }
+
+        public bool ResourceStandByFlag { get; set; }
     }
 }

@@ -23,6 +23,10 @@ namespace Ixvoto.Enums
         Subscribed = Active,
         Running = Active,
         // Name the service (039) answers with when the alarm state cannot be read.
-        FAILURE = None
+        FAILURE = None,
+        // Names the mobile alarm status page filters the resources by.
+        NoAlarms = Ended,
+        ActiveAlarms = Active,
+        ConfirmedAlarms = Confirmed
     }
 }

@@ -17,6 +17,13 @@ namespace Ixvoto.Enums
         AnalogicCounter = AnalogInput,
         // The name the chart configuration gives the two-state resources.
         Bool            = DigitalInput,
-        Analog          = AnalogInput
+        Analog          = AnalogInput,
+        // Names the real-time tables give the types: values with a unit, the two-state and the
+        // state resources, and the resources of no type that the tables leave out.
+        Temperature     = AnalogInput,
+        Digital         = DigitalInput,
+        State           = Status,
+        Virtual         = None,
+        Light           = None
     }
 }

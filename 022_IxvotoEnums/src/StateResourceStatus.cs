@@ -10,6 +10,8 @@ namespace Ixvoto.Enums
         On = 1,
         NotApplicable = 2,
 
-        Transparent = None
+        Transparent = None,
+        Enabled = On,
+        Disabled = Off
     }
 }

@@ -166,6 +166,14 @@ namespace Ixvoto.Presentation.Web.Common
                 // clash because each sits in its own cookie.
                 get { return "HDTSettings"; }
             }
+
+            /// <summary>
+            /// The keys by their names in the cookie.
+            /// </summary>
+            public class Keys
+            {
+                public const string FltSelection = FILTER_SELECTION;
+            }
         }
     }
 }

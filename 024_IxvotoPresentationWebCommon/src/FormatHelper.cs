@@ -56,6 +56,14 @@ namespace Ixvoto.Presentation.Web.Common
             return Math.Round(value).ToString("0", _culture);
         }
 
+        /// <summary>
+        /// As above; a resource in stand-by is not read, so it shows no value ("---").
+        /// </summary>
+        public string FormatResourceValue(double value, int resourceType, int standByFlag)
+        {
+            return standByFlag != 0 ? "---" : FormatResourceValue(value, resourceType);
+        }
+
         #endregion
     }
 }

@@ -15,5 +15,9 @@ namespace Ixvoto.Renvora.Service.Common
         public bool InstNoLink { get; set; }
         public double ResourceValue { get; set; }
         public double ResourceValue4Layout { get; set; }
+        public string InstrumentName { get; set; }
+        public string ResourceName { get; set; }
+        public int ResourceMeasureUnit { get; set; }
+        public bool ResourceStandByFlag { get; set; }
     }
 }

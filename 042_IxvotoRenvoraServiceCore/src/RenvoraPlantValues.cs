@@ -133,6 +133,10 @@ namespace Ixvoto.Renvora.Service.Core
                 virtualResource.InstNoLink = !known;
                 virtualResource.ResourceValue = known ? value.ResourceValue : 0;
                 virtualResource.ResourceValue4Layout = virtualResource.ResourceValue;
+                virtualResource.InstrumentName = resource.Device != null ? resource.Device.Name : string.Empty;
+                virtualResource.ResourceName = resource.Name;
+                virtualResource.ResourceMeasureUnit = resource.MeasureUnitId;
+                virtualResource.ResourceStandByFlag = resource.StandByFlag;
                 result.Add(virtualResource);
             }
             return result;

@@ -19,7 +19,6 @@ using Ixvoto.Presentation.Web.Common;
 using Ixvoto.Dictionary;
 using Ixvoto.Trace;
 using Ixvoto.Business;
-using ZedGraph.Web;
 
 namespace Ixvoto.Renvora.Presentation.Web
 {
