@@ -21,6 +21,7 @@ namespace Ixvoto.Enums
         // Names the real-time tables give the types: values with a unit, the two-state and the
         // state resources, and the resources of no type that the tables leave out.
         Temperature     = AnalogInput,
+        Point           = AnalogInput,
         Digital         = DigitalInput,
         State           = Status,
         Virtual         = None,

@@ -13,7 +13,6 @@ using Ixvoto.Trace;
 using System.Collections.ObjectModel;
 using Ixvoto.Renvora.Presentation.Web.Common;
 using Ixvoto.Renvora.Common.BusinessObjects;
-using Ixvoto.Renvora.Enums.Common;
 using Ixvoto.Renvora.Business;
 using Ixvoto.Renvora.Common;
 using System.Web.UI;
