@@ -25,6 +25,13 @@ namespace Ixvoto.Enums
         Digital         = DigitalInput,
         State           = Status,
         Virtual         = None,
-        Light           = None
+        Light           = None,
+        // Names the networks grid gives the resource types.
+        AnalogValue     = AnalogInput,
+        DigitalStatus   = DigitalInput,
+        DeviceStatus    = Status,
+        DigitalAlarm    = Alarm,
+        AnalogSetpoint  = AnalogOutput,
+        DigitalControl  = DigitalOutput
     }
 }
