@@ -11,6 +11,7 @@ using Ixvoto.Renvora.Persistence;
 using Ixvoto.Renvora.Service.Common;
 using Ixvoto.Renvora.Service.COMWrapper;
 using Ixvoto.Trace;
+using RealTimeAlarmData = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData;
 
 namespace Ixvoto.Renvora.Service.Core
 {
@@ -79,6 +80,7 @@ namespace Ixvoto.Renvora.Service.Core
                     filter.ResourcesCache = new Dictionary<int, CdmValue>();
                 }
                 AlarmStatusDTO alarmStatus = new DataAlarmStatus().Run(filter);
+                alarmStatus.AlarmStatusData = GetAlarmStatusData(ASFilterDTO.TimeSpan);
                 Tracer.Exiting(typeof(RenvoraPlantValues), MethodBase.GetCurrentMethod().Name);
                 return DTOConverter.Convert<AlarmStatusDTO4Service>(alarmStatus);
             }
@@ -107,6 +109,80 @@ namespace Ixvoto.Renvora.Service.Core
                 }
                 return Convert.ToInt32(confirmator) == 0 ? AlarmsStatus.Active : AlarmsStatus.Confirmed;
             }
+        }
+
+        /// <summary>
+        /// The alarm resources of the plant with their last alarm (the real-time alarm data table):
+        /// those still open, and those whose last change falls in the last minutes given (all of
+        /// them with -1). An open alarm is active until it is confirmed; a device takes the highest
+        /// state of its resources (active, then confirmed, then ended). Dates not set are MinValue.
+        /// </summary>
+        private static System.Data.DataTable GetAlarmStatusData(int minutes)
+        {
+            Ixvoto.Renvora.Business.DBManager db = new Ixvoto.Renvora.Business.DBManager();
+            System.Data.DataTable alarms = db.GetAlarmStatus();
+            System.Data.DataTable network = db.GetVirtualNetworkAll();
+
+            System.Data.DataTable table = new System.Data.DataTable(RealTimeAlarmData.TableName);
+            table.Columns.Add(RealTimeAlarmData.DEVICE_ID, typeof(int));
+            table.Columns.Add(RealTimeAlarmData.DEVICE_NAME, typeof(string));
+            table.Columns.Add(RealTimeAlarmData.DEVICE_NO_LINK, typeof(bool));
+            table.Columns.Add(RealTimeAlarmData.DEVICE_ALARM_STATUS, typeof(int));
+            table.Columns.Add(RealTimeAlarmData.RESOURCE_ID, typeof(int));
+            table.Columns.Add(RealTimeAlarmData.RESOURCE_NAME, typeof(string));
+            table.Columns.Add(RealTimeAlarmData.RESOURCE_ALARM_STATUS, typeof(int));
+            table.Columns.Add(RealTimeAlarmData.ALARM_BEGIN_TIMESTAMP, typeof(DateTime));
+            table.Columns.Add(RealTimeAlarmData.ALARM_CONFIRMED_TIMESTAMP, typeof(DateTime));
+            table.Columns.Add(RealTimeAlarmData.ALARM_END_TIMESTAMP, typeof(DateTime));
+
+            DateTime since = minutes < 0 ? DateTime.MinValue : DateTime.Now.AddMinutes(-minutes);
+            List<int> listed = new List<int>();
+            // The rows of a resource come newest first: its first row is its last alarm.
+            foreach (System.Data.DataRow alarm in alarms.Rows)
+            {
+                int resourceId = Convert.ToInt32(alarm["ResourceId"]);
+                System.Data.DataRow[] resource = network.Select("ID_VirtualResource = " + resourceId);
+                bool open = Convert.ToInt32(alarm["AlarmState"]) == 1;
+                DateTime changed = Convert.ToDateTime(alarm["CurrTimeStamp"]);
+                if (listed.Contains(resourceId) || resource.Length == 0 || (!open && changed < since))
+                {
+                    continue;
+                }
+                listed.Add(resourceId);
+
+                AlarmsStatus state = !open ? AlarmsStatus.Ended
+                    : (Convert.ToInt32(alarm["ConfirmationId"]) == 0 ? AlarmsStatus.Active : AlarmsStatus.Confirmed);
+                System.Data.DataRow row = table.NewRow();
+                row[RealTimeAlarmData.DEVICE_ID] = resource[0]["ID_VirtualInstrument"];
+                row[RealTimeAlarmData.DEVICE_NAME] = resource[0]["InstName"];
+                row[RealTimeAlarmData.DEVICE_NO_LINK] = false;
+                row[RealTimeAlarmData.DEVICE_ALARM_STATUS] = (int)state;
+                row[RealTimeAlarmData.RESOURCE_ID] = resourceId;
+                row[RealTimeAlarmData.RESOURCE_NAME] = resource[0]["ResName"];
+                row[RealTimeAlarmData.RESOURCE_ALARM_STATUS] = (int)state;
+                row[RealTimeAlarmData.ALARM_BEGIN_TIMESTAMP] = open ? changed : DateOrMin(alarm["PrevTimeStamp"]);
+                row[RealTimeAlarmData.ALARM_CONFIRMED_TIMESTAMP] = state == AlarmsStatus.Confirmed ? DateOrMin(alarm["ConfirmedTimeStamp"])
+                    : (open ? DateTime.MinValue : DateOrMin(alarm["ConfirmedTimeStampPrev"]));
+                row[RealTimeAlarmData.ALARM_END_TIMESTAMP] = open ? DateTime.MinValue : changed;
+                table.Rows.Add(row);
+            }
+
+            // A device takes the highest state of its resources.
+            foreach (System.Data.DataRow row in table.Rows)
+            {
+                foreach (System.Data.DataRow other in table.Select(RealTimeAlarmData.DEVICE_ID + " = " + row[RealTimeAlarmData.DEVICE_ID]))
+                {
+                    int otherState = Convert.ToInt32(other[RealTimeAlarmData.RESOURCE_ALARM_STATUS]);
+                    if (otherState > Convert.ToInt32(row[RealTimeAlarmData.DEVICE_ALARM_STATUS]))
+                        row[RealTimeAlarmData.DEVICE_ALARM_STATUS] = otherState;
+                }
+            }
+            return table;
+        }
+
+        private static DateTime DateOrMin(object value)
+        {
+            return value == null || value == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(value);
         }
 
         private Collection<VirtualResource4Service> GetValues(DateTime since)
