@@ -11,7 +11,7 @@
                 <asp:GridView ID="GridRealTimeDetails" runat="server" AutoGenerateColumns="false" ShowHeader="false">
                     <Columns>
                         <asp:ImageField DataImageUrlField="ResourceImageUrl" />
-                        <asp:BoundField DataField="ResourceName" />
+                        <asp:HyperLinkField DataTextField="ResourceName" DataNavigateUrlFields="ResourceId" DataNavigateUrlFormatString="/Mobile/HistoricalDataTableMobile.aspx?Resource_id={0}" />
                         <asp:BoundField DataField="DispValue" />
                     </Columns>
                 </asp:GridView>
