@@ -1,9 +1,14 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Data;
+using System.IO;
+using System.Web;
 using System.Web.UI;
 using Ixvoto.BusinessObjects;
-using Ixvoto.Enums;
+using Ixvoto.Constants;
+using AlarmsStatus = Ixvoto.Enums.AlarmsStatus;
+using ResourceType = Ixvoto.Enums.ResourceType;
+using StateResourceStatus = Ixvoto.Enums.StateResourceStatus;
 using Rt = Ixvoto.Constants.DataTableConstants.RealTimeAlarmData;
 
 namespace Ixvoto.Presentation.Web.Common
@@ -83,6 +88,28 @@ namespace Ixvoto.Presentation.Web.Common
 
             table.DefaultView.Sort = Rt.DEVICE_ID + " ASC";
             return table.DefaultView.ToTable();
+        }
+
+        /// <summary>
+        /// Url of the data sheet of a device model in the user's language: the file named in the
+        /// [general] section of DataSheet/DataSheet.ini under the key family_model_language, or an
+        /// empty string when the model has none.
+        /// </summary>
+        public static string GetDataSheetPath(string microFamily, string poliCode, string languageId)
+        {
+            string sep = UserInterfaceConstants.DATASHEET_SEPARATOR;
+            string key = microFamily + sep + poliCode + sep + languageId;
+            string ini = Path.Combine(Path.Combine(HttpRuntime.AppDomainAppPath, UserInterfaceConstants.DATASHEET_PATH.TrimEnd('\\')), UserInterfaceConstants.DATASHEET_INI);
+            bool inSection = false;
+            foreach (string line in File.Exists(ini) ? File.ReadAllLines(ini) : new string[0])
+            {
+                string text = line.Trim();
+                if (text.StartsWith("["))
+                    inSection = text.Equals("[" + UserInterfaceConstants.DATASHEET_SECTION_NAME + "]", StringComparison.OrdinalIgnoreCase);
+                else if (inSection && text.Contains("=") && text.Substring(0, text.IndexOf('=')).Trim() == key)
+                    return UserInterfaceConstants.DATASHEET_ABS_PATH + text.Substring(text.IndexOf('=') + 1).Trim();
+            }
+            return string.Empty;
         }
     }
 }
