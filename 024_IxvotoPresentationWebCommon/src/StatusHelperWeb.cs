@@ -50,6 +50,16 @@ namespace Ixvoto.Presentation.Web.Common
         public static string GetResourceImageUrl(object resourceType)
         {
             ResourceType type = (ResourceType)Convert.ToInt32(resourceType);
+            // The enum gives several names to one value, and ToString may return any of them, so
+            // the types with an image of their own are named here.
+            switch (type)
+            {
+                case ResourceType.None: return RESOURCES_IMAGE_FOLDER + WebImagesConstants.NONE;
+                case ResourceType.AnalogInput: return RESOURCES_IMAGE_FOLDER + WebImagesConstants.ANALOG;
+                case ResourceType.DigitalInput: return RESOURCES_IMAGE_FOLDER + WebImagesConstants.DIGITAL;
+                case ResourceType.Status: return RESOURCES_IMAGE_FOLDER + WebImagesConstants.STATE;
+                case ResourceType.Alarm: return RESOURCES_IMAGE_FOLDER + WebImagesConstants.ALARM;
+            }
             return RESOURCES_IMAGE_FOLDER + type.ToString() + ".gif";
         }
 
