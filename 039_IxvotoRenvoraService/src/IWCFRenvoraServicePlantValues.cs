@@ -20,6 +20,7 @@ namespace Ixvoto.Renvora.Service
         /// object array.
         /// </summary>
         [OperationContract]
+        [ServiceKnownType(typeof(System.Collections.Generic.Dictionary<int, Ixvoto.BusinessObjects.CdmValue>))]
         Queue GetLastNResValues();
 
         [OperationContract]

@@ -57,7 +57,8 @@ namespace Ixvoto.Renvora.Service.Proxy
     public interface IWCFRenvoraServicePlantValues
     {
         [OperationContract] Collection<VirtualResource4Service> GetRealTimeValues4Service();
-        [OperationContract] Queue GetLastNResValues();
+        // The queue holds one Dictionary<int, CdmValue> per sample.
+        [OperationContract] [ServiceKnownType(typeof(System.Collections.Generic.Dictionary<int, Ixvoto.BusinessObjects.CdmValue>))] Queue GetLastNResValues();
         [OperationContract] Object[] GetLastNResValuesArray();
         [OperationContract] Collection<VirtualResource4Service> GetRealTimeValuesTimeFiltered4Service(int alarmTimeFilter);
         [OperationContract] AlarmStatusDTO4Service ServiceAlarmStatus4Service(AlarmStatusFilterDTO4Service ASFilterDTO);

@@ -6,18 +6,22 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.ServiceModel.Description;
 using Ixvoto.BusinessObjects;
 using Ixvoto.Renvora.Business;
 using Ixvoto.Renvora.Common.BusinessObjects;
 using Ixvoto.Renvora.Presentation.Web.UC;
+using Ixvoto.Renvora.Service.Proxy;
 using Ixvoto.Tests.Renvora;
 using Xunit;
 
 namespace Ixvoto.Tests.WebRealTime
 {
     /// <summary>
-    /// Data > Real-time chart: the last values the service keeps (a queue of samples) become the
-    /// profile's chart table and are drawn by the chart control (ZedGraph) into a PNG.
+    /// Data > Real-time chart: the last values the service keeps (a queue of samples) reach the page
+    /// through the service, become the profile's chart table and are drawn by the chart control
+    /// (ZedGraph) into a PNG.
     /// </summary>
     public class RealTimeChartTests
     {
@@ -72,6 +76,28 @@ namespace Ixvoto.Tests.WebRealTime
                 RenvoraDatabase.Scalar("DELETE FROM VirtualResources WHERE Ref_IDVirtualInstr = @i", new SqlParameter("@i", instrument));
                 RenvoraDatabase.Scalar("DELETE FROM VirtualInstruments WHERE ID_VirtualInstrument = @i", new SqlParameter("@i", instrument));
             }
+        }
+
+        [Fact]
+        public void TheLastValuesCrossTheServiceBoundary()
+        {
+            // The service contract's GetLastNResValues answers a queue of samples, each a
+            // Dictionary<int, CdmValue>: the serializer WCF uses must know them.
+            OperationDescription operation = ContractDescription.GetContract(typeof(IWCFRenvoraServicePlantValues)).Operations.Find("GetLastNResValues");
+            Queue samples = new Queue();
+            Dictionary<int, CdmValue> sample = new Dictionary<int, CdmValue>();
+            sample.Add(12, new CdmValue(DateTime.Now, 12, 4.5));
+            samples.Enqueue(sample);
+
+            DataContractSerializer serializer = new DataContractSerializer(typeof(Queue), operation.KnownTypes);
+            MemoryStream stream = new MemoryStream();
+            serializer.WriteObject(stream, samples);
+            stream.Position = 0;
+            Queue received = (Queue)serializer.ReadObject(stream);
+
+            CdmValue value = ((Dictionary<int, CdmValue>)received.Peek())[12];
+            Assert.Equal(12, value.ResourceId);
+            Assert.Equal(4.5, value.ResourceValue);
         }
 
         internal static int AddResource(int instrument, string name, int type)
