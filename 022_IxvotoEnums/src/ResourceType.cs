@@ -21,6 +21,14 @@ namespace Ixvoto.Enums
         // The name the chart configuration gives the two-state resources.
         Bool            = DigitalInput,
         Analog          = AnalogInput,
+        // Names the real-time tables give the types: values with a unit, the two-state and the
+        // state resources, and the resources of no type that the tables leave out.
+        Temperature     = AnalogInput,
+        Point           = AnalogInput,
+        Digital         = DigitalInput,
+        State           = Status,
+        Virtual         = None,
+        Light           = None,
         // Names the networks grid gives the resource types.
         AnalogValue     = AnalogInput,
         DigitalStatus   = DigitalInput,
