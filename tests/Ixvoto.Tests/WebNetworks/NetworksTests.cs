@@ -69,22 +69,41 @@ namespace Ixvoto.Tests.WebNetworks
 
         /// <summary>
         /// Maintenance and field bus pages read the posted grid and save it through the service; a
-        /// field bus value that is no number is read as 0, and the site is reloaded unchanged.
+        /// field bus value that is no number is read as 0, and the site is reloaded unchanged. Runs
+        /// in its own application domain: on Mono a request takes over the configuration of the
+        /// domain it runs in, and the other tests read their connection strings from it.
         /// </summary>
         [Fact]
         public void MaintenanceAndFieldBusSavesReadThePostedGridAndKeepTheSite()
         {
-            NetworksGridNetworkDTO lan = LanAdapter();
-            HttpRequest request = new HttpContext(new PostedForm("chkifc_" + lan.Id + "=on&fieldbusifc" + lan.Id + "=abc")).Request;
+            AppDomainSetup setup = AppDomain.CurrentDomain.SetupInformation;
+            AppDomain domain = AppDomain.CreateDomain("PostedGrid", null, setup);
+            try
+            {
+                var runner = (PostedGridRunner)domain.CreateInstanceAndUnwrap(typeof(PostedGridRunner).Assembly.FullName, typeof(PostedGridRunner).FullName);
+                Assert.Equal("True,0,True", runner.Run());
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
 
-            NetworksGridPostedSiteInfo posted = NetworksGrid.LoadPostedItems(request, new[] { lan }, 3);
-            NetworksGridPostedNetworkInfo network = posted.GetPostedNetworkInfo(lan.Id);
-            Assert.True(network.Selected);
-            Assert.Equal(0, (int)network.FieldBus);
+        public class PostedGridRunner : MarshalByRefObject
+        {
+            public string Run()
+            {
+                new NetworksTests(null);
+                NetworksGridNetworkDTO lan = LanAdapter();
+                HttpRequest request = new HttpContext(new PostedForm("chkifc_" + lan.Id + "=on&fieldbusifc" + lan.Id + "=abc")).Request;
 
-            NetworksGridManager.Instance.SaveSite(posted, LogicalDataChange.NetworkSubLevelEdition);
-            NetworksGridManager.Instance.SaveSite(NetworksGrid.LoadPostedItems(request, new[] { lan }, 2), LogicalDataChange.Networks);
-            Assert.Equal(lan.InterfacePort, LanAdapter().InterfacePort);
+                NetworksGridPostedSiteInfo posted = NetworksGrid.LoadPostedItems(request, new[] { lan }, 3);
+                NetworksGridPostedNetworkInfo network = posted.GetPostedNetworkInfo(lan.Id);
+
+                NetworksGridManager.Instance.SaveSite(posted, LogicalDataChange.NetworkSubLevelEdition);
+                NetworksGridManager.Instance.SaveSite(NetworksGrid.LoadPostedItems(request, new[] { lan }, 2), LogicalDataChange.Networks);
+                return network.Selected + "," + (int)network.FieldBus + "," + (lan.InterfacePort == LanAdapter().InterfacePort);
+            }
         }
 
         [Fact]
