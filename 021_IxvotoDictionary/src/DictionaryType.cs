@@ -12,6 +12,7 @@ namespace Ixvoto.Dictionary
         public const int Button = ModuleIdConstants.Common;
         public const int CommonMessagesAndCaptions = ModuleIdConstants.WebPresentation;
         public const int Label = ModuleIdConstants.WebPresentation;
+        public const int Crosstab = ModuleIdConstants.Common;
         public const int BusinessFunction = ModuleIdConstants.WebPresentation;
     }
 }

@@ -18,6 +18,8 @@ namespace Ixvoto.Enums
         // Names of the web pages: the field bus page saves the devices' profiles, the maintenance
         // page their enabled (commissioned) state.
         Networks = FieldBus,
-        NetworkSubLevelEdition = Maintenance
+        NetworkSubLevelEdition = Maintenance,
+        // Names and alarm delays, as the naming page saves them.
+        AnagraphicAndCommands = Naming
     }
 }
