@@ -538,7 +538,10 @@ namespace Ixvoto.BusinessObjects
         Picture = PicDynamic,
         PictureStatic = PicStatic,
         Button = SmartButton,
-        SpecialList = ParamTable
+        SpecialList = ParamTable,
+        // The thermometer the runtime layout page (Layout02) leaves out of its values: a kind of
+        // its own, which no stored object has.
+        Thermometer = 15
     }
     #endregion
     #region EnumeratedRouteType

@@ -17,5 +17,20 @@ namespace Ixvoto.BusinessObjects
         /// The objects of the page.
         /// </summary>
         public System.Collections.Generic.IList<LayoutObject> Objects { get; set; } = new System.Collections.Generic.List<LayoutObject>();
+
+        /// <summary>
+        /// The object of the page with this id, or null.
+        /// </summary>
+        public LayoutObject GetObjectById(int id)
+        {
+            foreach (LayoutObject layoutObject in Objects)
+            {
+                if (layoutObject.Id == id)
+                {
+                    return layoutObject;
+                }
+            }
+            return null;
+        }
     }
 }

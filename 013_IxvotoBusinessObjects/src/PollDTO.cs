@@ -8,6 +8,6 @@ namespace Ixvoto.BusinessObjects
     {
         public int id;
 
-        public string value;
+        public object value;
     }
 }

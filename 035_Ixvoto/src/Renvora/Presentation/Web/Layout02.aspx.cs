@@ -16,6 +16,9 @@ using Ixvoto.Renvora.Service.Common.Layout.DTOs.EnumsDTO;
 using System.Text;
 
 namespace Ixvoto.Renvora.Presentation.Web {
+	// The runtime's own command set; the designer's and the business objects' stand under the same name.
+	using LayoutCommandType = Ixvoto.Renvora.Service.Common.Layout.DTOs.EnumsDTO.LayoutCommandType;
+
 	/// <summary>
 	/// Each element in the Layout can have particular commands attached: single command or multiple commands,
 	/// concurrent or one command at time (temporal sequence). This class contains the definition of such 
@@ -393,9 +396,9 @@ namespace Ixvoto.Renvora.Presentation.Web {
         }
 
 		private void LoadLayout() {
-            IList<Layout> layoutList = LayoutPageManager.Instance.LoadFullLayouts();
+            IList<Ixvoto.BusinessObjects.Layout> layoutList = LayoutPageManager.Instance.LoadFullLayouts();
 
-			foreach (Layout tmp in layoutList) {
+			foreach (Ixvoto.BusinessObjects.Layout tmp in layoutList) {
 				// Ids are compared as strings, so _layoutID must match the id's ToString form
 				// exactly; for example, "07" never matches 7.
 				if (tmp.Id.ToString() == this._layoutID) {

@@ -1,4 +1,4 @@
-namespace Ixvoto.Renvora.Presentation.Web
+namespace Ixvoto.Renvora.Presentation
 {
     /// <summary>
     /// The commands the layout designer lists for an element before the extended commands of the
