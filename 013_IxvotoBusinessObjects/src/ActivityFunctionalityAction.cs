@@ -342,7 +342,14 @@ namespace Ixvoto.BusinessObjects
         DeleteTimeFrame = AlarmClassesTimeIntervalDelete,
         SaveCreateTimeframe = AlarmClassesTimeIntervalModify,
         SystemSettings_Recipient_Availability_DeleteAnAvailability = RecipientsTimeIntervalDelete,
-        SystemSettings_Recipient_Availability_ModifyExistingAvailability = RecipientsTimeIntervalModify
+        SystemSettings_Recipient_Availability_ModifyExistingAvailability = RecipientsTimeIntervalModify,
+        // Names the route and scheduler pages log with.
+        Create = RecipientsModify,
+        Delete = RecipientsDelete,
+        TasksScheined_Saved = SchedulerSettingsModify,
+        Scheduler_Actions = SchedulerSettingsModify,
+        SaveTask = SchedulerSettingsModify,
+        UpdateScheduledTasks = SchedulerSettingsModify
     }
 
     

@@ -19,6 +19,10 @@ namespace Ixvoto.Enums
         Export = ExportToExcelFile,
         Printer = Print,
         Service = NetworkCommand,
-        ExternalApplication = ExtendedCommand
+        ExternalApplication = ExtendedCommand,
+        Export_XLS = ExportToExcelFile,
+        Export_TXT = ExportToTextFile,
+        Command = NetworkCommand,
+        Command_Extended = ExtendedCommand
     }
 }

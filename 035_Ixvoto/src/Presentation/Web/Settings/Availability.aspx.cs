@@ -14,15 +14,10 @@ using Ixvoto.Renvora.Scheduler;
 using Ixvoto.Presentation.Web;
 using Ixvoto.Common;
 using Ixvoto.Business;
-using Ixvoto.BusinessObjects.Presentation;
-using Ixvoto.BusinessObjects.Presentation.Themes;
 using Ixvoto.Enums;
 using Ixvoto.Presentation.Common;
-using Ixvoto.BusinessObjects.Presentation.Alarms;
-using Ixvoto.Renvora.Schedule;
 using Ixvoto.Renvora.Service.Common;
 using Ixvoto.Renvora.Business;
-using Ixvoto.BusinessObjects.Activity_Logging;
 
 
 namespace Ixvoto.Presentation.Web.Settings

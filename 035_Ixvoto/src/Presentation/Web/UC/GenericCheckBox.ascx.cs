@@ -10,13 +10,18 @@ namespace Ixvoto.Presentation.Web.UC
     {
         protected Literal litOutput;
 
+        /// <summary>
+        /// Renders the box checked when no posted value says otherwise (a new record's default).
+        /// </summary>
+        public bool Selected { get; set; }
+
         protected override void SetItemSpecificProperty(GenericRenderingCell cell)
         {
             cell.CellType = GenericRenderingCellType.CheckBox;
             cell.Name = GetItemName(cell);
             cell.DomId = GetItemId(cell);
-            // A bound boolean value checks the box.
-            cell.Selected = cell.ValueToDisplay == bool.TrueString;
+            // A bound boolean value checks the box; Selected checks it by default.
+            cell.Selected = Selected || cell.ValueToDisplay == bool.TrueString;
         }
 
         protected override string GetItemName(GenericRenderingCell cell)
