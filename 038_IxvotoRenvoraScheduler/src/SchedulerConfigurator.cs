@@ -744,6 +744,9 @@ namespace Ixvoto.Renvora.Scheduler
 			
 			NHibernateProvider<SchedulerTask> nh = new NHibernateProvider<SchedulerTask>();
 			SchedulerTask pTask = (SchedulerTask)theTask;
+			// InternalType is what is stored: rebuild it from the action type, command and
+			// periodicity the caller set.
+			pTask.Refresh();
 
 			// IsNew is true only for objects from CreateNewSchedulerTask; completed tasks have it
 			// cleared, so they are updated rather than inserted again.

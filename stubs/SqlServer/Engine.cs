@@ -382,8 +382,35 @@ namespace SqlServerStub
                 s = s[..at] + s[(at + m.Groups[2].Length)..end] + " LIMIT " + m.Groups[4].Value + s[end..];
             }
             if (Regex.IsMatch(s, @"^\s*(CREATE|ALTER)\b", I)) s = Ddl(s);
-            return s;
+            return UpdateFrom(s);
         }
+
+        /// <summary>UPDATE t SET ... FROM a t JOIN b ... [WHERE ...]: MariaDB names the joined tables after UPDATE.</summary>
+        static string UpdateFrom(string s)
+        {
+            Match u = Regex.Match(s, @"^\s*UPDATE\s+\S+\s+SET\s", I);
+            if (!u.Success) return s;
+            int from = TopLevel(s, "FROM", u.Length);
+            if (from < 0) return s;
+            int where = TopLevel(s, "WHERE", from);
+            string tables = where < 0 ? s[(from + 4)..] : s[(from + 4)..where];
+            return "UPDATE " + tables.Trim() + " SET " + s[u.Length..from].Trim() + (where < 0 ? "" : " " + s[where..]);
+        }
+
+        /// <summary>Index of the keyword outside parentheses from the given position, or -1.</summary>
+        static int TopLevel(string s, string keyword, int start)
+        {
+            int depth = 0;
+            for (int i = start; i < s.Length; i++)
+            {
+                depth += s[i] == '(' ? 1 : s[i] == ')' ? -1 : 0;
+                if (depth == 0 && string.Compare(s, i, keyword, 0, keyword.Length, StringComparison.OrdinalIgnoreCase) == 0
+                    && (i == 0 || !Word(s[i - 1])) && (i + keyword.Length == s.Length || !Word(s[i + keyword.Length]))) return i;
+            }
+            return -1;
+        }
+
+        static bool Word(char c) => char.IsLetterOrDigit(c) || c == '_' || c == '@' || c == '`';
 
         /// <summary>Replaces each NAME(args) call, innermost first.</summary>
         static string Function(string s, string name, Func<List<string>, string> replace)
