@@ -15,12 +15,13 @@ namespace Ixvoto.Renvora.Scheduler
         Multiple,
         ClientDefined,
 
-        // The names the periodicity page uses.
+        // The names the periodicity page uses: it pairs PeriodicityClass_Monthly with the day of the
+        // week (ReportWeekMonth true) and else_PeriodicityClass with the day of the month.
         Monthly = Monthly_DayOfMonth,
-        PeriodicityClass_Monthly = Monthly_DayOfMonth,
+        PeriodicityClass_Monthly = Monthly_DayOfWeek,
         PeriodicityClass_WeekDay = Weekly,
         PeriodicityClass_TimeOfDay = Daily,
         PeriodicityClass_Twice = Hourly,
-        else_PeriodicityClass = Undefined
+        else_PeriodicityClass = Monthly_DayOfMonth
     }
 }

@@ -1,0 +1,69 @@
+using Ixvoto.Business.Interfaces;
+using Ixvoto.Renvora.Scheduler;
+using Xunit;
+
+namespace Ixvoto.Tests.WebScheduler
+{
+    /// <summary>
+    /// Settings > Scheduler > Periodicity (Scheduler_Periodicity): the recurrence the page sets on the task
+    /// (its class, day and print times, as assignValues fills them) is what the task reads back.
+    /// </summary>
+    public class SchedulerPeriodicityTests
+    {
+        static SchedulerTask SaveAndReread(ISchedulerManager mgr, SchedulerTask task)
+        {
+            mgr.SaveTask(task);
+            return (SchedulerTask)mgr.GetScheduledTask(task.ID);
+        }
+
+        [Fact]
+        public void EachRecurrenceIsKeptWithItsDayAndTime()
+        {
+            ISchedulerManager mgr = SchedulerTestTasks.Manager();
+            SchedulerTask task = SchedulerTestTasks.New(mgr, "Period");
+            try
+            {
+                // Weekly (recurrence 2), Wednesday at 8:30.
+                task.Periodicity.Class = SchedulerPeriodicityClass.PeriodicityClass_WeekDay;
+                task.ReportWeekMonth = true;
+                task.ReportNWorDay = 0;
+                task.ReportWeekDay = 3;
+                task.NextPrintTime0 = "8:30";
+                SchedulerTask weekly = SaveAndReread(mgr, task);
+                Assert.Equal(SchedulerPeriodicityClass.PeriodicityClass_WeekDay, weekly.Periodicity.Class);
+                Assert.Equal(3, weekly.ReportWeekDay);
+                Assert.Equal("8:30", weekly.NextPrintTime0);
+
+                // Monthly on the second Friday (recurrence 1).
+                weekly.Periodicity.Class = SchedulerPeriodicityClass.PeriodicityClass_Monthly;
+                weekly.ReportNWorDay = 2;
+                weekly.ReportWeekDay = 5;
+                SchedulerTask dayOfWeek = SaveAndReread(mgr, weekly);
+                Assert.Equal(SchedulerPeriodicityClass.PeriodicityClass_Monthly, dayOfWeek.Periodicity.Class);
+                Assert.Equal(2, dayOfWeek.ReportNWorDay);
+
+                // Monthly on the 15th (recurrence 0).
+                dayOfWeek.Periodicity.Class = SchedulerPeriodicityClass.else_PeriodicityClass;
+                dayOfWeek.ReportWeekMonth = false;
+                dayOfWeek.ReportNWorDay = 15;
+                SchedulerTask dayOfMonth = SaveAndReread(mgr, dayOfWeek);
+                Assert.Equal(SchedulerPeriodicityClass.else_PeriodicityClass, dayOfMonth.Periodicity.Class);
+                Assert.Equal(15, dayOfMonth.ReportNWorDay);
+
+                // Up to four times a day (recurrence 4), the second time switched on.
+                dayOfMonth.Periodicity.Class = SchedulerPeriodicityClass.PeriodicityClass_Twice;
+                dayOfMonth.ReportWeekMonth = true;
+                dayOfMonth.ReportEnableTime1 = true;
+                dayOfMonth.NextPrintTime1 = "18:0";
+                SchedulerTask hourly = SaveAndReread(mgr, dayOfMonth);
+                Assert.Equal(SchedulerPeriodicityClass.PeriodicityClass_Twice, hourly.Periodicity.Class);
+                Assert.True(hourly.ReportEnableTime1);
+                Assert.Equal("18:0", hourly.NextPrintTime1);
+            }
+            finally
+            {
+                mgr.DeleteTask(mgr.GetScheduledTask(task.ID));
+            }
+        }
+    }
+}
