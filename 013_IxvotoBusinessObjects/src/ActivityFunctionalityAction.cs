@@ -343,6 +343,7 @@ namespace Ixvoto.BusinessObjects
         SaveCreateTimeframe = AlarmClassesTimeIntervalModify,
         SystemSettings_Recipient_Availability_DeleteAnAvailability = RecipientsTimeIntervalDelete,
         SystemSettings_Recipient_Availability_ModifyExistingAvailability = RecipientsTimeIntervalModify,
+        SystemSettings_Network_Setup_ModifyNetworkSetupSite = NetworkConfigurationModify,
         // Names the route and scheduler pages log with.
         Create = RecipientsModify,
         Delete = RecipientsDelete,
