@@ -23,6 +23,13 @@ namespace Ixvoto.Enums
         DeviceStatus    = Status,
         AnalogSetpoint  = AnalogOutput,
         DigitalControl  = DigitalOutput,
-        Time            = 0x0080
+        Time            = 0x0080,
+        // Names the scheduler's resource page (Scheduler_Devices) gives the resource types a task
+        // reports: the alarms, the device status image, the digital and analog values, the timers.
+        AnyAlarm        = Alarm,
+        Image           = Status,
+        DiscreteRegister = DigitalInput,
+        NumericRegister = AnalogInput,
+        Timer           = Time
     }
 }

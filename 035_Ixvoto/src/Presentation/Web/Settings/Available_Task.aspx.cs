@@ -19,7 +19,6 @@ using Ixvoto.Business;
 using Ixvoto.Business.Interfaces;
 using Ixvoto.Enums;
 using Ixvoto.Common;
-using Ixvoto.BusinessObjects.Activity_Logging;
 
 namespace Ixvoto.Presentation.Web.Settings
 {

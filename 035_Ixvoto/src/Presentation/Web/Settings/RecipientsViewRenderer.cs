@@ -1,6 +1,5 @@
 using System.Text;
 using System.Collections.Generic;
-using Ixvoto.Definitions;
 using Ixvoto.Common;
 using Ixvoto.Dictionary;
 using Ixvoto.BusinessObjects;
