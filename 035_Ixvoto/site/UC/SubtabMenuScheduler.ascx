@@ -4,5 +4,7 @@
     <uc:SubtabItem ID="sbtTab0" runat="server" />
     <uc:SubtabItem ID="sbtTab1" runat="server" />
     <uc:SubtabItem ID="sbtTab2" runat="server" />
+    <uc:SubtabItem ID="sbtTab3" runat="server" />
+    <uc:SubtabItem ID="sbtTab4" runat="server" />
     <asp:Literal ID="sbtLock" runat="server" />
 </asp:Panel>

@@ -20,6 +20,8 @@ namespace Ixvoto.Renvora.Presentation.Web.UC
         protected Ixvoto.Presentation.Web.UC.SubtabItem sbtTab0;
         protected Ixvoto.Presentation.Web.UC.SubtabItem sbtTab1;
         protected Ixvoto.Presentation.Web.UC.SubtabItem sbtTab2;
+        protected Ixvoto.Presentation.Web.UC.SubtabItem sbtTab3;
+        protected Ixvoto.Presentation.Web.UC.SubtabItem sbtTab4;
         protected System.Web.UI.WebControls.Literal sbtLock;
 
         private bool _isLocked;
@@ -46,6 +48,8 @@ namespace Ixvoto.Renvora.Presentation.Web.UC
             this.sbtTab0.LinkUrl = "/Settings/Scheduler_View.aspx";
             this.sbtTab1.LinkUrl = "/Settings/Scheduler_Tasks.aspx";
             this.sbtTab2.LinkUrl = "/Settings/Scheduler_Actions.aspx";
+            this.sbtTab3.LinkUrl = "/Settings/Scheduler_Devices.aspx";
+            this.sbtTab4.LinkUrl = "/Settings/Scheduler_Periodicity.aspx";
         }
 
         private void SetBusinessFunctions()
@@ -53,6 +57,8 @@ namespace Ixvoto.Renvora.Presentation.Web.UC
             this.sbtTab0.BusinessFunctionId = 9;
             this.sbtTab1.BusinessFunctionId = 9;
             this.sbtTab2.BusinessFunctionId = 9;
+            this.sbtTab3.BusinessFunctionId = 9;
+            this.sbtTab4.BusinessFunctionId = 9;
         }
 
         private void SetText()
@@ -74,6 +80,8 @@ namespace Ixvoto.Renvora.Presentation.Web.UC
             this.sbtTab0.LblTag = Ixvoto.Dictionary.DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, 1, 1055);
             this.sbtTab1.LblTag = Ixvoto.Dictionary.DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, 1, 1195);
             this.sbtTab2.LblTag = Ixvoto.Dictionary.DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, 1, 40);
+            this.sbtTab3.LblTag = Ixvoto.Dictionary.DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, 1, 302);
+            this.sbtTab4.LblTag = Ixvoto.Dictionary.DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, 1, 1193);
         }
 
         protected override void SetImages()
