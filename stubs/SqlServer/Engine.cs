@@ -43,6 +43,8 @@ namespace SqlServerStub
             else if (t == typeof(uint) || t == typeof(long) || t == typeof(ulong)) col.Kind = IntResult() ? Kind.Int : Kind.BigInt;
             else if (t == typeof(float)) col.Kind = Kind.Real;
             else if (t == typeof(double)) col.Kind = Kind.Float;
+            // MariaDB makes SUM of integers DECIMAL(p < 38, 0); SQL Server answers int.
+            else if (t == typeof(decimal) && c.NumericScale == 0 && c.NumericPrecision < 38 && IntResult()) col.Kind = Kind.Int;
             else if (t == typeof(decimal))
             {
                 col.Kind = Kind.Decimal;
@@ -361,6 +363,9 @@ namespace SqlServerStub
         {
             s = Regex.Replace(s, @"(`dbo`|\bdbo)\s*\.", "", I).Replace("..", ".");
             s = Regex.Replace(s, @"\bGETDATE\s*\(\s*\)", "NOW(3)", I);
+            // UPDATE alias SET ... FROM tables [WHERE ...]: MariaDB names the tables after UPDATE.
+            s = Regex.Replace(s, @"^(\s*)UPDATE\s+(\w+)\s+SET\s+(.+?)\s+FROM\s+(.+?)(\s+WHERE\s.*)?$", m =>
+                Regex.IsMatch(m.Groups[4].Value, $@"\b{m.Groups[2].Value}\b", I) && !Regex.IsMatch(m.Groups[3].Value, @"\bSELECT\b", I) ? $"{m.Groups[1].Value}UPDATE {m.Groups[4].Value} SET {m.Groups[3].Value}{m.Groups[5].Value}" : m.Value, I);
             s = Regex.Replace(s, @"\bGETUTCDATE\s*\(\s*\)", "UTC_TIMESTAMP(3)", I);
             s = Regex.Replace(s, @"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b", "CAST(LAST_INSERT_ID() AS DECIMAL(38,0))", I);
             s = Regex.Replace(s, @"\bISNULL\s*\(", "IFNULL(", I);
@@ -382,35 +387,8 @@ namespace SqlServerStub
                 s = s[..at] + s[(at + m.Groups[2].Length)..end] + " LIMIT " + m.Groups[4].Value + s[end..];
             }
             if (Regex.IsMatch(s, @"^\s*(CREATE|ALTER)\b", I)) s = Ddl(s);
-            return UpdateFrom(s);
+            return s;
         }
-
-        /// <summary>UPDATE t SET ... FROM a t JOIN b ... [WHERE ...]: MariaDB names the joined tables after UPDATE.</summary>
-        static string UpdateFrom(string s)
-        {
-            Match u = Regex.Match(s, @"^\s*UPDATE\s+\S+\s+SET\s", I);
-            if (!u.Success) return s;
-            int from = TopLevel(s, "FROM", u.Length);
-            if (from < 0) return s;
-            int where = TopLevel(s, "WHERE", from);
-            string tables = where < 0 ? s[(from + 4)..] : s[(from + 4)..where];
-            return "UPDATE " + tables.Trim() + " SET " + s[u.Length..from].Trim() + (where < 0 ? "" : " " + s[where..]);
-        }
-
-        /// <summary>Index of the keyword outside parentheses from the given position, or -1.</summary>
-        static int TopLevel(string s, string keyword, int start)
-        {
-            int depth = 0;
-            for (int i = start; i < s.Length; i++)
-            {
-                depth += s[i] == '(' ? 1 : s[i] == ')' ? -1 : 0;
-                if (depth == 0 && string.Compare(s, i, keyword, 0, keyword.Length, StringComparison.OrdinalIgnoreCase) == 0
-                    && (i == 0 || !Word(s[i - 1])) && (i + keyword.Length == s.Length || !Word(s[i + keyword.Length]))) return i;
-            }
-            return -1;
-        }
-
-        static bool Word(char c) => char.IsLetterOrDigit(c) || c == '_' || c == '@' || c == '`';
 
         /// <summary>Replaces each NAME(args) call, innermost first.</summary>
         static string Function(string s, string name, Func<List<string>, string> replace)
