@@ -332,6 +332,8 @@ namespace Ixvoto.BusinessObjects
         COOL_MODE_COMMAND = NetworkCommandsCoolMode,
         UNKNOWN_COMMAND = Other,
         WRRemoteAudit = Other,
+        // Name the network discovery page logs the end of a scan with.
+        UpdateDiscoveriedNetworks = NetworkConfigurationScan,
         // Names the service (042) logs its start and its end with.
         Executing = SystemStartUp,
         Terminating = SystemShutDown,
@@ -347,6 +349,9 @@ namespace Ixvoto.BusinessObjects
         AlarmClasses_Saved = AlarmManagementModify,
         AlarmClasses_Deleted = AlarmManagementDelete,
         SystemSettings_Network_Setup_ModifyNetworkSetupSite = NetworkConfigurationModify,
+        // Names the command and parameter pages log with.
+        COMMAND = Other,
+        ParameterModificationFromHMI = DeviceParameterTableModify,
         // Names the route and scheduler pages log with.
         Create = RecipientsModify,
         Delete = RecipientsDelete,
