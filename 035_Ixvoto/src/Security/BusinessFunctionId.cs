@@ -8,6 +8,8 @@ namespace Ixvoto.Security
     /// </summary>
     public enum BusinessFunctionId
     {
-        Parameter = BusinessFunctionConstants.PARAMETERS
+        Parameter = BusinessFunctionConstants.PARAMETERS,
+        // The settings pages' function: the value the Settings subtab menus register with.
+        Configuration = BusinessFunctionConstants.USER_MANAGEMENT
     }
 }

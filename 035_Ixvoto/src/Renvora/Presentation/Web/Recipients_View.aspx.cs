@@ -4,6 +4,7 @@ namespace Ixvoto.Renvora.Presentation.Web
     using Ixvoto.Presentation.Web.Common;
     using Ixvoto.Presentation.Web;
     using Ixvoto.BusinessObjects;
+    using Ixvoto.Presentation.Web.Settings;
 
     /// <summary>
     /// Summary description for Recipients_View.
