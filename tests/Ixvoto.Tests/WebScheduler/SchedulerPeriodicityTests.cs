@@ -1,4 +1,7 @@
+using System;
+using System.Reflection;
 using Ixvoto.Business.Interfaces;
+using Ixvoto.Presentation.Web.Settings;
 using Ixvoto.Renvora.Scheduler;
 using Xunit;
 
@@ -64,6 +67,16 @@ namespace Ixvoto.Tests.WebScheduler
             {
                 mgr.DeleteTask(mgr.GetScheduledTask(task.ID));
             }
+        }
+
+        [Fact]
+        public void TheNextMonthlyRunOnADayOfTheWeekFallsOnThatWeekday()
+        {
+            // The page's own calculation (Calcola_NextTime_Month): the second Friday at 8:30, seen on
+            // 13 December 2026 after the month's one has passed, is 8 January 2027 (a Friday).
+            MethodInfo next = typeof(Scheduler_Periodicity).GetMethod("Calcola_NextTime_Month", BindingFlags.NonPublic | BindingFlags.Static);
+            object[] secondFriday = { new SchedulerTask(), new DateTime(2026, 12, 13, 10, 0, 0), 2, 5, 8, 30, true };
+            Assert.Equal("8/1/2027 8:30", next.Invoke(null, secondFriday));
         }
     }
 }

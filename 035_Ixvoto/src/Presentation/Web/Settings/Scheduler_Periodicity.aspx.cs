@@ -688,7 +688,7 @@ namespace Ixvoto.Presentation.Web.Settings
 
                 // The occurrence has already gone by this month, so the calculation moves to the
                 // next month, rolling the year after December, and repeats the steps with the
-                // first-of-month weekday wdi found above.
+                // weekday of that month's first day.
                 if (intWeekDayTmp < ci)
                 {
 
@@ -700,6 +700,7 @@ namespace Ixvoto.Presentation.Web.Settings
                         mi = 1;
                         ai++;
                     }
+                    wdi = Weekday(new DateTime(ai, mi, 1));
 
                     if (wdi > intWeekDay)
                         wi = wi + 7 - (wdi - intWeekDay);
