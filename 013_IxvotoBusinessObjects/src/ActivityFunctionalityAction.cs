@@ -353,7 +353,14 @@ namespace Ixvoto.BusinessObjects
         SystemSettings_Network_Setup_ModifyNetworkSetupSite = NetworkConfigurationModify,
         // Names the command and parameter pages log with.
         COMMAND = Other,
-        ParameterModificationFromHMI = DeviceParameterTableModify
+        ParameterModificationFromHMI = DeviceParameterTableModify,
+        // Names the route and scheduler pages log with.
+        Create = RecipientsModify,
+        Delete = RecipientsDelete,
+        TasksScheined_Saved = SchedulerSettingsModify,
+        Scheduler_Actions = SchedulerSettingsModify,
+        SaveTask = SchedulerSettingsModify,
+        UpdateScheduledTasks = SchedulerSettingsModify
     }
 
     
