@@ -432,9 +432,11 @@ namespace DAMSERVERLib
 
         #region Commands
 
+        // A command's result as the clients read it: 2 done, 1 not activated (no such device, or an
+        // extended command the device doesn't offer).
         public virtual void NetworkCommand(int handle, byte address, DAM_NETWORK_COMMAND cmd, int mode)
         {
-            int result = Find(handle, address) == null ? 1 : 0;
+            int result = Find(handle, address) == null ? 1 : 2;
             Later(delegate
             {
                 if (EvNetworkCommandFailure != null) EvNetworkCommandFailure(handle, address, cmd, result);
@@ -444,7 +446,7 @@ namespace DAMSERVERLib
         public virtual void NetworkCommandExt(int handle, byte addr, DAM_COMMAND_EXT cmd, string strValue)
         {
             DamInstrument instrument = Find(handle, addr);
-            int result = (instrument == null || !instrument.ExtendedCommands.Contains((int)cmd)) ? 1 : 0;
+            int result = (instrument == null || !instrument.ExtendedCommands.Contains((int)cmd)) ? 1 : 2;
             Later(delegate
             {
                 if (EvNetworkCommandFailure != null) EvNetworkCommandFailure(handle, addr, (DAM_NETWORK_COMMAND)cmd, result);

@@ -47,8 +47,7 @@ namespace Ixvoto.Tests.WebTools
             // "1-1": power on, as the page's list value splits it.
             CommandManager.Instance.ExecuteNetworkCommand(ref network, selected, "1-1".Split('-'));
 
-            Assert.NotEqual("1", network.Instruments[0].CommandResult);
-            Assert.NotEmpty(network.Instruments[0].CommandResult);
+            Assert.Equal("2", network.Instruments[0].CommandResult);
             Assert.Equal("1", network.Instruments[1].CommandResult);
         }
 
