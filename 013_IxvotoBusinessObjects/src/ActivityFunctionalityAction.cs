@@ -332,6 +332,8 @@ namespace Ixvoto.BusinessObjects
         COOL_MODE_COMMAND = NetworkCommandsCoolMode,
         UNKNOWN_COMMAND = Other,
         WRRemoteAudit = Other,
+        // Name the network discovery page logs the end of a scan with.
+        UpdateDiscoveriedNetworks = NetworkConfigurationScan,
         // Names the service (042) logs its start and its end with.
         Executing = SystemStartUp,
         Terminating = SystemShutDown,
@@ -343,7 +345,22 @@ namespace Ixvoto.BusinessObjects
         SaveCreateTimeframe = AlarmClassesTimeIntervalModify,
         SystemSettings_Recipient_Availability_DeleteAnAvailability = RecipientsTimeIntervalDelete,
         SystemSettings_Recipient_Availability_ModifyExistingAvailability = RecipientsTimeIntervalModify,
-        SystemSettings_Network_Setup_ModifyNetworkSetupSite = NetworkConfigurationModify
+        // Name the remote display page logs its start with.
+        RVDSettingsWorkingMode = RVDOperations,
+        AlarmClassSaveSettings = AlarmManagementModify,
+        AlarmClasses_Saved = AlarmManagementModify,
+        AlarmClasses_Deleted = AlarmManagementDelete,
+        SystemSettings_Network_Setup_ModifyNetworkSetupSite = NetworkConfigurationModify,
+        // Names the command and parameter pages log with.
+        COMMAND = Other,
+        ParameterModificationFromHMI = DeviceParameterTableModify,
+        // Names the route and scheduler pages log with.
+        Create = RecipientsModify,
+        Delete = RecipientsDelete,
+        TasksScheined_Saved = SchedulerSettingsModify,
+        Scheduler_Actions = SchedulerSettingsModify,
+        SaveTask = SchedulerSettingsModify,
+        UpdateScheduledTasks = SchedulerSettingsModify
     }
 
     

@@ -528,7 +528,20 @@ namespace Ixvoto.BusinessObjects
         /// </summary>
         AlarmTable,
         // Name the service layout (042) uses for the button that runs a command.
-        CommandButton = SmartButton
+        CommandButton = SmartButton,
+        // Names the layout DTOs (040) use: the plain text, the bar, the value, the label, the
+        // pictures, the button and the parameter table.
+        StaticText = None,
+        DigitalBar = AnalogicGraph,
+        Numeric = LabelValue,
+        TextLabel = LabelStaticValue,
+        Picture = PicDynamic,
+        PictureStatic = PicStatic,
+        Button = SmartButton,
+        SpecialList = ParamTable,
+        // The thermometer the runtime layout page (Layout02) leaves out of its values: a kind of
+        // its own, which no stored object has.
+        Thermometer = 15
     }
     #endregion
     #region EnumeratedRouteType

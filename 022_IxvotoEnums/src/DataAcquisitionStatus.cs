@@ -17,6 +17,10 @@ namespace Ixvoto.Enums
 		Resume = Running,
 		Exceptional = NotComputable,
 		Catastrophic = Errors,
+		// Names the network discovery and naming pages use.
+		Off = NotRunning,
+		Stop = NotRunning,
+		StartedWhileNotStopped = Running,
 		// Names the service (039/041/042) uses.
 		Activated = Running,
 		Deactivated = NotRunning,
@@ -28,6 +32,7 @@ namespace Ixvoto.Enums
 		Operating = Running,
 		NotOperating = NotRunning,
 		STOPPED = NotRunning,
-		Started = Running
+		Started = Running,
+		Run = Running
 	}
 }

@@ -45,6 +45,14 @@ namespace Ixvoto.Presentation.Web.Common
         }
 
         /// <summary>
+        /// A new helper on every access, for the current request.
+        /// </summary>
+        public StatusHelperWeb StatusHelperWeb
+        {
+            get { return new StatusHelperWeb(Context); }
+        }
+
+        /// <summary>
         /// The business function (permission area) the page belongs to; pages of a settings area override it.
         /// </summary>
         public virtual int BusinessFunctionId
@@ -63,6 +71,26 @@ namespace Ixvoto.Presentation.Web.Common
         {
             SetTitle();
             base.OnLoad(e);
+        }
+
+        #endregion
+
+        #region Localization
+
+        /// <summary>
+        /// The dictionary's text of the label in the session's culture.
+        /// </summary>
+        protected string Translate(int labelId)
+        {
+            return Ixvoto.Dictionary.DictionaryFacade.GetDictionaryItem(SessionHelper.CultureCode, labelId);
+        }
+
+        /// <summary>
+        /// The dictionary's text of the label of the module in the session's culture.
+        /// </summary>
+        protected string Translate(int moduleId, int labelId)
+        {
+            return Ixvoto.Dictionary.DictionaryFacade.GetDictionaryItem(SessionHelper.CultureCode, moduleId, labelId);
         }
 
         #endregion

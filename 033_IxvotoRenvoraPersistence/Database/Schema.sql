@@ -588,26 +588,27 @@ INSERT INTO [dbo].[Users] ([Name], [Password], [Description], [Active], [UserCat
     (N'Administrator', N'admin', N'Administrator', 1, 0, 1)
 GO
 
--- Permissions of the account settings page (PermissionType, in the order the page lists them) and
+-- Permissions of the account settings page (PermissionType, in the order the page lists them, under its one
+-- category General) and
 -- the administrator group holding every one of them.
 INSERT INTO [dbo].[OperationsObjectsCategories] ([CategoryID], [Description], [Ref_IDDictionary]) VALUES
-    (1, N'Accounts', 0),
+    (1, N'General', 0),
     (2, N'Scheduler', 0),
     (3, N'Plant', 0)
 GO
 INSERT INTO [dbo].[OperationsObjectsDictionary] ([OperationObjectID], [Description], [Ref_IDDictionary], [EntityType], [Ref_CategoryID]) VALUES
     (1, N'GroupsCreation', 0, 1, 1),
-    (2, N'ScheduledJobsCreation', 0, 1, 2),
+    (2, N'ScheduledJobsCreation', 0, 1, 1),
     (3, N'NewUsersCreation', 0, 1, 1),
     (4, N'UsersModification', 0, 1, 1),
-    (5, N'LoadServicesModification', 0, 1, 3),
-    (6, N'LoadServicesErase', 0, 1, 3),
-    (7, N'EquipmentModification', 0, 1, 3),
-    (8, N'EquipmentErase', 0, 1, 3),
-    (9, N'LoadServicesCreation', 0, 1, 3),
-    (10, N'ChannelsModification', 0, 1, 3),
-    (11, N'ChannelsCreation', 0, 1, 3),
-    (12, N'ChannelsErase', 0, 1, 3),
+    (5, N'LoadServicesModification', 0, 1, 1),
+    (6, N'LoadServicesErase', 0, 1, 1),
+    (7, N'EquipmentModification', 0, 1, 1),
+    (8, N'EquipmentErase', 0, 1, 1),
+    (9, N'LoadServicesCreation', 0, 1, 1),
+    (10, N'ChannelsModification', 0, 1, 1),
+    (11, N'ChannelsCreation', 0, 1, 1),
+    (12, N'ChannelsErase', 0, 1, 1),
     (13, N'AlarmsSetup', 0, 1, 3),
     (14, N'ControlPanel', 0, 1, 3),
     (15, N'ExecutionControl', 0, 1, 3),
@@ -1146,6 +1147,13 @@ INSERT INTO [dbo].[TimeIntervals] ([Id_Interval], [Ref_IDSet], [StartDate], [Sto
 GO
 INSERT INTO [dbo].[Rel_ISetAlarmClass] ([Ref_IDAlarmClass], [Ref_IDSet], [Inclusive]) VALUES
     (9999, 10000, 1)
+GO
+
+-- Alarm_Categories: a deleted class takes its responsivity period links with it (AlarmClass.DeleteAlarmClass
+-- deletes the class rows only), so the next class, which takes the freed number, can link its periods and a
+-- timeframe it used can be deleted.
+ALTER TABLE [dbo].[Rel_ISetAlarmClass] ADD CONSTRAINT [Rel_ISetAlarmClass_FK1] FOREIGN KEY ([Ref_IDAlarmClass])
+    REFERENCES [dbo].[AlarmClasses] ([AlarmClassID]) ON DELETE CASCADE
 GO
 INSERT INTO [dbo].[TimeIntervalsAlarmCls] ([Ref_IdAlarmClassCnx], [Id_Interval], [Ref_IDSet], [StartDate], [StopDate], [StartTime], [StopTime]) VALUES
     (9999, 10001, 10000, '2000-01-01 00:00:00', '2000-12-31 00:00:00', '2000-01-01 00:00:00', '2000-01-01 23:59:00')

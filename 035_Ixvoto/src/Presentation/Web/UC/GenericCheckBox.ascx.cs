@@ -10,18 +10,28 @@ namespace Ixvoto.Presentation.Web.UC
     {
         protected Literal litOutput;
 
+        /// <summary>
+        /// Renders the box checked when no posted value says otherwise (a new record's default).
+        /// </summary>
+        public bool Selected { get; set; }
+
         protected override void SetItemSpecificProperty(GenericRenderingCell cell)
         {
             cell.CellType = GenericRenderingCellType.CheckBox;
             cell.Name = GetItemName(cell);
             cell.DomId = GetItemId(cell);
-            // A bound boolean value checks the box.
-            cell.Selected = cell.ValueToDisplay == bool.TrueString;
+            // A bound boolean value checks the box; Selected checks it by default.
+            cell.Selected = Selected || cell.ValueToDisplay == bool.TrueString;
         }
 
         protected override string GetItemName(GenericRenderingCell cell)
         {
-            return cell.SchemaCell.ID;
+            // A box bound to a key (one of a list, e.g. a permission id) is named after it:
+            // "decPermissions_3"; an unbound or boolean-bound box keeps its own id.
+            string key = cell.ValueToDisplay;
+            if (string.IsNullOrEmpty(key) || key == bool.TrueString || key == bool.FalseString)
+                return cell.SchemaCell.ID;
+            return cell.SchemaCell.ID + "_" + key;
         }
 
         protected override string GetDataToForward(string dataFromPost, GenericRenderingCell cell)
@@ -31,7 +41,7 @@ namespace Ixvoto.Presentation.Web.UC
 
         protected override string GetItemId(GenericRenderingCell cell)
         {
-            return cell.SchemaCell.ID;
+            return GetItemName(cell);
         }
 
         protected override void SetLabels()
