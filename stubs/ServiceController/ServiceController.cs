@@ -60,6 +60,8 @@ namespace ServiceControllerStandIn
             if (Status != ServiceControllerStatus.Stopped)
                 throw new InvalidOperationException("Cannot start service " + _name + " on computer '.'.");
             _stopRequested = false;
+            // A lock file left by a service that ended without a stop makes mono-service refuse to start.
+            File.Delete(_lockFile);
             Process.Start(new ProcessStartInfo("mono-service", "-l:\"" + _lockFile + "\" -d:\"" + Path.GetDirectoryName(_program) + "\" \"" + _program + "\"") { UseShellExecute = false }).WaitForExit();
         }
 
