@@ -3,23 +3,15 @@ namespace Ixvoto.BusinessObjects
     /// <summary>
     /// A fax modem the router can send through.
     /// </summary>
-    public class FAXModemInfo
+    public class FAXModemInfo : ModemInfo
     {
         public FAXModemInfo()
         {
         }
 
         public FAXModemInfo(string port, string description, int deviceID)
+            : base(port, description, deviceID)
         {
-            Port = port;
-            Description = description;
-            DeviceID = deviceID;
         }
-
-        public int DeviceID { get; set; }
-
-        public string Description { get; set; }
-
-        public string Port { get; set; }
     }
 }

@@ -6,10 +6,7 @@ namespace Ixvoto.Renvora.Service.Common
     /// A fax modem found by the routing module.
     /// </summary>
     [Serializable]
-    public class FAXModemInfo4Service
+    public class FAXModemInfo4Service : ModemInfo4Service
     {
-        public int DeviceID { get; set; }
-        public string Description { get; set; }
-        public string Port { get; set; }
     }
 }
