@@ -24,7 +24,8 @@ namespace Ixvoto.Enums
 		// Names the service (039/041/042) uses.
 		Activated = Running,
 		Deactivated = NotRunning,
-		AcquisitionDisabled = NotRunning,
+		// A plant with no device to acquire: a state of its own, which the login lets through.
+		AcquisitionDisabled = 5,
 		AcquisitionWithError = Errors,
 		DATA_LOST = NotComputable,
 		// Names the web pages use.

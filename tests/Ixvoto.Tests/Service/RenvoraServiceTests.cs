@@ -49,7 +49,7 @@ namespace Ixvoto.Tests.Service
         {
             Assert.Equal(ServiceStatus.Running, _proxy.GetServiceStatus());
             Assert.Equal("Renvora Plant", _proxy.GetSiteName());
-            Assert.Equal(DataAcquisitionStatus.NotRunning, _proxy.GetDataAcquisitionStatus());
+            Assert.Equal(DataAcquisitionStatus.AcquisitionDisabled, _proxy.GetDataAcquisitionStatus());
         }
 
         /// <summary>

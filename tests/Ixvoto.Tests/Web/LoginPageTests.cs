@@ -1,6 +1,7 @@
 using System.Data.SqlClient;
 using System.Text.RegularExpressions;
 using Ixvoto.Dictionary;
+using Ixvoto.Enums;
 using Ixvoto.Renvora.Service.Proxy;
 using Ixvoto.Tests.Renvora;
 using Ixvoto.Tests.Service;
@@ -9,9 +10,9 @@ using Xunit;
 namespace Ixvoto.Tests.Web
 {
     /// <summary>
-    /// The gate of the login page (UC_Login) on the served site against the running service: the
-    /// login is refused while the acquisition is not running, and first of all when the database
-    /// version differs from the web application's.
+    /// The login page (UC_Login) on the served site against the running service: on a plant with
+    /// no device to acquire the administrator signs in, a wrong password is refused, and the login
+    /// is refused when the database version differs from the web application's.
     /// </summary>
     public class LoginPageTests : IClassFixture<RenvoraServiceHost>
     {
@@ -28,15 +29,32 @@ namespace Ixvoto.Tests.Web
         }
 
         [Fact]
-        public void TheLoginIsRefusedWhileTheAcquisitionIsStoppedOrTheVersionsDiffer()
+        public void TheAdministratorSignsInOnAPlantWithoutDevices()
         {
             RenvoraPlantProxy.Instance.StopAcquisitions();
+            Assert.Equal(DataAcquisitionStatus.AcquisitionDisabled, RenvoraPlantProxy.Instance.GetDataAcquisitionStatus());
+            using (WebSite site = new WebSite())
+            {
+                string page = site.Login("Administrator", "wrong");
+                Assert.EndsWith("/Login.aspx", site.Url.AbsolutePath);
+                Assert.Contains(Message(540), page);
+
+                site.Login();
+                Assert.EndsWith("/Index.aspx", site.Url.AbsolutePath);
+                page = site.Get("/Data/Overview.aspx");
+                Assert.EndsWith("/Data/Overview.aspx", site.Url.AbsolutePath);
+                Assert.Contains("Logout", page);
+            }
+        }
+
+        [Fact]
+        public void TheLoginIsRefusedWhileTheVersionsDiffer()
+        {
             using (WebSite site = new WebSite())
             {
                 string page = site.Get("/Login.aspx");
                 Assert.Contains("<option selected=\"selected\" value=\"44\">English</option>", page);
-                Assert.False(LoginEnabled(page));
-                Assert.Contains("<strong>" + Message(1028) + "</strong>", page);
+                Assert.True(LoginEnabled(page));
 
                 object version = RenvoraDatabase.Scalar("SELECT SetValue FROM GenericSettings WHERE Name = 'DB_VERSION'");
                 RenvoraDatabase.Scalar("UPDATE GenericSettings SET SetValue = @v WHERE Name = 'DB_VERSION'", new SqlParameter("@v", "0.0.1"));
@@ -50,7 +68,6 @@ namespace Ixvoto.Tests.Web
                 }
                 Assert.False(LoginEnabled(page));
                 Assert.Contains("<strong>" + Message(1080) + " - " + Message(1081) + " 0.0.1 - ", page);
-                Assert.DoesNotContain(Message(1028), page);
             }
         }
     }

@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 
 namespace Ixvoto.Tests.Web
@@ -20,6 +23,13 @@ namespace Ixvoto.Tests.Web
         private readonly CookieContainer _cookies = new CookieContainer();
 
         public int Port { get; private set; }
+
+        /// <summary>
+        /// The address of the last page after the redirects.
+        /// </summary>
+        public Uri Url { get; private set; }
+
+        private string _last = String.Empty;
 
         public WebSite()
         {
@@ -65,12 +75,55 @@ namespace Ixvoto.Tests.Web
         /// </summary>
         public string Get(string path)
         {
+            return Send(path, null);
+        }
+
+        /// <summary>
+        /// Posts the form of the last page, as a browser does: its hidden and text fields, changed by
+        /// the given values (a button's name with its text clicks it), with the postback target.
+        /// </summary>
+        public string Post(string path, IDictionary<string, string> values, string eventTarget = "")
+        {
+            Dictionary<string, string> fields = new Dictionary<string, string>();
+            foreach (Match input in Regex.Matches(_last, "<input[^>]*>", RegexOptions.IgnoreCase))
+            {
+                Match name = Regex.Match(input.Value, "name=\"([^\"]*)\""), value = Regex.Match(input.Value, "value=\"([^\"]*)\""), type = Regex.Match(input.Value, "type=\"([^\"]*)\"", RegexOptions.IgnoreCase);
+                if (name.Success && (!type.Success || Regex.IsMatch(type.Groups[1].Value, "^(hidden|text|password)$", RegexOptions.IgnoreCase)))
+                    fields[WebUtility.HtmlDecode(name.Groups[1].Value)] = value.Success ? WebUtility.HtmlDecode(value.Groups[1].Value) : String.Empty;
+            }
+            foreach (KeyValuePair<string, string> value in values) fields[value.Key] = value.Value;
+            fields["__EVENTTARGET"] = eventTarget;
+            if (!fields.ContainsKey("__EVENTARGUMENT")) fields["__EVENTARGUMENT"] = String.Empty;
+            return Send(path, String.Join("&", fields.Select(f => Uri.EscapeDataString(f.Key) + "=" + Uri.EscapeDataString(f.Value ?? String.Empty))));
+        }
+
+        /// <summary>
+        /// Signs in on the login page; the page the login leads to.
+        /// </summary>
+        public string Login(string user = "Administrator", string password = "admin")
+        {
+            Get("/Login.aspx");
+            return Post("/Login.aspx", new Dictionary<string, string> { { "UC_Login1$tbUserName", user }, { "UC_Login1$tbPassword", password }, { "UC_Login1$btnLogin", "Login" } });
+        }
+
+        private string Send(string path, string form)
+        {
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:" + Port + path);
             request.CookieContainer = _cookies;
             request.Timeout = 300000;
+            if (form != null)
+            {
+                byte[] body = Encoding.UTF8.GetBytes(form);
+                request.Method = "POST";
+                request.ContentType = "application/x-www-form-urlencoded";
+                using (Stream stream = request.GetRequestStream()) stream.Write(body, 0, body.Length);
+            }
             using (WebResponse response = request.GetResponse())
             using (StreamReader reader = new StreamReader(response.GetResponseStream()))
-                return reader.ReadToEnd();
+            {
+                Url = response.ResponseUri;
+                return _last = reader.ReadToEnd();
+            }
         }
 
         public void Dispose()
