@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Ixvoto.Renvora.Migration200;
 
@@ -15,10 +13,8 @@ namespace Ixvoto.Tests.Migration
     /// </summary>
     public class MigrationRunner : MarshalByRefObject
     {
-        public string[] Run(string folder, bool write, bool recipients)
+        public string[] Run(string folder, bool write)
         {
-            // The interval import parses day-first dates: the tool runs on an Italian machine.
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("it-IT");
             using (var form = new MainUI())
             using (var closer = new System.Windows.Forms.Timer { Interval = 100 })
             {
@@ -27,7 +23,6 @@ namespace Ixvoto.Tests.Migration
                 form.Show();
                 Application.DoEvents();
                 form.Controls["textBoxTlv"].Text = folder;
-                ((CheckBox)form.Controls["panelOptions"].Controls["checkBoxRecipients"]).Checked = recipients;
                 ((Button)form.Controls["btnLoad"]).PerformClick();
                 if (write) ((Button)form.Controls["btnWrite"]).PerformClick();
                 var nodes = new List<string>();

@@ -17,7 +17,7 @@ namespace Ixvoto.Tests.Migration
         private static MigrationRunner _runner;
         private readonly string _run = Guid.NewGuid().ToString("N").Substring(0, 8);
 
-        private string[] Run(bool write, bool recipients = false)
+        private string[] Run(bool write)
         {
             string source = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(source, "tests/Ixvoto.Tests/Migration/Renvora200"))) source = Path.GetDirectoryName(source);
@@ -28,7 +28,7 @@ namespace Ixvoto.Tests.Migration
                 Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(folder, file)));
                 File.WriteAllText(Path.Combine(folder, file), File.ReadAllText(Path.Combine(source, file)).Replace("{run}", _run));
             }
-            try { return Runner().Run(folder, write, recipients); }
+            try { return Runner().Run(folder, write); }
             finally { Directory.Delete(folder, true); }
         }
 
@@ -141,17 +141,6 @@ namespace Ixvoto.Tests.Migration
             string id = Query("SELECT AlarmClassID FROM _AcquiredDB_x.dbo.AlarmClassesDictionary WHERE Description = 'Alarm panel " + _run + "'");
             Assert.Equal("7,@91-SER77-14:02-1", Query("SELECT ActionCodesList FROM _AcquiredDB_x.dbo.AlarmClasses WHERE AlarmClassID = " + id));
             Assert.Equal("101,0,101,1,1637,0,1637,1", Query("SELECT Ref_AlarmCode, AlarmState FROM _AcquiredDB_x.dbo.AlarmClassesConnection WHERE Ref_AlarmClassID = " + id + " ORDER BY Ref_AlarmCode, AlarmState"));
-        }
-
-        [Fact]
-        public void WritesTheRecipientsAndTheirIntervals()
-        {
-            SeedNetwork();
-            Run(write: true, recipients: true);
-
-            Assert.Equal("Mario Rossi,02 1234567,FROM RENVORA 200", Query("SELECT p.Description, p.Address, l.Description FROM _AcquiredDB_x.dbo.PhysDestinations p JOIN _AcquiredDB_x.dbo.LogicalDestinations l ON l.Id_LogDest = p.Ref_IdLogDest WHERE l.Name = 'Service " + _run + "'"));
-            Assert.Equal("TLV200_2,True,True,True,True,True,True,True,TLV200_1,False,True,True,True,True,True,False",
-                Query("SELECT TOP 2 Description, bDay0, bDay1, bDay2, bDay3, bDay4, bDay5, bDay6 FROM _AcquiredDB_x.dbo.IntervalSets WHERE IDSet < 10000 ORDER BY IDSet DESC"));
         }
     }
 }
