@@ -181,6 +181,7 @@ GO
 
 -- Virtual network: the acquired view of the physical one (LogicalDevice, LogicalResource).
 -- Description equals the PhysInstruments.Description of the device; Notes holds its "PP:CC" address.
+-- RegSpeedHist/RegSpeedFlash are seconds; their defaults are 028 RenvoraConstants DEFAULT_HISTORICAL_TIME/_TEMPORARY_TIME.
 CREATE TABLE [dbo].[VirtualInstruments] (
     [ID_VirtualInstrument] int IDENTITY(1,1) NOT NULL,
     [Ref_IDPhysInstrument] int NULL,
@@ -188,8 +189,8 @@ CREATE TABLE [dbo].[VirtualInstruments] (
     [Description] nvarchar(255) NULL,
     [Notes] nvarchar(255) NULL,
     [StandByFlag] smallint NOT NULL DEFAULT (0),
-    [RegSpeedHist] int NOT NULL DEFAULT (15),
-    [RegSpeedFlash] int NOT NULL DEFAULT (5),
+    [RegSpeedHist] int NOT NULL DEFAULT (840),
+    [RegSpeedFlash] int NOT NULL DEFAULT (210),
     [InstrumentClassCode] int NOT NULL DEFAULT (0),
     [ValidateStartDate] datetime NULL,
     [ValidateEndDate] datetime NULL,
@@ -290,8 +291,8 @@ CREATE TABLE [dbo].[Hist_VirtualInstruments] (
     [Name] nvarchar(100) NULL,
     [Description] nvarchar(255) NULL,
     [Notes] nvarchar(255) NULL,
-    [RegSpeedHist] int NOT NULL DEFAULT (15),
-    [RegSpeedFlash] int NOT NULL DEFAULT (5),
+    [RegSpeedHist] int NOT NULL DEFAULT (840),
+    [RegSpeedFlash] int NOT NULL DEFAULT (210),
     [InstrumentClassCode] int NOT NULL DEFAULT (0),
     [ValidateStartDate] datetime NULL,
     [ValidateEndDate] datetime NULL,

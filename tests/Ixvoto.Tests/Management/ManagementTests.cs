@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Ixvoto.Enums;
 using Ixvoto.Tests.SqlServer;
@@ -238,6 +239,91 @@ namespace Ixvoto.Tests.Management
             {
                 Restore(before);
             }
+        }
+
+        /// <summary>
+        /// Runs a Networks page test on a plant with two devices as a saved discovery stores them
+        /// (their periods left to the schema's defaults) and the DtmCfg.ini the build ships; puts
+        /// the plant and the settings back after it.
+        /// </summary>
+        private static void OnTwoDevices(Action<ManagementRunner, string> test)
+        {
+            var runner = Runner();
+            var before = Settings();
+            string ini = Path.Combine(_folder, "DtmCfg.ini");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DtmCfg.ini"), ini, true);
+            Execute("INSERT INTO Networks (Name, InterfacePort) VALUES (@p0, 1001)", "Networks page test");
+            foreach (string address in new[] { "01:01", "01:02" })
+                Execute("INSERT INTO PhysInstruments (Ref_IDNet, Description, NetworkAddress) SELECT ID_Network, @p1, @p1 FROM Networks WHERE Name = @p0; " +
+                    "INSERT INTO VirtualInstruments (Ref_IDPhysInstrument, Name) SELECT ID_PhysInstrument, @p1 FROM PhysInstruments WHERE Description = @p1", "Networks page test", address);
+            try
+            {
+                test(runner, ini);
+            }
+            finally
+            {
+                Execute("DELETE FROM VirtualInstruments WHERE Name IN ('01:01', '01:02'); DELETE FROM PhysInstruments WHERE Description IN ('01:01', '01:02'); " +
+                    "DELETE FROM Networks WHERE Name = @p0", "Networks page test");
+                Restore(before);
+            }
+        }
+
+        [Fact]
+        public void NetworksTabShowsTheDevicesAndKeepsTheLanAdapterOnSave()
+        {
+            OnTwoDevices((runner, ini) =>
+            {
+                runner.Call("LoadDataPageNetworks");
+                Assert.Equal(new DateTime(2001, 1, 1, 0, 3, 30), runner.Control<DateTimePicker>("dtpTemporary").Value);
+                Assert.Equal(new DateTime(2001, 1, 1, 0, 14, 0), runner.Control<DateTimePicker>("dtpHistorical").Value);
+                Assert.Equal(new[] { "127.0.0.1" }, runner.Items("lbIPAddress"));
+
+                foreach (var part in new[] { "1=192", "2=168", "3=1", "4=20" })
+                    runner.Control<TextBox>("txtIPPart" + part[0]).Text = part.Substring(2);
+                runner.Call("btnAddIPAddress_Click");
+                runner.Control<TextBox>("txtModbusUdpPort").Text = "2002";
+                runner.Call("btnSaveNetworks_Click");
+
+                // The program started again.
+                runner.Close();
+                runner.Call("LoadDataPageNetworks");
+                Assert.Equal(new[] { "127.0.0.1", "192.168.1.20" }, runner.Items("lbIPAddress"));
+                Assert.Equal("2002", runner.Control<TextBox>("txtModbusUdpPort").Text);
+                Assert.Equal("127.0.0.1,192.168.1.20", Query("SELECT SetValue FROM GenericSettings WHERE Name IN ('LanAdapterAddress01', 'LanAdapterAddress02') ORDER BY Name"));
+            });
+        }
+
+        [Fact]
+        public void NetworksPageSaveMovesTheAddressesUpAndEmptiesTheRemovedOnes()
+        {
+            OnTwoDevices((runner, ini) =>
+            {
+                runner.Call("LoadDataPageNetworks");
+                runner.SetItems("lbIPAddress", "127.0.0.1", "192.168.1.20");
+                runner.Call("btnSaveNetworks_Click");
+                runner.Control<ListBox>("lbIPAddress").SelectedIndex = 0;
+                runner.Call("btnRemoveIPAddress_Click");
+                runner.Call("btnSaveNetworks_Click");
+
+                Assert.Equal("192.168.1.20,", Query("SELECT SetValue FROM GenericSettings WHERE Name IN ('LanAdapterAddress01', 'LanAdapterAddress02') ORDER BY Name"));
+                Assert.Equal(new[] { "1001=192.168.1.20" }, File.ReadAllLines(ini).Where(line => line.StartsWith("10")).ToArray());
+            });
+        }
+
+        [Fact]
+        public void NetworksPageShowsTheDevicesPeriodsAndWritesAChangeToEachDevice()
+        {
+            OnTwoDevices((runner, ini) =>
+            {
+                Execute("UPDATE VirtualInstruments SET RegSpeedFlash = 120, RegSpeedHist = 600");
+                runner.Call("LoadDataPageNetworks");
+                Assert.Equal(new DateTime(2001, 1, 1, 0, 2, 0), runner.Control<DateTimePicker>("dtpTemporary").Value);
+                Assert.Equal(new DateTime(2001, 1, 1, 0, 10, 0), runner.Control<DateTimePicker>("dtpHistorical").Value);
+
+                runner.Control<DateTimePicker>("dtpHistorical").Value = new DateTime(2001, 1, 1, 0, 20, 0);
+                runner.Call("btnSaveNetworks_Click");
+                Assert.Equal("120,1200,120,1200", Query("SELECT RegSpeedFlash, RegSpeedHist FROM VirtualInstruments"));
+            });
         }
 
         [Fact]
