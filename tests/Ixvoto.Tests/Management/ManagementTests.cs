@@ -262,8 +262,8 @@ namespace Ixvoto.Tests.Management
             }
             finally
             {
-                Execute("DELETE FROM VirtualInstruments WHERE Name IN ('01:01', '01:02'); DELETE FROM PhysInstruments WHERE Description IN ('01:01', '01:02'); " +
-                    "DELETE FROM Networks WHERE Name = @p0", "Networks page test");
+                Execute("DELETE FROM VirtualInstruments WHERE Name IN (@p1, @p2); DELETE FROM PhysInstruments WHERE Description IN (@p1, @p2); " +
+                    "DELETE FROM Networks WHERE Name = @p0", "Networks page test", "01:01", "01:02");
                 Restore(before);
             }
         }
