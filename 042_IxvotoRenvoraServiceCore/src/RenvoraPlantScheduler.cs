@@ -31,7 +31,7 @@ namespace Ixvoto.Renvora.Service.Core
         {
             _serviceContainer = serviceContainer;
             _schedulerStatus = SchedulerStatus.Unknown;
-            _schedulerExecutor = new SchedulerExecutor(_serviceContainer.GenericSettingsManager);
+            _schedulerExecutor = new SchedulerExecutor(_serviceContainer);
 
         }
         #endregion Constructor
