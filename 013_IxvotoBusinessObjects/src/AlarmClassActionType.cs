@@ -69,7 +69,7 @@ namespace Ixvoto.BusinessObjects
         AlarmRelay = ActivateAlarmRelay,
         DigitalOutput = ActivateAlarmRelay,
         WriteDigitalOutput = ActivateAlarmRelay,
-        SendEMailNotification = Email,
+        SendEMailNotification = SendAlarmMessageToReceivers,
         // Names the alarm classes view (035 Alarm_View) uses.
         VoiceMail = Fax,
         MessageToReceiver = SendAlarmMessageToReceivers,

@@ -15,7 +15,13 @@ namespace Ixvoto.BusinessObjects
 
         public string Name { get; set; }
 
-        public bool IsOnLine { get; set; }
+        /// <summary>
+        /// A device out of stand-by is on line.
+        /// </summary>
+        public bool IsOnLine
+        {
+            get { return !StandByFlag; }
+        }
 
         public bool StandByFlag { get; set; }
 

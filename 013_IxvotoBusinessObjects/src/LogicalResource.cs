@@ -16,7 +16,13 @@ namespace Ixvoto.BusinessObjects
         /// </summary>
         public int AlarmDelayIn { get; set; }
 
-        public bool IsOnLine { get; set; }
+        /// <summary>
+        /// A resource out of stand-by is on line.
+        /// </summary>
+        public bool IsOnLine
+        {
+            get { return !StandByFlag; }
+        }
 
         public bool StandByFlag { get; set; }
 

@@ -34,7 +34,13 @@ namespace Ixvoto.BusinessObjects
 
         public bool StandByFlag { get; set; }
 
-        public LogicalResource LogicalResource { get; set; }
+        /// <summary>
+        /// The logical resource of the resource (the first of LogicalResources), or null.
+        /// </summary>
+        public LogicalResource LogicalResource
+        {
+            get { return LogicalResources != null && LogicalResources.Count > 0 ? LogicalResources[0] : null; }
+        }
 
         public System.Collections.Generic.IList<LogicalResource> LogicalResources { get; set; }
     }

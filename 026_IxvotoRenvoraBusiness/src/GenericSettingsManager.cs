@@ -8,10 +8,13 @@ namespace Ixvoto.Renvora.Business
 {
     /// <summary>
     /// Reads and writes the name/value settings of the program (the GenericSettings table of the
-    /// configuration database: Name is the setting's Id, SetValue its Value).
+    /// configuration database: Name is the setting's Id, SetValue its Value). A save also reaches
+    /// the settings this manager last read (GetDictionary), which the running service holds.
     /// </summary>
     public class GenericSettingsManager
     {
+        private Dictionary<string, string> _settings;
+
         #region Constants
 
         private const string SELECT_SETTING = "SELECT SetValue FROM GenericSettings WHERE Name = @Name";
@@ -69,6 +72,8 @@ namespace Ixvoto.Renvora.Business
             {
                 ADONETHelper.SQLServer.CloseConnection(connection);
             }
+            if (_settings != null)
+                _settings[setting.Id] = setting.Value;
         }
 
         /// <summary>
@@ -91,6 +96,7 @@ namespace Ixvoto.Renvora.Business
             {
                 ADONETHelper.SQLServer.CloseConnection(connection);
             }
+            _settings = settings;
             return settings;
         }
 

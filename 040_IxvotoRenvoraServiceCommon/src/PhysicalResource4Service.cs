@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 
 namespace Ixvoto.Renvora.Service.Common
 {
     /// <summary>
-    /// A resource of a device (input, state or alarm); it carries no link back to its device.
+    /// A resource of a device (input, state or alarm) with its logical resources; it carries no
+    /// link back to its device.
     /// </summary>
     [Serializable]
     public class PhysicalResource4Service
@@ -20,5 +22,6 @@ namespace Ixvoto.Renvora.Service.Common
         public int AcqFrequency { get; set; }
         public int AlarmStateCode { get; set; }
         public bool StandByFlag { get; set; }
+        public List<LogicalResource4Service> LogicalResources { get; set; }
     }
 }

@@ -14,7 +14,6 @@ namespace SelnoLor
     public class RenvoraDBMngClass : RenvoraDBMng
     {
         private readonly Dictionary<int, SqlConnection> _connections = new Dictionary<int, SqlConnection>();
-        private int _nextIndex;
 
         #region Connections
 
@@ -41,7 +40,9 @@ namespace SelnoLor
             }
             lock (_connections)
             {
-                nIndexConnection = _nextIndex++;
+                // The lowest free index, from 0: the service saves a discovery on index 0.
+                nIndexConnection = 0;
+                while (_connections.ContainsKey(nIndexConnection)) nIndexConnection++;
                 _connections.Add(nIndexConnection, connection);
             }
             return true;

@@ -1,6 +1,6 @@
 #!/bin/bash
 # Starts the SQL Server stand-in: MariaDB (its own data folder in $SQLSERVER_STATE, default
-# /var/tmp/renvora-sqlserver) and the TDS listener of stubs/SqlServer on 127.0.0.1:$SQLSERVER_PORT
+# /var/tmp/renvora-sqlserver) and the TDS listener of stubs/SqlServer on port $SQLSERVER_PORT of this machine
 # (default 1433). When the databases are not there yet it applies 033's Database/Schema.sql through the
 # stand-in, then Database/Routines.sql (MariaDB form) straight to MariaDB. Installs nothing: needs
 # Debian's mariadb-server and the .NET SDK.
@@ -53,4 +53,4 @@ if [ "$exists" = 0 ] && [ -f "$DB/Schema.sql" ]; then
   dotnet "$HERE/bin/SqlServerStub.dll" --socket "$SOCK" --apply "$DB/Schema.sql"
   [ -f "$DB/Routines.sql" ] && mariadb --no-defaults --socket="$SOCK" -uroot <"$DB/Routines.sql"
 fi
-echo "SQL Server stand-in on 127.0.0.1:$PORT (MariaDB socket $SOCK, log $STATE/stub.log)"
+echo "SQL Server stand-in on port $PORT of this machine (MariaDB socket $SOCK, log $STATE/stub.log)"

@@ -165,6 +165,7 @@ namespace Ixvoto.Tests.Renvora
                 Assert.Equal("Temperature", loaded.Resources.Single().Name);
                 Assert.Equal("Cold room", loaded.LogicalDevice.Name);
                 Assert.Equal("Room temperature", loaded.LogicalDevice.Resources.Single().Name);
+                Assert.Equal("Room temperature", loaded.Resources.Single().LogicalResource.Name);
             }
             finally
             {

@@ -25,6 +25,11 @@ namespace Ixvoto.Tests.Web
         public int Port { get; private set; }
 
         /// <summary>
+        /// The site folder the server serves.
+        /// </summary>
+        public string Root { get { return _root; } }
+
+        /// <summary>
         /// The address of the last page after the redirects.
         /// </summary>
         public Uri Url { get; private set; }

@@ -1,10 +1,15 @@
 using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Linq;
+using System.Threading;
 using Ixvoto.Enums;
 using Ixvoto.Business;
 using Ixvoto.Presentation.Common;
 using Ixvoto.Renvora.Business;
+using Ixvoto.Tests.Renvora;
 using Ixvoto.Tests.Service;
+using Ixvoto.Tests.Web;
 using Xunit;
 
 namespace Ixvoto.Tests.WebDiscover
@@ -45,6 +50,39 @@ namespace Ixvoto.Tests.WebDiscover
             // so no new configuration comes back.
             NetworksGridSiteDTO scanned = NetworksGridManager.Instance.ScanSite(scan, "en-GB");
             Assert.Empty(scanned.Networks);
+        }
+
+        /// <summary>
+        /// The wizard's steps on the served site with no network ticked for the scan: the site's
+        /// networks come back and their save opens a new network configuration.
+        /// </summary>
+        [Fact]
+        public void TheDiscoveryResultIsSavedFromTheWizard()
+        {
+            int config = Convert.ToInt32(RenvoraDatabase.Scalar("SELECT COALESCE(MAX(IDNetConfig), 0) FROM VirtualConfHist"));
+            int logged = Convert.ToInt32(RenvoraDatabase.Scalar("SELECT COALESCE(MAX(ID), 0) FROM LoggingData"));
+            try
+            {
+                using (WebSite site = new WebSite())
+                {
+                    site.Login();
+                    site.Get("/Settings/Networks_Discover.aspx");
+                    site.Get("/Settings/Networks_Discover_01.aspx");
+                    site.Post("/Settings/Networks_Discover_01.aspx", new Dictionary<string, string>(), "ctl00$ToolbarArea$ToolBar1$ilbNext");
+                    for (int i = 0; i < 60 && !site.Url.AbsolutePath.EndsWith("_02.aspx"); i++)
+                    {
+                        Thread.Sleep(500);
+                        site.Get("/Settings/Networks_Discover_011.aspx");
+                    }
+                    site.Post("/Settings/Networks_Discover_02.aspx", new Dictionary<string, string>(), "ctl00$ToolbarArea$ToolBar1$ilbGridSave");
+                    Assert.EndsWith("/Settings/Networks_SavedMessage.aspx", site.Url.AbsolutePath);
+                }
+                Assert.Equal(1, Convert.ToInt32(RenvoraDatabase.Scalar("SELECT COUNT(*) FROM VirtualConfHist WHERE IDNetConfig > @c", new SqlParameter("@c", config))));
+            }
+            finally
+            {
+                RenvoraDatabase.Scalar("DELETE FROM VirtualConfHist WHERE IDNetConfig > @c; DELETE FROM LoggingData WHERE ID > @l", new SqlParameter("@c", config), new SqlParameter("@l", logged));
+            }
         }
 
         [Fact]

@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using Ixvoto.Tests.Renvora;
+using Ixvoto.Tests.Service;
+using Ixvoto.Tests.Web;
+using Xunit;
+
+namespace Ixvoto.Tests.WebSettings
+{
+    /// <summary>
+    /// Computer > E-mail on the served site: the settings saved through the service (subject
+    /// "RenvoraNet - ...:plant name") are those the running service sends the test message with.
+    /// </summary>
+    public class EmailTests : IClassFixture<RenvoraServiceHost>
+    {
+        private readonly RenvoraServiceHost _host;
+
+        public EmailTests(RenvoraServiceHost host)
+        {
+            _host = host;
+        }
+
+        [Fact]
+        public void TheTestMessageAfterASaveCarriesTheNewSubject()
+        {
+            const string Page = "/Computer/Email.aspx";
+            string plant = "Plant " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Dictionary<string, object> kept = new Dictionary<string, object>();
+            foreach (string name in new[] { "PlantName", "EMailSubject", "EmailEnabled", "EmailAvailable", "RASConnectionName", "RASUserName", "RASPassword",
+                "SMTPFromAddress", "SMTPFromUser", "SMTPServerName", "SMTPServerAuthentication", "SMTPServerUser", "SMTPServerUserPwd" })
+                kept[name] = RenvoraDatabase.Scalar("SELECT SetValue FROM GenericSettings WHERE Name = @n", new SqlParameter("@n", name));
+            RenvoraDatabase.Scalar("UPDATE GenericSettings SET SetValue = @v WHERE Name = 'PlantName'", new SqlParameter("@v", plant));
+            try
+            {
+                using (WebSite site = new WebSite())
+                {
+                    site.Login();
+                    site.Get(Page);
+                    site.Post(Page, new Dictionary<string, string>(), "ctl00$ToolbarArea$tlbPage$ilbEdit");
+                    site.Post(Page, new Dictionary<string, string> { { "ctl00$ContentArea$txtConnName", "Plant line" }, { "ctl00$ContentArea$txtSenderEmail", "plant@example.org" },
+                        { "ctl00$ContentArea$txtSmtpServer", "smtp.example.org" } }, "ctl00$ToolbarArea$tlbPage$ilbSave");
+                    site.Post(Page, new Dictionary<string, string> { { "ctl00$ContentArea$txtAddress", "operator@example.org" }, { "ctl00$ContentArea$txtMessage", "Test message" },
+                        { "ctl00$ContentArea$btnSendMessage", "Send" } });
+                }
+                string sent = File.ReadAllText(Directory.GetFiles(_host.Outbox, "email-*").OrderBy(File.GetLastWriteTime).Last());
+                Assert.Contains("Subject: RenvoraNet - ", sent);
+                Assert.Contains(":" + plant + Environment.NewLine, sent);
+            }
+            finally
+            {
+                foreach (KeyValuePair<string, object> setting in kept)
+                {
+                    if (setting.Value == null)
+                        RenvoraDatabase.Scalar("DELETE FROM GenericSettings WHERE Name = @n", new SqlParameter("@n", setting.Key));
+                    else
+                        RenvoraDatabase.Scalar("UPDATE GenericSettings SET SetValue = @v WHERE Name = @n", new SqlParameter("@n", setting.Key), new SqlParameter("@v", setting.Value));
+                }
+            }
+        }
+    }
+}
