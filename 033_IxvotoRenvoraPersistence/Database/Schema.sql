@@ -425,7 +425,7 @@ GO
 CREATE TABLE [dbo].[Layouts] (
     [ID_Layout] int IDENTITY(1,1) NOT NULL,
     [Name] nvarchar(100) NOT NULL,
-    [Resolution] int NOT NULL DEFAULT (0),
+    [Resolution] nvarchar(20) NOT NULL DEFAULT (''),
     [BackColor] int NOT NULL DEFAULT (0),
     CONSTRAINT [PK_Layouts] PRIMARY KEY ([ID_Layout])
 )
