@@ -15,8 +15,8 @@
     <h2 id="LayoutListTitle" runat="server"></h2>
     <wde:GenericGrid ID="gGridLayouts" runat="server" IsList="true">
         <wde:GenericContainer ID="GenericContainer1" runat="server" ShowHeader="true" IdFieldName="wdeRecordId">
-            <wde:GenericText ID="colLayoutName" runat="server" FieldName="layoutname" Selectable="true" />
-            <wde:GenericText ID="colLayoutSize" runat="server" FieldName="size" />
+            <wde:GenericText ID="colLayoutName" runat="server" FieldName="Name" Selectable="true" />
+            <wde:GenericText ID="colLayoutSize" runat="server" FieldName="Resolution" />
         </wde:GenericContainer>
     </wde:GenericGrid>
     <uc:GenericClientServerConnector ID="gcsConnector" runat="server" />

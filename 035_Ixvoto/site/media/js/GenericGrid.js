@@ -1,7 +1,7 @@
 // Client side of the Settings pages' generic grid (GenericGrid / GenericClientServerConnector).
 // A click on a selectable cell copies its record (the cell's data-wde JSON, whose keys are the
 // detail fields' names) into the detail fields; the toolbar's Add/Save/Delete/Cancel links set the
-// hidden wdeUserAction ("saving" / "deleting") and wdeRecordId fields and post the form.
+// hidden wdeUserAction ("saving" / "deleting" / "opening") and wdeRecordId fields and post the form.
 (function () {
     function fields(name) { return document.getElementsByName(name); }
 
@@ -112,6 +112,10 @@
         hook('ilbSave', function () { post('saving'); });
         hook('ilbDelete', function () {
             if (fields('wdeRecordId')[0].value != '-1') post('deleting');
+        });
+        // The layout list's Open layout designer link (LayoutDesigner01) opens the selected layout.
+        hook('ilbOpenLayoutDesigner', function () {
+            if (fields('wdeRecordId')[0].value != '-1') post('opening');
         });
     });
 })();

@@ -91,7 +91,8 @@ function ldSave() {
         element.y = Number(rows[i].y.value);
         element.w = Number(rows[i].w.value);
         element.h = Number(rows[i].h.value);
-        element.functionCode = Number(rows[i].command.value);
+        // A link is stored as a button with function code 1 (LayoutObjectDTO.Fill reads it back so).
+        element.functionCode = element.type == 7 ? 1 : Number(rows[i].command.value);
         element.resources = [];
         var ids = rows[i].resources.value.split(',');
         for (var r = 0; r < ids.length; r++) if (ids[r].replace(/\s/g, '') != '') element.resources.push({ __type: 'ResourceDTO', id: ids[r].replace(/\s/g, '') });
