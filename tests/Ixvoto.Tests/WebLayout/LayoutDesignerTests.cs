@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Web;
 using System.Web.Script.Serialization;
 using Ixvoto.Business;
 using Ixvoto.BusinessObjects;
@@ -65,8 +64,9 @@ namespace Ixvoto.Tests.WebLayout
                 var document = { getElementById: function () { return { tBodies: [{ rows: rows }] }; } };");
             js.SetValue("loaded", loaded);
             js.Execute("ldLayout = JSON.parse(loaded); ldSave();");
-            var form = HttpUtility.ParseQueryString(js.GetValue("posted").AsString());
-            return form.AllKeys.ToDictionary(k => k, k => form[k]);
+            // Split by hand: System.Web's HttpUtility would put the web configuration in place of the
+            // test host's (Mono), and the tests after this one would lose its connection strings.
+            return js.GetValue("posted").AsString().Split('&').Select(p => p.Split(new[] { '=' }, 2)).ToDictionary(p => p[0], p => Uri.UnescapeDataString(p[1]));
         }
 
         /// <summary>
