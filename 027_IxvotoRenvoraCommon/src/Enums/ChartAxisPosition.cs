@@ -6,9 +6,6 @@ namespace Ixvoto.Renvora.Enums
     public enum ChartAxisPosition
     {
         Left = 0,
-        Right = 1,
-
-        LEFT = Left,
-        RIGHT = Right
+        Right = 1
     }
 }

@@ -22,5 +22,5 @@
     <p><asp:Label ID="lblDisplay" runat="server" />
         <asp:RadioButtonList ID="rdbDisplay" runat="server" AutoPostBack="true" OnSelectedIndexChanged="rdbDisplay_SelectedIndexChanged" /></p>
     <p><asp:Label ID="selectionError" runat="server" CssClass="error" /></p>
-    <uc:PlantView ID="ucPlantView01" runat="server" />
+    <uc:PlantView ID="ucPlantView01" runat="server" CheckBoxVisible="true" />
 </asp:Content>

@@ -177,15 +177,15 @@ namespace Ixvoto.Renvora.Presentation.Web
 						//Set des axes automatique
 						int LastAxisIDInProfile = _historicalDataSource.profileDTO.ChartAxes.Count;
 						// The new id follows the last axis in the list, not the highest id. With
-						// axes 1, 2, 3 the next is 4 and goes RIGHT because it is even; with no
-						// axes it is 1 and goes LEFT.
+						// axes 1, 2, 3 the next is 4 and goes Right because it is even; with no
+						// axes it is 1 and goes Left.
 						if (LastAxisIDInProfile == 0)
 							axedto.IDAxis = 1;
 						else
 							axedto.IDAxis = _historicalDataSource.profileDTO.ChartAxes[LastAxisIDInProfile - 1].IDAxis + 1;
 						axedto.NumOrder =(short) axedto.IDAxis;
 						axedto.UM = sUM;
-						axedto.PositionAxis = (axedto.IDAxis % 2 == 0) ?ChartAxisPosition.RIGHT : ChartAxisPosition.LEFT;
+						axedto.PositionAxis = (axedto.IDAxis % 2 == 0) ?ChartAxisPosition.Right : ChartAxisPosition.Left;
 						_historicalDataSource.profileDTO.ChartAxes.Add(axedto);
 					}
 				}
