@@ -259,6 +259,15 @@ namespace Ixvoto.Renvora.Presentation.Web
                 //Generate an especifical interval for the selected network config
                 dtNetworkConfig.DefaultView.RowFilter = "IDNetConfig" + "=" + netConfiguration;
             }
+            GoToNextStep(netConfiguration, from, to);
+        }
+
+        /// <summary>
+        /// Hands the checked choices on to step two; the archived data wizard, which shares this
+        /// step, hands them on to its own.
+        /// </summary>
+        protected virtual void GoToNextStep(string netConfiguration, DateTime from, DateTime to)
+        {
             //Everything is OK: save the chosen dates to the next page level.
             AlarmHistorySettings settings = new AlarmHistorySettings
                 (false, "ALL", netConfiguration, from, to);

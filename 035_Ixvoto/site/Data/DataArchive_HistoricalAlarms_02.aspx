@@ -1,0 +1,24 @@
+<%@ Page Language="C#" MasterPageFile="~/WorkingArea.master" Inherits="Ixvoto.Renvora.Presentation.Web.DataArchive_HistoricalAlarms_02" %>
+<%@ Register TagPrefix="uc" TagName="PageTitle" Src="~/UC/PageTitle.ascx" %>
+<%@ Register TagPrefix="uc" TagName="ToolBar" Src="~/UC/ToolBar.ascx" %>
+<%@ Register TagPrefix="uc" TagName="SubtabMenuDataArchive" Src="~/UC/SubtabMenuDataArchive.ascx" %>
+<asp:Content ContentPlaceHolderID="PageTitleArea" runat="server">
+    <uc:PageTitle ID="PageTitle1" runat="server" />
+</asp:Content>
+<asp:Content ContentPlaceHolderID="SubtabsArea" runat="server">
+    <uc:SubtabMenuDataArchive ID="SubtabMenuDataArchive1" runat="server" />
+</asp:Content>
+<asp:Content ContentPlaceHolderID="ToolbarArea" runat="server">
+    <uc:ToolBar ID="ToolBar1" runat="server" BackVisible="true" />
+</asp:Content>
+<asp:Content ContentPlaceHolderID="ContentArea" runat="server">
+    <p><asp:Label ID="lblFrom" runat="server" /> <asp:Label ID="lblDateFrom" runat="server" />
+        <asp:Label ID="lblTo" runat="server" /> <asp:Label ID="lblDateTo" runat="server" /></p>
+    <asp:GridView ID="gridAlarms" runat="server" AutoGenerateColumns="false" EnableViewState="false">
+        <Columns>
+            <asp:BoundField DataField="InstrumentName" />
+            <asp:BoundField DataField="Description" />
+            <asp:BoundField DataField="TimeStamp" />
+        </Columns>
+    </asp:GridView>
+</asp:Content>
