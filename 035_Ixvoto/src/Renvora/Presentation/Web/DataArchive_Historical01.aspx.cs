@@ -21,7 +21,6 @@ namespace Ixvoto.Renvora.Presentation.Web
 			string displayType = Request.QueryString[HistoricalTable_01.QUERY_TYPE];
 			if (displayType != null)
 				SessionHelper.HistoricalDataRestoredWizardDisplayType = (int)(displayType == HistoricalTable_01.QUERYVALUE_TYPE_TABLE ? HistoricalDataDisplayMode.Table : HistoricalDataDisplayMode.Chart);
-			SessionHelper.HistoricalDataRestoredWizardStep = 1;
 			base.OnLoad(e);
 		}
 
