@@ -52,7 +52,7 @@ namespace Ixvoto.Tests.WebRealTime
             }
         }
 
-        private static int AddAlarmResource(int instrument, string name, int alarmCode)
+        internal static int AddAlarmResource(int instrument, string name, int alarmCode)
         {
             RenvoraDatabase.Scalar("INSERT INTO VirtualResources (Ref_IDVirtualInstr, Name, ResourceType, EventAlarmCode, ValidateStartDate) VALUES (@i, @n, 4, @c, @d)",
                 new SqlParameter("@i", instrument), new SqlParameter("@n", name), new SqlParameter("@c", alarmCode), new SqlParameter("@d", DateTime.Now.AddDays(-1)));
@@ -60,7 +60,7 @@ namespace Ixvoto.Tests.WebRealTime
                 new SqlParameter("@i", instrument), new SqlParameter("@c", alarmCode)));
         }
 
-        private static void AddFlashAlarm(int instrument, int alarmCode, DateTime time, int state)
+        internal static void AddFlashAlarm(int instrument, int alarmCode, DateTime time, int state)
         {
             RenvoraDatabase.Scalar("INSERT INTO _AcquiredDB_x.dbo.FlashAlarms (Ref_VirtInstrumentID, AlarmCode, TimeStamp, AlarmState) VALUES (@i, @c, @t, @s)",
                 new SqlParameter("@i", instrument), new SqlParameter("@c", alarmCode), new SqlParameter("@t", time), new SqlParameter("@s", state));
