@@ -148,6 +148,11 @@ namespace Ixvoto.Renvora.Service.Core
                 Tracer.Trace(TraceLevel.Warning, this, "Task " + task.Name + " is not run: the service runs no print task");
                 return;
             }
+            if (task.Periodicity == null || task.Periodicity.Class == SchedulerPeriodicityClass.Undefined)
+            {
+                Tracer.Trace(TraceLevel.Warning, this, "Task " + task.Name + " is not run: it has no periodicity");
+                return;
+            }
             List<Schedulation> schedulations = CreateSchedulations(task);
             foreach (Schedulation schedulation in schedulations)
             {
@@ -208,10 +213,15 @@ namespace Ixvoto.Renvora.Service.Core
         }
 
         /// <summary>
-        /// A time of day as the pages store it, "H:m".
+        /// A time of day as the pages store it, "H:m"; blank (a task saved before its time) is
+        /// midnight, as the periodicity page reads it.
         /// </summary>
         private static Time ToTime(string text)
         {
+            if (string.IsNullOrWhiteSpace(text))
+            {
+                return new Time(DateTime.Today);
+            }
             return new Time(DateTime.ParseExact(text, "H:m", CultureInfo.InvariantCulture));
         }
 

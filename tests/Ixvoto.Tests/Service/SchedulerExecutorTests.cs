@@ -18,7 +18,7 @@ namespace Ixvoto.Tests.Service
     /// The Application Service runs the stored scheduled tasks (042 SchedulerExecutor): once the
     /// scheduler is enabled and started through the service's Scheduler group, an enabled daily
     /// export of two resources and a network command to their two devices run at their time; a
-    /// disabled task does not run.
+    /// disabled task does not run, and a task without its time (midnight) does not keep them from it.
     /// </summary>
     public class SchedulerExecutorTests : IClassFixture<SchedulerExecutorTests.Plant>
     {
@@ -118,6 +118,10 @@ namespace Ixvoto.Tests.Service
             SchedulerTask export = SaveTask(storage, "Export", SchedulerActionTypeClass.ExportToTextFile, Path.Combine(folder, "export.txt"), true, at);
             SchedulerTask command = SaveTask(storage, "PowerOn", SchedulerActionTypeClass.NetworkCommand, string.Empty, true, at);
             SchedulerTask disabled = SaveTask(storage, "Disabled", SchedulerActionTypeClass.ExportToTextFile, Path.Combine(folder, "disabled.txt"), false, at);
+            // Saved on the tasks page before its time was set: the pages read a blank time as midnight.
+            SchedulerTask midnight = SaveTask(storage, "Midnight", SchedulerActionTypeClass.ExportToTextFile, Path.Combine(folder, "midnight.txt"), true, at);
+            midnight.NextPrintTime0 = string.Empty;
+            storage.SaveTask(midnight);
             try
             {
                 proxy.EnableScheduler();
@@ -149,7 +153,7 @@ namespace Ixvoto.Tests.Service
             {
                 proxy.StopScheduler();
                 proxy.DisableScheduler();
-                foreach (SchedulerTask task in new[] { export, command, disabled })
+                foreach (SchedulerTask task in new[] { export, command, disabled, midnight })
                     storage.DeleteTask(storage.GetScheduledTask(task.ID));
             }
         }

@@ -141,6 +141,10 @@ namespace Ixvoto.Tests.Web
             catch (InvalidOperationException)
             {
             }
+            catch (IOException)
+            {
+                // The server has ended already.
+            }
             try { Directory.Delete(_root, true); }
             catch (IOException) { }
         }
