@@ -140,6 +140,7 @@ namespace Ixvoto.Tests.Renvora
             Assert.Equal(7, loaded.Command.ID);
             Assert.Equal(SchedulerPeriodicityClass.Daily, loaded.Periodicity.Class);
             Assert.Equal(new[] { 12 }, loaded.ResourcesList);
+            configurator.DeleteTask(loaded);
         }
 
         [Fact]

@@ -60,7 +60,12 @@
 
     function clearDetail() {
         var names = structFields();
-        for (var i = 0; i < names.length; i++) setValue(names[i], '');
+        for (var i = 0; i < names.length; i++) {
+            setValue(names[i], '');
+            // A text field the page draws with a value (the layout's colour) goes back to it.
+            var els = fields(names[i]);
+            for (var k = 0; k < els.length; k++) if (els[k].type == 'text' && els[k].defaultValue) els[k].value = els[k].defaultValue;
+        }
         var selects = document.getElementsByTagName('select');
         for (var j = 0; j < selects.length; j++) if (names.indexOf(selects[j].name) >= 0) selects[j].selectedIndex = 0;
         setValue('wdeRecordId', '-1');
