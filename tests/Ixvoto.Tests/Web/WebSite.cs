@@ -103,6 +103,24 @@ namespace Ixvoto.Tests.Web
         }
 
         /// <summary>
+        /// The fields of a step's two date-time pickers (UcDateTimeFrom, UcDateTimeTo), as a browser posts them.
+        /// </summary>
+        public static Dictionary<string, string> Period(DateTime from, DateTime to)
+        {
+            Dictionary<string, string> fields = new Dictionary<string, string>();
+            foreach (KeyValuePair<string, DateTime> picker in new Dictionary<string, DateTime> { { "UcDateTimeFrom", from }, { "UcDateTimeTo", to } })
+            {
+                string name = "ctl00$ContentArea$" + picker.Key + "$";
+                fields[name + "yearValue"] = picker.Value.Year.ToString();
+                fields[name + "monthValue"] = picker.Value.Month.ToString();
+                fields[name + "dayValue"] = picker.Value.Day.ToString();
+                fields[name + "hourValue"] = picker.Value.Hour.ToString();
+                fields[name + "minuteValue"] = picker.Value.Minute.ToString();
+            }
+            return fields;
+        }
+
+        /// <summary>
         /// Signs in on the login page; the page the login leads to.
         /// </summary>
         public string Login(string user = "Administrator", string password = "admin")

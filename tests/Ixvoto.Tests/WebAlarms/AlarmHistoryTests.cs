@@ -69,16 +69,8 @@ namespace Ixvoto.Tests.WebAlarms
         /// </summary>
         private static Dictionary<string, string> Range(DateTime from, DateTime to)
         {
-            Dictionary<string, string> fields = new Dictionary<string, string> { { "ctl00$ContentArea$interval", "custom" } };
-            foreach (KeyValuePair<string, DateTime> picker in new Dictionary<string, DateTime> { { "UcDateTimeFrom", from }, { "UcDateTimeTo", to } })
-            {
-                string name = "ctl00$ContentArea$" + picker.Key + "$";
-                fields[name + "yearValue"] = picker.Value.Year.ToString();
-                fields[name + "monthValue"] = picker.Value.Month.ToString();
-                fields[name + "dayValue"] = picker.Value.Day.ToString();
-                fields[name + "hourValue"] = picker.Value.Hour.ToString();
-                fields[name + "minuteValue"] = picker.Value.Minute.ToString();
-            }
+            Dictionary<string, string> fields = WebSite.Period(from, to);
+            fields["ctl00$ContentArea$interval"] = "custom";
             return fields;
         }
 

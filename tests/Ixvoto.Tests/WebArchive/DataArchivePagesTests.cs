@@ -45,16 +45,8 @@ namespace Ixvoto.Tests.WebArchive
         /// </summary>
         static Dictionary<string, string> Period(DateTime from, DateTime to)
         {
-            Dictionary<string, string> values = new Dictionary<string, string> { { "ctl00$ContentArea$lstNetworkCfg", "9001" } };
-            foreach (KeyValuePair<string, DateTime> picker in new Dictionary<string, DateTime> { { "UcDateTimeFrom", from }, { "UcDateTimeTo", to } })
-            {
-                string name = "ctl00$ContentArea$" + picker.Key + "$";
-                values[name + "yearValue"] = picker.Value.Year.ToString();
-                values[name + "monthValue"] = picker.Value.Month.ToString();
-                values[name + "dayValue"] = picker.Value.Day.ToString();
-                values[name + "hourValue"] = picker.Value.Hour.ToString();
-                values[name + "minuteValue"] = picker.Value.Minute.ToString();
-            }
+            Dictionary<string, string> values = WebSite.Period(from, to);
+            values["ctl00$ContentArea$lstNetworkCfg"] = "9001";
             return values;
         }
 
