@@ -312,7 +312,7 @@ namespace Ixvoto.Renvora.Service.Core
                 values.Columns[i + 1].ColumnName = columns.Rows[i][InstrRes.VIName] + " - " + columns.Rows[i][InstrRes.VRName];
             }
 
-            string file = Path.Combine(GenericSettingsManager.GetGenericSetting(REPORT_DIR).Value, task.ExportFileName);
+            string file = Path.Combine(Directory.CreateDirectory(GenericSettingsManager.GetGenericSetting(REPORT_DIR).Value).FullName, task.ExportFileName);
             if (task.ActionType.Class == SchedulerActionTypeClass.ExportToExcelFile)
             {
                 using (XLWorkbook workbook = new XLWorkbook())

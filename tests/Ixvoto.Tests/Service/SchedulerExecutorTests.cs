@@ -7,6 +7,7 @@ using System.Threading;
 using Ixvoto.Business.Interfaces;
 using Ixvoto.BusinessObjects;
 using Ixvoto.Enums;
+using Ixvoto.Renvora.Business;
 using Ixvoto.Renvora.Scheduler;
 using Ixvoto.Renvora.Service.Proxy;
 using Ixvoto.Tests.Renvora;
@@ -19,6 +20,7 @@ namespace Ixvoto.Tests.Service
     /// scheduler is enabled and started through the service's Scheduler group, an enabled daily
     /// export of two resources and a network command to their two devices run at their time; a
     /// disabled task does not run, and a task without its time (midnight) does not keep them from it.
+    /// The export writes under the ReportDir setting, making that folder when it is missing.
     /// </summary>
     public class SchedulerExecutorTests : IClassFixture<SchedulerExecutorTests.Plant>
     {
@@ -111,15 +113,17 @@ namespace Ixvoto.Tests.Service
         {
             ISchedulerManager4Storage storage = new SchedulerConfigurator();
             RenvoraPlantProxy proxy = RenvoraPlantProxy.Instance;
-            string folder = Path.Combine(_plant.Host.Folder, "reports");
-            Directory.CreateDirectory(folder);
+            // The report folder setting names a folder that is not there yet: the export makes it.
+            string folder = Path.Combine(_plant.Host.Folder, "reports"), reportDir = GenericSettingsManager.GetGenericSetting("ReportDir").Value;
+            Assert.False(Directory.Exists(folder));
+            RenvoraDatabase.Scalar("UPDATE GenericSettings SET SetValue = @f WHERE Name = 'ReportDir'", new SqlParameter("@f", folder));
             DateTime at = DateTime.Now.AddSeconds(70);
             at = at.Date.AddHours(at.Hour).AddMinutes(at.Minute);
-            SchedulerTask export = SaveTask(storage, "Export", SchedulerActionTypeClass.ExportToTextFile, Path.Combine(folder, "export.txt"), true, at);
+            SchedulerTask export = SaveTask(storage, "Export", SchedulerActionTypeClass.ExportToTextFile, "export.txt", true, at);
             SchedulerTask command = SaveTask(storage, "PowerOn", SchedulerActionTypeClass.NetworkCommand, string.Empty, true, at);
-            SchedulerTask disabled = SaveTask(storage, "Disabled", SchedulerActionTypeClass.ExportToTextFile, Path.Combine(folder, "disabled.txt"), false, at);
+            SchedulerTask disabled = SaveTask(storage, "Disabled", SchedulerActionTypeClass.ExportToTextFile, "disabled.txt", false, at);
             // Saved on the tasks page before its time was set: the pages read a blank time as midnight.
-            SchedulerTask midnight = SaveTask(storage, "Midnight", SchedulerActionTypeClass.ExportToTextFile, Path.Combine(folder, "midnight.txt"), true, at);
+            SchedulerTask midnight = SaveTask(storage, "Midnight", SchedulerActionTypeClass.ExportToTextFile, "midnight.txt", true, at);
             midnight.NextPrintTime0 = string.Empty;
             storage.SaveTask(midnight);
             try
@@ -153,6 +157,7 @@ namespace Ixvoto.Tests.Service
             {
                 proxy.StopScheduler();
                 proxy.DisableScheduler();
+                RenvoraDatabase.Scalar("UPDATE GenericSettings SET SetValue = @f WHERE Name = 'ReportDir'", new SqlParameter("@f", reportDir));
                 foreach (SchedulerTask task in new[] { export, command, disabled, midnight })
                     storage.DeleteTask(storage.GetScheduledTask(task.ID));
             }
