@@ -298,7 +298,7 @@ public partial class UC_DataArchive_PlantView : WebUserControl {
     }
 
     protected void lnbSelected_Click(object sender, EventArgs e) {
-        ManageTable_SelectedOnly(false);
+        ManageTable_SelectedOnly(true);
     }
     #endregion
 

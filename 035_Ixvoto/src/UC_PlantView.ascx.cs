@@ -318,7 +318,7 @@ public partial class UC_PlantView : WebUserControl
 
     protected void lnbSelected_Click(object sender, EventArgs e)    //ENABLE:Visualization of selected resources
     {
-        ManageTable_SelectedOnly(false);
+        ManageTable_SelectedOnly(true);
     }
 
     protected override void SetLabels()

@@ -2,7 +2,8 @@
 // names an open SqlClient connection to the SQL Server stand-in (the server name "localhost" means
 // 127.0.0.1 and the port SQLSERVER_PORT, 1433 by default). SQL goes on as given; record sets are
 // the ADODB stand-in's. The network check and save work on the Networks/PhysInstruments/
-// PhysResources/VirtualConfHist tables of the configuration database.
+// PhysResources/VirtualConfHist tables of the configuration database (a new configuration also moves the
+// Virtual* rows of the one it closes to the Hist_ tables).
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -235,7 +236,8 @@ namespace SelnoLor
 
         /// <summary>
         /// Stores the check state of each selected instrument (by interface port and address) and,
-        /// with saveContext, opens a new network configuration over the current virtual instruments.
+        /// with saveContext, opens a new network configuration over the current virtual instruments,
+        /// closing the one already open.
         /// </summary>
         public bool SaveVirtualPhysConfig(int ConnectionIndex, ref Array pInSelectedInstruments, bool saveContext)
         {
@@ -257,11 +259,30 @@ namespace SelnoLor
                 }
                 if (saveContext)
                 {
+                    DateTime timeStamp = DateTime.Now;
+                    bool open;
+                    using (SqlCommand command = new SqlCommand("SELECT COUNT(*) FROM VirtualConfHist", connection, transaction))
+                        open = Convert.ToInt32(command.ExecuteScalar()) > 0;
+                    if (open)
+                    {
+                        // The open configuration ends here: its instruments and resources go to the Hist_
+                        // tables (from their start to now), and the current ones start with the new one.
+                        using (SqlCommand command = new SqlCommand(
+                            "INSERT INTO Hist_VirtualInstruments (ID_VirtualInstrument, Name, ValidateStartDate, ValidateEndDate) " +
+                            "SELECT ID_VirtualInstrument, Name, ValidateStartDate, @TimeStamp FROM VirtualInstruments; " +
+                            "INSERT INTO Hist_VirtualResources (ID_VirtualResource, Ref_IDVirtualInstr, Name, ResourceType, EventAlarmCode, FormatID, MeasureUnitID, ValidateStartDate, ValidateEndDate) " +
+                            "SELECT ID_VirtualResource, Ref_IDVirtualInstr, Name, ResourceType, EventAlarmCode, FormatID, MeasureUnitID, ValidateStartDate, @TimeStamp FROM VirtualResources; " +
+                            "UPDATE VirtualInstruments SET ValidateStartDate = @TimeStamp; UPDATE VirtualResources SET ValidateStartDate = @TimeStamp", connection, transaction))
+                        {
+                            command.Parameters.AddWithValue("@TimeStamp", timeStamp);
+                            command.ExecuteNonQuery();
+                        }
+                    }
                     using (SqlCommand command = new SqlCommand(
                         "INSERT INTO VirtualConfHist (TimeStamp, StartVirtInstrID, EndVirtInstrID) " +
                         "SELECT @TimeStamp, COALESCE(MIN(ID_VirtualInstrument), 0), COALESCE(MAX(ID_VirtualInstrument), 0) FROM VirtualInstruments", connection, transaction))
                     {
-                        command.Parameters.AddWithValue("@TimeStamp", DateTime.Now);
+                        command.Parameters.AddWithValue("@TimeStamp", timeStamp);
                         command.ExecuteNonQuery();
                     }
                 }

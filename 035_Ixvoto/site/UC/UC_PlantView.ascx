@@ -6,7 +6,7 @@
     <ext:ExtGridView ID="gP" runat="server" AutoGenerateColumns="false" ShowHeader="false" AllowPaging="true" PageSize="20"
         OnPageIndexChanging="gridPlantCfg_PageIndexChanging" OnRowDataBound="gridPlantCfg_RowDataBound">
         <Columns>
-            <asp:ImageField DataImageUrlField="InstrImageUrl" />
+            <asp:TemplateField><ItemTemplate><asp:Image runat="server" ImageUrl='<%# Eval("InstrImageUrl") %>' /></ItemTemplate></asp:TemplateField>
             <asp:TemplateField>
                 <ItemTemplate>
                     <%# Eval("InstrumentName") %>
@@ -14,7 +14,7 @@
                         <Columns>
                             <asp:TemplateField><ItemTemplate><asp:Literal ID="lblCheckBox" runat="server" /></ItemTemplate></asp:TemplateField>
                             <asp:TemplateField><ItemTemplate><asp:Panel ID="pC" runat="server" CssClass="colorpicker" Width="12px" Height="12px" /></ItemTemplate></asp:TemplateField>
-                            <asp:ImageField DataImageUrlField="ResourceImageUrl" />
+                            <asp:TemplateField><ItemTemplate><asp:Image runat="server" ImageUrl='<%# Eval("ResourceImageUrl") %>' /></ItemTemplate></asp:TemplateField>
                             <asp:BoundField DataField="VRName" />
                         </Columns>
                     </asp:GridView>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Ixvoto.Tests.Renvora;
 using Ixvoto.Tests.Service;
@@ -12,22 +13,25 @@ namespace Ixvoto.Tests.WebArchive
 {
     /// <summary>
     /// Data > Data archive on the served site, signed in, over a restored archive (configuration
-    /// 9001 with two devices, their values and alarms of the last days): the table and chart tabs
-    /// (DataArchive_Historical01, _02, _HistoricalTable, _HistoricalChart) and the alarms tab
-    /// (DataArchive_HistoricalAlarms_01, _02).
+    /// 9001 with two devices, their values and alarms of the last days, and nineteen more devices):
+    /// the table and chart tabs (DataArchive_Historical01, _02 with its "selected only" choice and
+    /// pages, _HistoricalTable, _HistoricalChart) and the alarms tab (DataArchive_HistoricalAlarms_01, _02).
     /// </summary>
     public class DataArchivePagesTests : IClassFixture<RenvoraServiceHost>, IDisposable
     {
         const string Next = "ctl00$ToolbarArea$ToolBar1$ilbNext";
         readonly DateTime _now = DateTime.Now;
+        // Nineteen more devices, so that the plant view (twenty devices a page) has a second page.
+        static readonly IEnumerable<int> Shelves = Enumerable.Range(903, 19);
 
         public DataArchivePagesTests()
         {
             SqlParameter start = new SqlParameter("@start", _now.AddDays(-30)), day = new SqlParameter("@day", _now.AddDays(-2)), hour = new SqlParameter("@hour", _now.AddDays(-2).AddHours(1));
             RenvoraDatabase.Scalar("INSERT INTO _RestoreDB_x.dbo.PlantInfo (PlantType, PlantName, InsertType) VALUES (0, 'Test plant', 0); " +
                 "INSERT INTO _RestoreDB_x.dbo.VirtualConfHist (IDNetConfig, TimeStamp) VALUES (9001, @start); " +
-                "INSERT INTO _RestoreDB_x.dbo.VirtualConfxVirtualInst (IdVirtualConf, IdVirtualInstr, VIName) VALUES (9001, 901, 'Cold room'), (9001, 902, 'Freezer'); " +
-                "INSERT INTO _RestoreDB_x.dbo.VirtualInstxVirtualRes (IdVirtualInst, IdVirtualRes, VRName, VRResType, VRMeasureUnit) VALUES (901, 9011, 'Temperature', 1, 0), (902, 9021, 'Temperature', 1, 1); " +
+                "INSERT INTO _RestoreDB_x.dbo.VirtualConfxVirtualInst (IdVirtualConf, IdVirtualInstr, VIName) VALUES (9001, 901, 'Cold room'), (9001, 902, 'Freezer'), " + string.Join(", ", Shelves.Select(i => "(9001, " + i + ", 'Shelf')")) + "; " +
+                "INSERT INTO _RestoreDB_x.dbo.VirtualInstxVirtualRes (IdVirtualInst, IdVirtualRes, VRName, VRResType, VRMeasureUnit) VALUES (901, 9011, 'Temperature', 1, 0), (902, 9021, 'Temperature', 1, 1), " +
+                string.Join(", ", Shelves.Select(i => "(" + i + ", " + (i * 10 + 1) + ", 'Temperature', 1, 0)")) + "; " +
                 "INSERT INTO _RestoreDB_x.dbo.HistoricalData (LogResID, Value, TimeStamp) VALUES (9011, 4.5, @day), (9011, 5.5, @hour), (9021, -20.5, @day); " +
                 "INSERT INTO _RestoreDB_x.dbo.FlashAlarms (Ref_VirtInstrumentID, AlarmCode, TimeStamp, AlarmState) VALUES (901, 1637, @day, 1), (902, 1637, @hour, 1)",
                 start, day, hour);
@@ -36,7 +40,7 @@ namespace Ixvoto.Tests.WebArchive
         public void Dispose()
         {
             RenvoraDatabase.Scalar("DELETE FROM _RestoreDB_x.dbo.PlantInfo WHERE PlantType = 0; DELETE FROM _RestoreDB_x.dbo.VirtualConfHist WHERE IDNetConfig = 9001; " +
-                "DELETE FROM _RestoreDB_x.dbo.VirtualConfxVirtualInst WHERE IdVirtualConf = 9001; DELETE FROM _RestoreDB_x.dbo.VirtualInstxVirtualRes WHERE IdVirtualInst IN (901, 902); " +
+                "DELETE FROM _RestoreDB_x.dbo.VirtualConfxVirtualInst WHERE IdVirtualConf = 9001; DELETE FROM _RestoreDB_x.dbo.VirtualInstxVirtualRes WHERE IdVirtualInst BETWEEN 901 AND 921; " +
                 "DELETE FROM _RestoreDB_x.dbo.HistoricalData WHERE LogResID IN (9011, 9021); DELETE FROM _RestoreDB_x.dbo.FlashAlarms WHERE Ref_VirtInstrumentID IN (901, 902)");
         }
 
@@ -72,8 +76,25 @@ namespace Ixvoto.Tests.WebArchive
                 Assert.Equal(step1, site.Url.PathAndQuery);
                 Assert.Matches("<span id=\"ctl00_ContentArea_timeIntervalError\"[^>]*>", page);
 
-                page = site.Post(step1, Period(_now.AddDays(-3), _now), Next);
+                string step2 = site.Post(step1, Period(_now.AddDays(-3), _now), Next);
                 Assert.EndsWith("/Data/DataArchive_Historical02.aspx", site.Url.AbsolutePath);
+
+                // "Selected only" shows the ticked resource alone.
+                Dictionary<string, string> selectedOnly = HistoricalPagesTests.Tick(step2, 9011);
+                selectedOnly["ctl00$ContentArea$rdbDisplay"] = Regex.Matches(step2, "name=\"ctl00\\$ContentArea\\$rdbDisplay\" value=\"([^\"]*)\"")[1].Groups[1].Value;
+                page = site.Post("/Data/DataArchive_Historical02.aspx", selectedOnly);
+                Assert.Equal("+9011", HistoricalPagesTests.Boxes(page));
+
+                // Nothing ticked: every device, twenty a page.
+                string[] first = HistoricalPagesTests.Boxes(step2).Split(',');
+                Assert.Equal(20, first.Length);
+                page = site.Post("/Data/DataArchive_Historical02.aspx", new Dictionary<string, string> { { "__EVENTARGUMENT", "Page$2" } }, "ctl00$ContentArea$ucPlantView01$gP");
+                string second = HistoricalPagesTests.Boxes(page);
+                Assert.Matches("^9\\d+$", second);
+                Assert.DoesNotContain(second, first);
+                page = site.Post("/Data/DataArchive_Historical02.aspx", new Dictionary<string, string> { { "__EVENTARGUMENT", "Page$1" } }, "ctl00$ContentArea$ucPlantView01$gP");
+                Assert.Equal(first, HistoricalPagesTests.Boxes(page).Split(','));
+
                 page = site.Post("/Data/DataArchive_Historical02.aspx", HistoricalPagesTests.Tick(page, 9011, 9021), Next);
                 Assert.EndsWith("/Data/DataArchive_HistoricalTable.aspx", site.Url.AbsolutePath);
                 Assert.Matches("Cold room.*Freezer", page);

@@ -3,11 +3,13 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Ixvoto.Dictionary;
 using Ixvoto.Tests.Renvora;
 using Ixvoto.Tests.Service;
 using Ixvoto.Tests.Web;
+using Ixvoto.Tests.WebDiscover;
 using Xunit;
 
 namespace Ixvoto.Tests.WebData
@@ -17,7 +19,8 @@ namespace Ixvoto.Tests.WebData
     /// picks the profile, the last day and the plant's configuration, step 2 (HistoricalTable_02)
     /// the resources of two devices, step 3 shows their values as a table (HistoricalTable_03) or
     /// a chart (HistoricalChart_03) whose settings page (HistoricalChartConfig) edits the same
-    /// profile.
+    /// profile. Step 2 shows the profile's resources, "*" all of the configuration's; after a
+    /// discovery save a period before it still shows the configuration the save closed.
     /// </summary>
     public class HistoricalPagesTests : IClassFixture<RenvoraServiceHost>, IDisposable
     {
@@ -38,17 +41,20 @@ namespace Ixvoto.Tests.WebData
                 for (int i = 0; i < 2; i++)
                     RenvoraDatabase.Scalar("INSERT INTO _AcquiredDB_x.dbo.HistoricalData (LogResID, Value, TimeStamp) VALUES (@r, @v, @t)",
                         new SqlParameter("@r", _resources[i]), new SqlParameter("@v", i == 0 ? minutes / 10.0 : -minutes), new SqlParameter("@t", now.AddMinutes(-minutes)));
-            // A profile of the last day on a white chart.
+            // A profile of the last day on a white chart, with the first device's resource.
             _profile = Convert.ToInt32(RenvoraDatabase.Scalar("SELECT COALESCE(MAX(IDGraphCfg), 0) + 1 FROM GraphCfg"));
-            RenvoraDatabase.Scalar("INSERT INTO GraphCfg (IDGraphCfg, Name, IDColorBack, TypePeriod, StartPeriod, EndPeriod) VALUES (@id, 'Cold rooms', 16777215, 1, @s, @e)",
-                new SqlParameter("@id", _profile), new SqlParameter("@s", now.AddDays(-1)), new SqlParameter("@e", now));
+            RenvoraDatabase.Scalar("INSERT INTO GraphCfg (IDGraphCfg, Name, IDColorBack, TypePeriod, StartPeriod, EndPeriod) VALUES (@id, 'Cold rooms', 16777215, 1, @s, @e); " +
+                "INSERT INTO GraphResources (IDGraphCfg, IDResources, IDColor) VALUES (@id, @r, 255)",
+                new SqlParameter("@id", _profile), new SqlParameter("@s", now.AddDays(-1)), new SqlParameter("@e", now), new SqlParameter("@r", _resources[0]));
         }
 
         public void Dispose()
         {
-            RenvoraDatabase.Scalar("DELETE FROM GraphCfg WHERE IDGraphCfg = @id", new SqlParameter("@id", _profile));
+            RenvoraDatabase.Scalar("DELETE FROM GraphResources WHERE IDGraphCfg = @id; DELETE FROM GraphCfg WHERE IDGraphCfg = @id", new SqlParameter("@id", _profile));
             RenvoraDatabase.Scalar("DELETE FROM _AcquiredDB_x.dbo.HistoricalData WHERE LogResID IN (@a, @b)", new SqlParameter("@a", _resources[0]), new SqlParameter("@b", _resources[1]));
-            RenvoraDatabase.Scalar("DELETE FROM VirtualConfHist WHERE IDNetConfig = @c", new SqlParameter("@c", _config));
+            RenvoraDatabase.Scalar("DELETE FROM VirtualConfHist WHERE IDNetConfig >= @c", new SqlParameter("@c", _config));
+            RenvoraDatabase.Scalar("DELETE FROM Hist_VirtualResources WHERE Ref_IDVirtualInstr IN (@a, @b); DELETE FROM Hist_VirtualInstruments WHERE ID_VirtualInstrument IN (@a, @b)",
+                new SqlParameter("@a", _coldRoom), new SqlParameter("@b", _freezer));
             RenvoraDatabase.Scalar("DELETE FROM VirtualResources WHERE Ref_IDVirtualInstr IN (@a, @b)", new SqlParameter("@a", _coldRoom), new SqlParameter("@b", _freezer));
             RenvoraDatabase.Scalar("DELETE FROM VirtualInstruments WHERE ID_VirtualInstrument IN (@a, @b)", new SqlParameter("@a", _coldRoom), new SqlParameter("@b", _freezer));
         }
@@ -77,6 +83,14 @@ namespace Ixvoto.Tests.WebData
             foreach (int resource in resources)
                 values[Regex.Match(page, "name=\"([^\"]*hC_" + resource + ")\"").Groups[1].Value] = "#FF0000";
             return values;
+        }
+
+        /// <summary>
+        /// The plant view's check boxes in order, a ticked one marked with +.
+        /// </summary>
+        internal static string Boxes(string page)
+        {
+            return string.Join(",", Regex.Matches(page, "name=DeviceSelected (checked=true )?value='(\\d+)'").Cast<Match>().Select(m => (m.Groups[1].Success ? "+" : "") + m.Groups[2].Value));
         }
 
         /// <summary>
@@ -115,15 +129,61 @@ namespace Ixvoto.Tests.WebData
                 Assert.EndsWith("/Data/HistoricalTable_02.aspx", site.Url.AbsolutePath);
                 Assert.Contains("Cold room", page);
 
+                // The profile's resource, ticked; "*" shows every resource of the configuration,
+                // "v" the ticked ones.
+                Assert.Equal("+" + _resources[0], Boxes(page));
+                page = site.Post("/Data/HistoricalTable_02.aspx", Tick(page, _resources[0]), "ctl00$ContentArea$PlantView1$lnbAll");
+                Assert.Equal("+" + _resources[0] + "," + _resources[1], Boxes(page));
+                page = site.Post("/Data/HistoricalTable_02.aspx", Tick(page, _resources[0]), "ctl00$ContentArea$PlantView1$lnbSelected");
+                Assert.Equal("+" + _resources[0], Boxes(page));
+
                 // Nothing ticked: the step stays with its message.
                 page = site.Post("/Data/HistoricalTable_02.aspx", new Dictionary<string, string>(), Next);
                 Assert.EndsWith("/Data/HistoricalTable_02.aspx", site.Url.AbsolutePath);
                 Assert.Contains(DictionaryFacade.GetDictionaryItem("en-GB", 1, 361), page);
 
+                // The second resource is outside the profile.
                 page = site.Post("/Data/HistoricalTable_02.aspx", Tick(page, _resources), Next);
                 Assert.EndsWith("/Data/HistoricalTable_03.aspx", site.Url.AbsolutePath);
                 Assert.Matches("Cold room.*Freezer", page);
                 Assert.Matches(@">5.0</td><td align=""center"">-50.0</td></tr>[\s\S]*>2.0</td><td align=""center"">-20.0</td></tr>", page);
+            }
+        }
+
+        /// <summary>
+        /// The configurations step 1 lists for the profile's last day.
+        /// </summary>
+        static string[] Configurations(string page)
+        {
+            string list = Regex.Match(page, "(?s)name=\"ctl00\\$ContentArea\\$ddlPlantConfiguration\".*?</select>").Value;
+            return Regex.Matches(list, "value=\"(\\d+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+        }
+
+        [Fact]
+        public void AfterADiscoverySaveThePeriodBeforeItShowsTheValuesOfTheConfigurationItClosed()
+        {
+            using (WebSite site = new WebSite())
+            {
+                site.Login();
+                DiscoverAndNamingTests.SaveDiscovery(site);
+                string opened = RenvoraDatabase.Scalar("SELECT MAX(IDNetConfig) FROM VirtualConfHist").ToString();
+
+                // The newest profile comes first: the last day lists the new configuration and the one
+                // it closed.
+                string page = site.Get("/Data/HistoricalTable_01.aspx?type=Table");
+                Assert.Equal(new[] { opened, _config.ToString() }, Configurations(page));
+
+                // A period before the save: the closed configuration only, and its values.
+                page = site.Post("/Data/HistoricalTable_01.aspx?type=Table", new Dictionary<string, string> { { "ctl00$ContentArea$interval", "custom" } }, "ctl00$ContentArea$custom");
+                Dictionary<string, string> before = WebSite.Period(DateTime.Now.AddDays(-1), DateTime.Now.AddMinutes(-10));
+                before["ctl00$ContentArea$interval"] = "custom";
+                page = site.Post("/Data/HistoricalTable_01.aspx?type=Table", before);
+                Assert.Equal(new[] { _config.ToString() }, Configurations(page));
+                page = site.Post("/Data/HistoricalTable_01.aspx?type=Table", before, Next);
+                Assert.EndsWith("/Data/HistoricalTable_02.aspx", site.Url.AbsolutePath);
+                page = site.Post("/Data/HistoricalTable_02.aspx", Tick(page, _resources[0]), Next);
+                Assert.EndsWith("/Data/HistoricalTable_03.aspx", site.Url.AbsolutePath);
+                Assert.Matches(@">5.0</td></tr>[\s\S]*>2.0</td></tr>", page);
             }
         }
 

@@ -53,8 +53,25 @@ namespace Ixvoto.Tests.WebDiscover
         }
 
         /// <summary>
-        /// The wizard's steps on the served site with no network ticked for the scan: the site's
-        /// networks come back and their save opens a new network configuration.
+        /// Goes through the wizard's steps on the served site, signed in, with no network ticked for
+        /// the scan, and saves the networks that come back.
+        /// </summary>
+        internal static void SaveDiscovery(WebSite site)
+        {
+            site.Get("/Settings/Networks_Discover.aspx");
+            site.Get("/Settings/Networks_Discover_01.aspx");
+            site.Post("/Settings/Networks_Discover_01.aspx", new Dictionary<string, string>(), "ctl00$ToolbarArea$ToolBar1$ilbNext");
+            for (int i = 0; i < 60 && !site.Url.AbsolutePath.EndsWith("_02.aspx"); i++)
+            {
+                Thread.Sleep(500);
+                site.Get("/Settings/Networks_Discover_011.aspx");
+            }
+            site.Post("/Settings/Networks_Discover_02.aspx", new Dictionary<string, string>(), "ctl00$ToolbarArea$ToolBar1$ilbGridSave");
+            Assert.EndsWith("/Settings/Networks_SavedMessage.aspx", site.Url.AbsolutePath);
+        }
+
+        /// <summary>
+        /// The wizard's save opens a new network configuration.
         /// </summary>
         [Fact]
         public void TheDiscoveryResultIsSavedFromTheWizard()
@@ -66,16 +83,7 @@ namespace Ixvoto.Tests.WebDiscover
                 using (WebSite site = new WebSite())
                 {
                     site.Login();
-                    site.Get("/Settings/Networks_Discover.aspx");
-                    site.Get("/Settings/Networks_Discover_01.aspx");
-                    site.Post("/Settings/Networks_Discover_01.aspx", new Dictionary<string, string>(), "ctl00$ToolbarArea$ToolBar1$ilbNext");
-                    for (int i = 0; i < 60 && !site.Url.AbsolutePath.EndsWith("_02.aspx"); i++)
-                    {
-                        Thread.Sleep(500);
-                        site.Get("/Settings/Networks_Discover_011.aspx");
-                    }
-                    site.Post("/Settings/Networks_Discover_02.aspx", new Dictionary<string, string>(), "ctl00$ToolbarArea$ToolBar1$ilbGridSave");
-                    Assert.EndsWith("/Settings/Networks_SavedMessage.aspx", site.Url.AbsolutePath);
+                    SaveDiscovery(site);
                 }
                 Assert.Equal(1, Convert.ToInt32(RenvoraDatabase.Scalar("SELECT COUNT(*) FROM VirtualConfHist WHERE IDNetConfig > @c", new SqlParameter("@c", config))));
             }
