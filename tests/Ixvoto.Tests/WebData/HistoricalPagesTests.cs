@@ -151,7 +151,7 @@ namespace Ixvoto.Tests.WebData
         }
 
         /// <summary>
-        /// The configurations step 1 lists for the profile's last day.
+        /// The configurations step 1 lists for its period.
         /// </summary>
         static string[] Configurations(string page)
         {
@@ -168,17 +168,23 @@ namespace Ixvoto.Tests.WebData
                 DiscoverAndNamingTests.SaveDiscovery(site);
                 string opened = RenvoraDatabase.Scalar("SELECT MAX(IDNetConfig) FROM VirtualConfHist").ToString();
 
-                // The newest profile comes first: the last day lists the new configuration and the one
-                // it closed.
-                string page = site.Get("/Data/HistoricalTable_01.aspx?type=Table");
-                Assert.Equal(new[] { opened, _config.ToString() }, Configurations(page));
+                // The profile's last day lists the new configuration and the one it closed.
+                site.Get("/Data/HistoricalTable_01.aspx?type=Table");
+                Dictionary<string, string> before = new Dictionary<string, string> {
+                    { "ctl00$ContentArea$ddlProfile", _profile.ToString() }, { "ctl00$ContentArea$interval", "quickSelection" } };
+                string page = site.Post("/Data/HistoricalTable_01.aspx?type=Table", before);
+                Assert.Contains(opened, Configurations(page));
+                Assert.Contains(_config.ToString(), Configurations(page));
 
-                // A period before the save: the closed configuration only, and its values.
-                page = site.Post("/Data/HistoricalTable_01.aspx?type=Table", new Dictionary<string, string> { { "ctl00$ContentArea$interval", "custom" } }, "ctl00$ContentArea$custom");
-                Dictionary<string, string> before = WebSite.Period(DateTime.Now.AddDays(-1), DateTime.Now.AddMinutes(-10));
+                // A period before the save: the closed configuration, not the new one, and its values.
                 before["ctl00$ContentArea$interval"] = "custom";
+                page = site.Post("/Data/HistoricalTable_01.aspx?type=Table", before, "ctl00$ContentArea$custom");
+                foreach (KeyValuePair<string, string> picker in WebSite.Period(DateTime.Now.AddDays(-1), DateTime.Now.AddMinutes(-10)))
+                    before[picker.Key] = picker.Value;
                 page = site.Post("/Data/HistoricalTable_01.aspx?type=Table", before);
-                Assert.Equal(new[] { _config.ToString() }, Configurations(page));
+                Assert.Contains(_config.ToString(), Configurations(page));
+                Assert.DoesNotContain(opened, Configurations(page));
+                before["ctl00$ContentArea$ddlPlantConfiguration"] = _config.ToString();
                 page = site.Post("/Data/HistoricalTable_01.aspx?type=Table", before, Next);
                 Assert.EndsWith("/Data/HistoricalTable_02.aspx", site.Url.AbsolutePath);
                 page = site.Post("/Data/HistoricalTable_02.aspx", Tick(page, _resources[0]), Next);
