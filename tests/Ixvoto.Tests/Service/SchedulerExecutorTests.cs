@@ -8,6 +8,7 @@ using Ixvoto.Business.Interfaces;
 using Ixvoto.BusinessObjects;
 using Ixvoto.Enums;
 using Ixvoto.Renvora.Business;
+using Ixvoto.Renvora.Common.BusinessObjects;
 using Ixvoto.Renvora.Scheduler;
 using Ixvoto.Renvora.Service.Proxy;
 using Ixvoto.Tests.Renvora;
@@ -114,9 +115,10 @@ namespace Ixvoto.Tests.Service
             ISchedulerManager4Storage storage = new SchedulerConfigurator();
             RenvoraPlantProxy proxy = RenvoraPlantProxy.Instance;
             // The report folder setting names a folder that is not there yet: the export makes it.
+            GenericSettingsManager settings = new GenericSettingsManager();
             string folder = Path.Combine(_plant.Host.Folder, "reports"), reportDir = GenericSettingsManager.GetGenericSetting("ReportDir").Value;
             Assert.False(Directory.Exists(folder));
-            RenvoraDatabase.Scalar("UPDATE GenericSettings SET SetValue = @f WHERE Name = 'ReportDir'", new SqlParameter("@f", folder));
+            settings.SaveGenericSetting(new GenericSetting("ReportDir", folder));
             DateTime at = DateTime.Now.AddSeconds(70);
             at = at.Date.AddHours(at.Hour).AddMinutes(at.Minute);
             SchedulerTask export = SaveTask(storage, "Export", SchedulerActionTypeClass.ExportToTextFile, "export.txt", true, at);
@@ -157,7 +159,7 @@ namespace Ixvoto.Tests.Service
             {
                 proxy.StopScheduler();
                 proxy.DisableScheduler();
-                RenvoraDatabase.Scalar("UPDATE GenericSettings SET SetValue = @f WHERE Name = 'ReportDir'", new SqlParameter("@f", reportDir));
+                settings.SaveGenericSetting(new GenericSetting("ReportDir", reportDir));
                 foreach (SchedulerTask task in new[] { export, command, disabled, midnight })
                     storage.DeleteTask(storage.GetScheduledTask(task.ID));
             }
