@@ -343,7 +343,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
 					{
 						// While the service animation runs, its timer owns this picture box.
 						// Setting the static image here would fight the animation frames.
-						pbServiceStatus.ImageLocation = picturePathToService;
+						pbServiceStatus.ImageLocation = picturePathToService.Replace('\\', '/');
 					}
 
 					// Set the content to the status of the data acquisition
@@ -353,7 +353,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
 														 ? Color.Red
 														 : Color.Black);
 					// Data acquisition has no animation, so its image is always refreshed.
-					pbDataAcquisitionStatus.ImageLocation = picturePathToAcquisition;
+					pbDataAcquisitionStatus.ImageLocation = picturePathToAcquisition.Replace('\\', '/');
 
 					// Set the content to the status of the alarms
 					lblAlarmStatus.Text = descriptionPathToAlarms;
@@ -364,7 +364,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
 					if (!trmAlarm.Enabled)
 					{
 						// While the alarm animation runs, its timer owns this picture box.
-						pbAlarmStatus.ImageLocation = picturePathToAlarms;
+						pbAlarmStatus.ImageLocation = picturePathToAlarms.Replace('\\', '/');
 					}
 
 					// Enable or disable the supervisor configuration information
@@ -599,7 +599,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
 											 + StatusHelper.GetServiceStatusAnimationStepImagePath(_serviceAnimationStep);
 
 						// Indicates the supervisor image in the current animation step
-						pbServiceStatus.ImageLocation = picturePathToService;
+						pbServiceStatus.ImageLocation = picturePathToService.Replace('\\', '/');
 
 						// Check the step of animation against the number of steps defined
 						if (++_serviceAnimationStep > 4)
@@ -637,7 +637,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
                                      + StatusHelper.GetAlarmStatusAnimationStepImagePath(_alarmsAnimationStep);
 
 						// Indicates the supervisor image in the current animation step
-						pbAlarmStatus.ImageLocation = picturePathToAlarms;
+						pbAlarmStatus.ImageLocation = picturePathToAlarms.Replace('\\', '/');
 
 						// The alarm animation cycles through steps 1 to 6.
 						if (++_alarmsAnimationStep > 6)

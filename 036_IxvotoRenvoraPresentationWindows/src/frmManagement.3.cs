@@ -76,9 +76,9 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
             btnCleanUpStep3.Text = DictionaryFacade.GetDictionaryItem(_cultureCode, 1, 1137);
             gbImportCustomStateAndAlarm.Text = DictionaryFacade.GetDictionaryItem(_cultureCode, 1, 1261);
             btnImportCustomStateAndAlarm.Text = DictionaryFacade.GetDictionaryItem(_cultureCode, 1, 1261);
-            pbCleanUpStep1.ImageLocation = Application.StartupPath + "\\Resources\\StepIdle.png";
-            pbCleanUpStep2.ImageLocation = Application.StartupPath + "\\Resources\\StepIdle.png";
-            pbCleanUpStep3.ImageLocation = Application.StartupPath + "\\Resources\\StepIdle.png";
+            pbCleanUpStep1.ImageLocation = (Application.StartupPath + "\\Resources\\StepIdle.png").Replace('\\', '/');
+            pbCleanUpStep2.ImageLocation = (Application.StartupPath + "\\Resources\\StepIdle.png").Replace('\\', '/');
+            pbCleanUpStep3.ImageLocation = (Application.StartupPath + "\\Resources\\StepIdle.png").Replace('\\', '/');
         }
 
         #endregion Page Database

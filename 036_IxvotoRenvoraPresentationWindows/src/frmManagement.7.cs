@@ -380,15 +380,15 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
                     return;
 
                 Cursor.Current = Cursors.WaitCursor;
-                picture.ImageLocation = Application.StartupPath + "\\Resources\\StepBusy.png";
+                picture.ImageLocation = (Application.StartupPath + "\\Resources\\StepBusy.png").Replace('\\', '/');
                 picture.Refresh();
                 Application.DoEvents();
 
-                picture.ImageLocation = Application.StartupPath + (step() ? "\\Resources\\StepSuccess.png" : "\\Resources\\StepFailed.png");
+                picture.ImageLocation = (Application.StartupPath + (step() ? "\\Resources\\StepSuccess.png" : "\\Resources\\StepFailed.png")).Replace('\\', '/');
             }
             catch (Exception ex)
             {
-                picture.ImageLocation = Application.StartupPath + "\\Resources\\StepFailed.png";
+                picture.ImageLocation = (Application.StartupPath + "\\Resources\\StepFailed.png").Replace('\\', '/');
                 Tracer.Trace(TraceLevel.Error, this, MethodBase.GetCurrentMethod().Name, ex);
                 ShowError(ex.Message);
             }

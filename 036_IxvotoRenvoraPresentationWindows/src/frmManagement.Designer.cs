@@ -445,6 +445,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
             this.pbAlarmStatus.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.pbAlarmStatus.TabIndex = 9;
             this.pbAlarmStatus.TabStop = false;
+            this.pbAlarmStatus.WaitOnLoad = true;
             // 
             // lblSiteName
             // 
@@ -499,6 +500,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
             this.pbDataAcquisitionStatus.Size = new System.Drawing.Size(22, 22);
             this.pbDataAcquisitionStatus.TabIndex = 5;
             this.pbDataAcquisitionStatus.TabStop = false;
+            this.pbDataAcquisitionStatus.WaitOnLoad = true;
             // 
             // pbServiceStatus
             // 
@@ -507,6 +509,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
             this.pbServiceStatus.Size = new System.Drawing.Size(68, 22);
             this.pbServiceStatus.TabIndex = 4;
             this.pbServiceStatus.TabStop = false;
+            this.pbServiceStatus.WaitOnLoad = true;
             // 
             // lblDataAcquisitionStatus
             // 
@@ -2555,6 +2558,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
             this.pbCleanUpStep3.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
             this.pbCleanUpStep3.TabIndex = 8;
             this.pbCleanUpStep3.TabStop = false;
+            this.pbCleanUpStep3.WaitOnLoad = true;
             // 
             // pbCleanUpStep2
             // 
@@ -2565,6 +2569,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
             this.pbCleanUpStep2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
             this.pbCleanUpStep2.TabIndex = 7;
             this.pbCleanUpStep2.TabStop = false;
+            this.pbCleanUpStep2.WaitOnLoad = true;
             // 
             // lblCleanUpStep3
             // 
@@ -2593,6 +2598,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
             this.pbCleanUpStep1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
             this.pbCleanUpStep1.TabIndex = 4;
             this.pbCleanUpStep1.TabStop = false;
+            this.pbCleanUpStep1.WaitOnLoad = true;
             // 
             // lblCleanUpStep1
             // 

@@ -302,9 +302,9 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
 			//Set status images
 			pbLogo.ImageLocation = Application.StartupPath + SupervisorStatus.RenvoraLogoWindowsImagePath;
 			pbSiteName.ImageLocation = Application.StartupPath + SupervisorStatus.ComputerNameWindowsImagePath;
-			pbServiceStatus.ImageLocation = Application.StartupPath + SupervisorStatus.ServiceStatusWindowsImagePath;
-			pbDataAcquisitionStatus.ImageLocation = Application.StartupPath + SupervisorStatus.DataAcquisitionStatusWindowsImagePath;
-			pbAlarmStatus.ImageLocation = Application.StartupPath + SupervisorStatus.AlarmStatusWindowsImagePath;
+			pbServiceStatus.ImageLocation = (Application.StartupPath + SupervisorStatus.ServiceStatusWindowsImagePath).Replace('\\', '/');
+			pbDataAcquisitionStatus.ImageLocation = (Application.StartupPath + SupervisorStatus.DataAcquisitionStatusWindowsImagePath).Replace('\\', '/');
+			pbAlarmStatus.ImageLocation = (Application.StartupPath + SupervisorStatus.AlarmStatusWindowsImagePath).Replace('\\', '/');
 			
 			//Load General Data
 			LoadDataPageGeneral();

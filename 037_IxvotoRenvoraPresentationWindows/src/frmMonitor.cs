@@ -223,6 +223,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Monitor
             this.pbAlarmStatus.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.pbAlarmStatus.TabIndex = 9;
             this.pbAlarmStatus.TabStop = false;
+            this.pbAlarmStatus.WaitOnLoad = true;
             // 
             // lblSiteName
             // 
@@ -277,6 +278,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Monitor
             this.pbDataAcquisitionStatus.Size = new System.Drawing.Size(22, 22);
             this.pbDataAcquisitionStatus.TabIndex = 5;
             this.pbDataAcquisitionStatus.TabStop = false;
+            this.pbDataAcquisitionStatus.WaitOnLoad = true;
             // 
             // pbServiceStatus
             // 
@@ -285,6 +287,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Monitor
             this.pbServiceStatus.Size = new System.Drawing.Size(68, 22);
             this.pbServiceStatus.TabIndex = 4;
             this.pbServiceStatus.TabStop = false;
+            this.pbServiceStatus.WaitOnLoad = true;
             // 
             // lblDataAcquisitionStatus
             // 
@@ -539,7 +542,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Monitor
                 // The image filename is configured in the Dictionary section for
                 // the current Supervisor Status.
                 lblServiceStatus.Text = DictionaryFacade.GetDictionaryItem(_cultureCode, (short)DictionaryType.CommonMessagesAndCaptions, SupervisorStatus.ServiceStatusDictionaryConst);
-                pbServiceStatus.ImageLocation = Application.StartupPath + SupervisorStatus.ServiceStatusWindowsImagePath;
+                pbServiceStatus.ImageLocation = (Application.StartupPath + SupervisorStatus.ServiceStatusWindowsImagePath).Replace('\\', '/');
 
                 // Data acquisition in execution section
                 lblDataAcquisition.Text = DictionaryFacade.GetDictionaryItem(_cultureCode, (short)DictionaryType.CommonMessagesAndCaptions, (short)CommonMessagesAndCaptions.DataAcquisition);
@@ -548,7 +551,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Monitor
                 // The image filename is configured in the Dictionary section for
                 // the current Supervisor Status.
                 lblDataAcquisitionStatus.Text = DictionaryFacade.GetDictionaryItem(_cultureCode, (short)DictionaryType.CommonMessagesAndCaptions, SupervisorStatus.DataAcquisitionStatusDictionaryConst);
-                pbDataAcquisitionStatus.ImageLocation = Application.StartupPath + SupervisorStatus.DataAcquisitionStatusWindowsImagePath;
+                pbDataAcquisitionStatus.ImageLocation = (Application.StartupPath + SupervisorStatus.DataAcquisitionStatusWindowsImagePath).Replace('\\', '/');
 
                 // Alarm section
                 lblAlarm.Text = DictionaryFacade.GetDictionaryItem(_cultureCode, (short)DictionaryType.CommonMessagesAndCaptions, (short)CommonMessagesAndCaptions.Alarm);
@@ -557,7 +560,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Monitor
                 // The image filename is configured in the Dictionary section for
                 // the current Supervisor Status.
                 lblAlarmStatus.Text = DictionaryFacade.GetDictionaryItem(_cultureCode, (short)DictionaryType.CommonMessagesAndCaptions, SupervisorStatus.AlarmStatusDictionaryConst);
-                pbAlarmStatus.ImageLocation = Application.StartupPath + SupervisorStatus.AlarmStatusWindowsImagePath;
+                pbAlarmStatus.ImageLocation = (Application.StartupPath + SupervisorStatus.AlarmStatusWindowsImagePath).Replace('\\', '/');
 
                 // Repeat Alarm Notification
                 chkRepeatAlarmNotification.Text = DictionaryFacade.GetDictionaryItem(_cultureCode, (short)DictionaryType.CommonMessagesAndCaptions, (short)CommonMessagesAndCaptions.RepeatAlarmNotification);
@@ -771,19 +774,19 @@ namespace Ixvoto.Renvora.Presentation.Windows.Monitor
             // The service picture belongs to the animation while it runs.
             if (trmAnimation.Enabled == false)
             {
-                pbServiceStatus.ImageLocation = serviceStatus;
+                pbServiceStatus.ImageLocation = serviceStatus.Replace('\\', '/');
             }
 
             lblDataAcquisitionStatus.Text = dictionaryDataAcquisitionStatus;
             lblDataAcquisitionStatus.ForeColor = SupervisorStatus.DataAcquistionStatusIsHighlighted ? Color.Red : Color.Black;
-            pbDataAcquisitionStatus.ImageLocation = dataAcquisitionStatus;
+            pbDataAcquisitionStatus.ImageLocation = dataAcquisitionStatus.Replace('\\', '/');
 
             lblAlarmStatus.Text = dictionaryAlarmStatus;
             lblAlarmStatus.ForeColor = SupervisorStatus.AlarmStatusIsHighlighted ? Color.Red : Color.Black;
             // The alarm picture belongs to trmAlarm while it runs.
             if (trmAlarm.Enabled == false)
             {
-                pbAlarmStatus.ImageLocation = alarmStatus;
+                pbAlarmStatus.ImageLocation = alarmStatus.Replace('\\', '/');
             }
         }
 
@@ -804,7 +807,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Monitor
             serviceAnimationStatus = Application.StartupPath + StatusHelper.GetTrayIconAnimationStepImagePath(_serviceAnimationStep);
             dataAcquisitionAnimationStatus = Application.StartupPath + StatusHelper.GetServiceStatusAnimationStepImagePath(_serviceAnimationStep);
             _systemTrayNotifyIcon.TrayNotifyIcon = new System.Drawing.Icon(serviceAnimationStatus);
-            pbServiceStatus.ImageLocation = dataAcquisitionAnimationStatus;
+            pbServiceStatus.ImageLocation = dataAcquisitionAnimationStatus.Replace('\\', '/');
             // Cycles through steps 1 to 4. The step is not reset between runs, so a new animation
             // resumes where the last one stopped.
             if (++_serviceAnimationStep > 4) _serviceAnimationStep = 1;
@@ -824,7 +827,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Monitor
             }
 
             alarmAnimationStatus = Application.StartupPath + StatusHelper.GetAlarmStatusAnimationStepImagePath(_alarmsAnimationStep);
-            pbAlarmStatus.ImageLocation = alarmAnimationStatus;
+            pbAlarmStatus.ImageLocation = alarmAnimationStatus.Replace('\\', '/');
             // Cycles through alarm frames 1 to 6.
             if (++_alarmsAnimationStep > 6) _alarmsAnimationStep = 1;
         }

@@ -51,6 +51,19 @@ namespace Ixvoto.Tests.Management
             return folder;
         }
 
+        /// <summary>
+        /// The programs load their pictures from Resources beside Application.StartupPath, which Mono
+        /// takes from the process's program, the test host here: lends it the program folder's, and
+        /// gives back what it lent.
+        /// </summary>
+        internal static Action LendPictures(string folder)
+        {
+            string pictures = Path.Combine(Application.StartupPath, "Resources");
+            if (Directory.Exists(pictures)) return () => { };
+            Process.Start("ln", "-sfn " + Path.Combine(folder, "Resources") + " " + pictures).WaitForExit();
+            return () => File.Delete(pictures);
+        }
+
         private static ManagementRunner Runner()
         {
             if (_runner != null) return _runner;
@@ -123,11 +136,7 @@ namespace Ixvoto.Tests.Management
             foreach (string stub in new[] { "DAMSERVERLib", "CDMLib", "EAMLib", "DorveDex" })
                 File.Copy(Path.Combine(stubs, stub, "bin", "Interop." + stub + ".dll"), Path.Combine(_folder, "Interop." + stub + ".dll"), true);
             File.Copy(Path.Combine(stubs, "DAMSERVERLib/bin/DAMSERVER.network.xml"), Path.Combine(_folder, "DAMSERVER.network.xml"), true);
-            // The tab loads its pictures from Resources beside Application.StartupPath, the test
-            // host's here: lend it the program's (as the monitor's test does).
-            string pictures = Path.Combine(Application.StartupPath, "Resources");
-            bool lent = !Directory.Exists(pictures);
-            if (lent) Process.Start("ln", "-sfn " + Path.Combine(_folder, "Resources") + " " + pictures).WaitForExit();
+            Action giveBack = LendPictures(_folder);
             try
             {
                 runner.Call("trmServiceStatus_Tick");
@@ -154,7 +163,7 @@ namespace Ixvoto.Tests.Management
             {
                 EndService("Ixvoto.Renvora.Service.exe");
                 EndService("CassiniService.exe");
-                if (lent) File.Delete(pictures);
+                giveBack();
             }
         }
 
@@ -359,6 +368,7 @@ namespace Ixvoto.Tests.Management
             var runner = Runner();
             var before = Settings();
             Execute("INSERT INTO Networks (Name, InterfacePort) VALUES ('Clean-up test', 11)");
+            Action giveBack = LendPictures(_folder);
             try
             {
                 runner.Call("btnBackup_Click");
@@ -380,6 +390,7 @@ namespace Ixvoto.Tests.Management
             {
                 Execute("DELETE FROM Networks WHERE Name = 'Clean-up test'");
                 Restore(before);
+                giveBack();
             }
         }
 

@@ -18,11 +18,7 @@ namespace Ixvoto.Tests.Monitor
             SqlServerStandIn.Open().Dispose();
             ManagementTests.Display();
             string bin = ManagementTests.ProgramFolder("renvora-monitor");
-            // The monitor loads its pictures from Resources beside Application.StartupPath, which
-            // Mono takes from the process's program: here the test host. Lend it the program's.
-            string pictures = Path.Combine(System.Windows.Forms.Application.StartupPath, "Resources");
-            bool lent = !Directory.Exists(pictures);
-            if (lent) System.Diagnostics.Process.Start("ln", "-sfn " + Path.Combine(bin, "Resources") + " " + pictures).WaitForExit();
+            Action giveBack = ManagementTests.LendPictures(bin);
             var domain = AppDomain.CreateDomain("Monitor", null, new AppDomainSetup
             {
                 ApplicationBase = bin,
@@ -45,7 +41,7 @@ namespace Ixvoto.Tests.Monitor
             finally
             {
                 AppDomain.Unload(domain);
-                if (lent) File.Delete(pictures);
+                giveBack();
             }
         }
     }
