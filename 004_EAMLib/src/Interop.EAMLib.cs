@@ -471,8 +471,8 @@ namespace EAMLib {
                     14,
                     97,
                     41,
-                    158,
-                    36});
+                    32,
+                    158});
             // If the container has no such connection point, the call throws and m_ConnectionPoint
             // stays null. The next add then retries the lookup.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
