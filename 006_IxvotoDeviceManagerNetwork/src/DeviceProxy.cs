@@ -256,6 +256,7 @@ namespace Ixvoto.DeviceManager.Network
                     short percentage = (short)((double)resultCollection.Count * 100 / (double)memoryBlockAddressCollection.Count);
                     notifyMassiveOperationProgress(_baudrate, percentage, address);
                     //
+                    if (_massiveOperationAborted) break;
                     byte[] block = MemoryReadBlockSingle(address, blockSize, modbusReadType, true);
                     resultCollection.Add(block);
                     // Se è stato richiesto l'abort interrompo l'operazione
@@ -288,6 +289,7 @@ namespace Ixvoto.DeviceManager.Network
                     ushort firstRegister = memoryBlockFirstRegisterAndRegisterCount.Key;
                     // Register counts become byte counts, so 3 registers give 6 bytes.
                     int nByteToRead = memoryBlockFirstRegisterAndRegisterCount.Value * 2;   // 1 register = 2 bytes 
+                    if (_massiveOperationAborted) break;
                     byte[] block = MemoryReadBlockSingle(firstRegister, nByteToRead, modbusReadType, true);
                     // The results are keyed by first register. Because the source keys are unique,
                     // Add cannot collide.
@@ -538,6 +540,7 @@ namespace Ixvoto.DeviceManager.Network
                     ushort address = addressCollection[i];
                     notifyMassiveOperationProgress(_baudrate, percentage, address);
                     //
+                    if (_massiveOperationAborted) break;
                     MemoryWriteBlockSingle_MicronetPhysical_ModbusAll(address, memoryBlockCollection[address], modBusReadWriteType, true, isStraightByteSequenceModbusP);
                     // Se è stato richiesto l'abort interrompo l'operazione
                     if (_massiveOperationAborted) break;
