@@ -304,7 +304,7 @@ namespace Ixvoto.DeviceManager.Network
             }
 
             // - read alarmCount
-            _alarmCount = (ushort)readAlarmCount();
+            _alarmCount = (ushort)readAlarmCount(detectOnDmiOnlyForCloneMode);
         }
 
         /// <summary>
@@ -352,6 +352,7 @@ namespace Ixvoto.DeviceManager.Network
             _applicationFamily = applicationFamily;
             _applicationRelease = applicationRelease;
             _applicationDriver = applicationDriver;
+            _alarmCount = alarmCount;
 
             // The header constants are even offsets, so only even slots are set here and the
             // complement loop fills the odd slots.
@@ -476,8 +477,8 @@ namespace Ixvoto.DeviceManager.Network
                 //write alarm area length
                 headerData = new byte[4];
 
-                // The alarm length uses the stored count, not the alarmCount argument, so the
-                // count read from the key during detection is written back.
+                // The alarm length uses the stored count, which was set from the alarmCount
+                // argument above.
                 headerData[0] = (byte)(_alarmCount >> 8);
                 headerData[2] = (byte)(_alarmCount & 0xFF);
 
@@ -713,9 +714,14 @@ namespace Ixvoto.DeviceManager.Network
         /// </summary>
         private int readAlarmCount()
         {
+            return readAlarmCount(false);
+        }
+
+        private int readAlarmCount(bool useNetworkInterfaceAddressesOffset)
+        {
             byte[] alarmCount = null;
             //read alarm area length
-            uint eePromStartAddress = getLogicalAddress(ALARM_HEADER_ADDRESS_AREA_LENGTH_MSB, false);
+            uint eePromStartAddress = getLogicalAddress(ALARM_HEADER_ADDRESS_AREA_LENGTH_MSB, useNetworkInterfaceAddressesOffset);
             alarmCount = massiveRead(eePromStartAddress, 4);
             int length = 0;
             if (alarmCount != null)
