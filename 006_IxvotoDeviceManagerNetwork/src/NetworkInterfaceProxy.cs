@@ -294,11 +294,11 @@ namespace Ixvoto.DeviceManager.Network
 					Byte networkAddressMax = (byte)((networkAddressFamilyMax << 4) | networkAddressDeviceMax);
 
                     //Scan all addresses possible on the current family
-					for (Byte token = networkAddressMin; token <= networkAddressMax; token++)
+					for (int token = networkAddressMin; token <= networkAddressMax; token++)
 					{
 						
 						//Signal the network scan progress (notification handled on NetworkDiscovery class).
-						Byte actualAddress = token;
+						Byte actualAddress = (Byte)token;
 						String address = actualAddress.ToString();
 						// Progress counts the current address as done, so it runs from
 						// 100/(baudrates*addresses) up to 100 on the last address of the last
