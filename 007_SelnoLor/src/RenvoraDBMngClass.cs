@@ -392,12 +392,11 @@ namespace SelnoLor
         public virtual extern void AskBcpCompletionNotification(bool bAsk);
 
         /// <summary>
-        /// Despite the [In] attribute, the string is passed by ref. The interop marshaler treats
-        /// [In] on a ref parameter as in-only, so a name written back by the callee may not reach
-        /// the caller. GetConfigDBInChainForSync below is declared the same way.
+        /// The string is passed by ref and marked [In][Out], so the name written back by the callee
+        /// reaches the caller. GetConfigDBInChainForSync below is declared the same way.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern bool GetConfigDBInChain([In][MarshalAs(UnmanagedType.BStr)] ref string bstrDBName, [In] bool bLogFlag);
+        public virtual extern bool GetConfigDBInChain([In][Out][MarshalAs(UnmanagedType.BStr)] ref string bstrDBName, [In] bool bLogFlag);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern bool ChangeODBCAcquiredServer([In][MarshalAs(UnmanagedType.BStr)] string bstrRemoteServer, [In][MarshalAs(UnmanagedType.BStr)] string bstrDBName, [In] bool bLogFile);
@@ -513,7 +512,7 @@ namespace SelnoLor
         public virtual extern bool SyncConfigDBData([In][MarshalAs(UnmanagedType.BStr)] string bstrPublisherServer, [In][MarshalAs(UnmanagedType.BStr)] string bstrSubscriberServer, [In][MarshalAs(UnmanagedType.BStr)] string bstrPublisherDBName, [In][MarshalAs(UnmanagedType.BStr)] string bstrSubscriberDBName, [In][MarshalAs(UnmanagedType.BStr)] string bstrSubscriberServer_AliasName, [In][MarshalAs(UnmanagedType.BStr)] string bstrSubscriberServer_IP, [In] int lTCPPort, [In] bool bLogFlag);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern bool GetConfigDBInChainForSync([In][MarshalAs(UnmanagedType.BStr)] ref string bstrDBName, [In] bool bLogFlag);
+        public virtual extern bool GetConfigDBInChainForSync([In][Out][MarshalAs(UnmanagedType.BStr)] ref string bstrDBName, [In] bool bLogFlag);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern bool GetAllDBsInChainForSync([MarshalAs(UnmanagedType.Struct)] out object pDBNames, [In] bool bLogFlag);
