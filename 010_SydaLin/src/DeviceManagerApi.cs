@@ -404,7 +404,7 @@ namespace SydaLin
     /// This is the outgoing event interface that clients implement to receive progress. Late-bound
     /// sinks are called by DispId 1, so it must stay fixed.
     /// </summary>
-    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [Guid("47C976E0-C208-4740-AC42-41212D3C34F0")]
     [ComVisible(true)] 
     public interface IDeviceManagerApiEvents
