@@ -483,7 +483,9 @@ namespace Ixvoto.BiosUpdater
                     UIElements.ShowError(this, message);
                 }
             }
-            catch {
+            catch (Exception ex) {
+                MultiTracer.Trace(TraceLevel.Error, "Firmware upload failed: " + ex);
+                UIElements.ShowError(this, "There where errors in uploading new firmware.\nPlease check application log for further information.");
             }
             finally {
                 ResetComPort();
