@@ -109,8 +109,6 @@ namespace Ixvoto.BusinessObjects.Connections
 			request.Add((byte)0);
 
 			// DNS 
-			var domainLength = Convert.ToByte(domain.Length);
-			request.Add(domainLength);
 			request.Add(Encoding.Default.GetBytes(domain));
 
 			// End domain
