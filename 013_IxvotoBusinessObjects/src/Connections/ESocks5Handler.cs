@@ -156,7 +156,7 @@ namespace Ixvoto.BusinessObjects.Connections
                 int byteCountConnect = socket.Receive(aBufferConnectionResponse);
 
                 //Received 0x00 = ok.
-                if (aBufferConnectionResponse[0x01] != 0x00)
+                if (byteCountConnect < 0x02 || aBufferConnectionResponse[0x01] != 0x00)
                 {
                     Tracer.Trace(TraceLevel.Info.Scope(TagSocksHandler), this, string.Format("Server response failed!! : {0}", aBufferConnectionResponse[0x01]));
                     return false;
