@@ -144,14 +144,14 @@ namespace Ixvoto.BusinessObjects.Connections
 
             try
             {
-                // Failure here is only traced. The method returns normally either way, so callers
-                // get no error signal.
+                // Failure here is traced and then rethrown to the caller.
                 int iResult = socket.IOControl((int)SO_SSL_PERFORM_HANDSHAKE, BitConverter.GetBytes(_ptrHost.ToInt32()), null);
                 Trace("SO_SSL_PERFORM_HANDSHAKE:" + iResult.ToString());
             }
             catch
             {
                 Trace("Handshake FAILURE");
+                throw;
             }
         }
 
