@@ -29,7 +29,7 @@ namespace Ixvoto.Common
         #region Static Methods
 
         /// <summary>
-        /// Every file in the subfolder is tried, not only ones ending in .dll. A missing subfolder
+        /// Only files ending in .dll are tried. A missing subfolder
         /// makes GetFiles throw.
         /// </summary>
         public static List<Assembly> GetAssemblies(string subFolderName)
@@ -37,7 +37,7 @@ namespace Ixvoto.Common
             List<Assembly> assemblies                    = new List<Assembly>();
             DirectoryInfo  devicesDirectoryInfo          = new DirectoryInfo(Path.Combine(FileSystemHelper.ApplicationFolder, subFolderName));
 
-            foreach (FileInfo deviceConfigDllFileInfo in devicesDirectoryInfo.GetFiles())
+            foreach (FileInfo deviceConfigDllFileInfo in devicesDirectoryInfo.GetFiles("*" + DLL_EXTENSION))
             {
                 try
                 {
@@ -212,8 +212,8 @@ namespace Ixvoto.Common
 
         /// <summary>
         /// Needs public parameterless constructors, because Activator.CreateInstance(type) is used
-        /// here, not ReflectionHelper.CreateInstance. An abstract type that implements T makes this
-        /// throw.
+        /// here, not ReflectionHelper.CreateInstance. Abstract types and interfaces that implement T
+        /// are skipped.
         /// </summary>
         private static List<T> GetInstancesOfInterface<T>(Assembly fromAssembly, TypeRetrivalKind retrivalKind)
         {
@@ -222,7 +222,7 @@ namespace Ixvoto.Common
             {
                 foreach (Type interfaceType in type.GetInterfaces())
                 {
-                    if (interfaceType.Equals(typeof(T)))
+                    if ((type.IsAbstract == false) && interfaceType.Equals(typeof(T)))
                     {
                         try
                         {
