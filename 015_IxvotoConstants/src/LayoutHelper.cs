@@ -602,13 +602,15 @@ namespace Ixvoto.Constants
          {
              // The chosen file name is passed straight on to the reader below.
              string result = OpenXmlFileNameFromFileDialog(path);
+             if (result == null)
+                 return null;
              XmlDocument doc = new XmlDocument();
              // With no resolver, the document does not fetch external DTDs or entities referenced
              // by the file. Loading then depends only on the file's own content.
              doc.XmlResolver = null;
              //Open File Dialog box
-             StreamReader rdrFileContent = new StreamReader(result, true);
-             doc.Load(rdrFileContent);
+             using (StreamReader rdrFileContent = new StreamReader(result, true))
+                 doc.Load(rdrFileContent);
 
              return doc;
          }
