@@ -16,10 +16,10 @@ namespace Ixvoto.Constants
         /// </summary>
         public const int RESOURCE_NOLINK_VALUE = -99999;
         /// <summary>
-        /// Probe errors are any value from -3500 to -3000 inclusive, so -3333 counts as a probe
+        /// Probe errors are any value from -4666 to -3000 inclusive, so -3333 counts as a probe
         /// error; test the range, not a single value.
         /// </summary>
-        public const int RESOURCE_PROBE_ERROR_VALUE_MIN = -3500;
+        public const int RESOURCE_PROBE_ERROR_VALUE_MIN = -4666;
         public const int RESOURCE_PROBE_ERROR_VALUE_MAX = -3000;
         /// <summary>
         /// Far outside the probe error range, so the three cases never overlap.
