@@ -109,7 +109,7 @@ namespace Ixvoto.DataAcquisition.Common
                     break;
             }
             // return normal value conversion to string
-            return val.ToString();            
+            return Convert.ToString(val);            
         }
     }
 }
