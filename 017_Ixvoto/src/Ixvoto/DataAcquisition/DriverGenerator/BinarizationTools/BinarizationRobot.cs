@@ -588,10 +588,10 @@ private static Object {0}(Object mainObj)
 
         private static PropertyInfo[] GetPropertyList(Type type)
         {
-            // Non-public instance properties are included too, because the generated accessors
+            // Only public instance properties are included, because the generated accessors
             // cast and access the property directly.
             PropertyInfo[] propertiesList = type.GetProperties(
-                BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                BindingFlags.Public | BindingFlags.Instance);
             return propertiesList;
         }
 
@@ -619,9 +619,9 @@ private static Object {0}(Object mainObj)
 
         private static ArchivePropertyAttribute GetArchiveAttribute(PropertyInfo propInfo)
         {
-            // Passing true as the inherit argument also finds the attribute on an inherited
-            // property declaration. Only the first matching attribute is used.
-            Object[] propAttributes = propInfo.GetCustomAttributes(typeof(ArchivePropertyAttribute), true);
+            // Attribute.GetCustomAttributes with true as the inherit argument also finds the attribute
+            // on an inherited property declaration. Only the first matching attribute is used.
+            Object[] propAttributes = Attribute.GetCustomAttributes(propInfo, typeof(ArchivePropertyAttribute), true);
 
             foreach (Object o in propAttributes)
             {

@@ -160,7 +160,7 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.BinarizationTools
             Dictionary<uint, object> d = new Dictionary<uint, object>();
             foreach (PropertyInfo pi in properties)
             {
-                object[] attribs = pi.GetCustomAttributes(typeof(ArchivePropertyAttribute), true);
+                object[] attribs = Attribute.GetCustomAttributes(pi, typeof(ArchivePropertyAttribute), true);
                 foreach (object o in attribs)
                 {
                     if (!(o is ArchivePropertyAttribute)) continue;
