@@ -91,9 +91,8 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.CustomControls
         /// </summary>
         public string ComboBoxText
         {
-            // SelectedText is the highlighted part of the edit text, not the selected item. It can
-            // be empty even when an item is selected.
-            get { return this.comboBox.SelectedText;}
+            // Text holds the selected item's text, or the typed text when no item is selected.
+            get { return this.comboBox.Text;}
         }
         
         /// <summary>
