@@ -69,6 +69,10 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Excel
             {
                 string tableu = dr["TABLE_NAME"].ToString();
 
+                // Names with spaces or other special characters are reported wrapped in quotes.
+                if (tableu.Length > 1 && tableu[0] == '\'' && tableu[tableu.Length - 1] == '\'')
+                    tableu = tableu.Substring(1, tableu.Length - 2).Replace("''", "'");
+
                 // Only names of the form "Sheet$" split into exactly two parts with an empty
                 // second part. Named ranges such as "Sheet$A1" are skipped.
                 string[] strings = tableu.Split(new char[] { '$' });
