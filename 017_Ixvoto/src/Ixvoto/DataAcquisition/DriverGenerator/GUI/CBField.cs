@@ -92,7 +92,7 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.GUI
             foreach (ComparableItem<CheckBox> i in linksSorted)
             {
                 CheckBox cb = i.Item;
-                if (currentRow > maxRows)
+                if (currentRow >= maxRows)
                 {
                     fixedX = xPos;
                     xPos += cb.Width;
