@@ -52,11 +52,11 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.GUI
 
     /// <summary>
     /// _th is cleared after the compiler returns, so IsRunning goes false only after
-    /// CompilingTerminated has been raised by the compiler; an exception skips the reset and blocks
-    /// further runs.
+    /// CompilingTerminated has been raised by the compiler; an exception from the compiler is caught
+    /// on the worker thread and the reset still happens.
     /// </summary>
-    private void ThreadMethod(CompilerConfiguration c) { try { _result.Run(c); } finally { } _th = null; }
-    private void ThreadMethodAll(CompilerConfiguration c) { try { _result.RunAll(c); } finally { } _th = null; }
-    private void ThreadMethodDictionary(CompilerConfiguration c) { try { _result.CompileDictionary(c); } finally { } _th = null; }
+    private void ThreadMethod(CompilerConfiguration c) { try { _result.Run(c); } catch (Exception) { } finally { _th = null; } }
+    private void ThreadMethodAll(CompilerConfiguration c) { try { _result.RunAll(c); } catch (Exception) { } finally { _th = null; } }
+    private void ThreadMethodDictionary(CompilerConfiguration c) { try { _result.CompileDictionary(c); } catch (Exception) { } finally { _th = null; } }
   }
 }
