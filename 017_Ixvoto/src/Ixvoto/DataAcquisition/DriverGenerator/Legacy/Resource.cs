@@ -170,8 +170,8 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Legacy
                         progVarName = progVarName.Substring(0, symbolLocation) + progVarName[symbolLocation].ToString().ToUpperInvariant() + progVarName.Substring(symbolLocation + 1);
                 }
 
-                // An empty description still yields "tPV" + BaseStringa + "+".
-                return "tPV" + BaseStringa + "+"+ progVarName;// Variable Name: tPV<BaseName><ProgVarName> (es. tPVFEE_16)
+                // An empty description still yields "tPV" + BaseStringa.
+                return "tPV" + BaseStringa + progVarName;// Variable Name: tPV<BaseName><ProgVarName> (es. tPVFEE_16)
             }
         }
 
