@@ -54,7 +54,7 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
                     {
                         // Grows the array so the new slot is addressable, padding the gaps with
                         // -1. For example, length 2 and position 4 gives [a, b, -1, -1, 100].
-                        int[] newAccessClasses = Utilities.CreateArray<int>(-1, accessClassPos + 1);
+                        int[] newAccessClasses = Utilities.CreateArray<int>(-1, Math.Max(accessClassPos + 1, accessClasses.Length));
                         System.Array.Copy(accessClasses, newAccessClasses, accessClasses.Length);
 
                         newAccessClasses[accessClassPos] = 100;
