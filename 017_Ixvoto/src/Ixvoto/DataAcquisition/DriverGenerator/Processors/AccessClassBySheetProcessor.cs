@@ -27,9 +27,9 @@ public class AccessClassBySheetProcessor : IdentityCodeIteratorProcessor
 	/// </summary>
 	protected override bool RunSingleIdentityCode(IdentityCode modelCode, ExcelSheet sheet, Driver driver)
 	{
-		// Cells are only read when IgnoreParamsPermissions is set; otherwise the step succeeds
+		// Cells are not read when IgnoreParamsPermissions is set; the step then succeeds
 		// without touching the driver.
-		if (!CompilerConfiguration.IgnoreParamsPermissions)
+		if (CompilerConfiguration.IgnoreParamsPermissions)
 		{
 			return true;
 		}
