@@ -130,8 +130,8 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
                 return true;
             }
 
-            // OR of all resource categories; compared for exact equality below, so any category
-            // bit other than the three group flags also raises the error.
+            // OR of all resource categories; only the three group flags are compared below, so
+            // other category bits are ignored.
             ResourceCategory itemsFound = 0;
 
             foreach (KeyValuePair<uint, ResourceSpecification> kvp in driver.Resources)
@@ -141,7 +141,7 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
             }
 
             // Needs read, write and execute groups all present among the resources.
-            if (itemsFound != (ResourceCategory.CATEGORY_GROUP_READ | ResourceCategory.CATEGORY_GROUP_WRITE | ResourceCategory.CATEGORY_GROUP_EXECUTE))
+            if ((itemsFound & (ResourceCategory.CATEGORY_GROUP_READ | ResourceCategory.CATEGORY_GROUP_WRITE | ResourceCategory.CATEGORY_GROUP_EXECUTE)) != (ResourceCategory.CATEGORY_GROUP_READ | ResourceCategory.CATEGORY_GROUP_WRITE | ResourceCategory.CATEGORY_GROUP_EXECUTE))
             {
                 Error error = new Error("At least one tag group is missing");
                 error.SheetName = P0435Translator.GetSheet(P0435Functions.SHEET_4_RESOURCES, CompilerConfiguration.P0435Version);
