@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Ixvoto.Constants;
 using Ixvoto.DataAcquisition.Common;
 using Ixvoto.DataAcquisition.DriverGenerator.Common;
@@ -609,13 +610,20 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
 
 			var conditionName = name + StringTable.ReadString(224764);
 			var serverCondition = specification.ExistenceCondition;
-			var serverParams = CreateCondition(serverCondition, conditionName);
-			if (serverParams == null)
+			if (serverCondition == null)
 			{
-				return null;
+				parameters.Append(StringTable.ReadString(224689));
 			}
-			files.AppendLine(serverParams);
-			parameters.Append(conditionName);
+			else
+			{
+				var serverParams = CreateCondition(serverCondition, conditionName);
+				if (serverParams == null)
+				{
+					return null;
+				}
+				files.AppendLine(serverParams);
+				parameters.Append(conditionName);
+			}
 			parameters.Append(StringTable.ReadString(3949));
 
 			conditionName = name + StringTable.ReadString(224773);
@@ -927,7 +935,7 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
 			// same length.
 			typeName = StringTable.ReadString(225550);
 			var defaultValue = forObject.DefaultValue.GetValue<decimal>();
-			var parameterDefValue = new Pair<string, object>(defaultValue.ToString(), null);
+			var parameterDefValue = new Pair<string, object>(defaultValue.ToString(CultureInfo.InvariantCulture), null);
 			var parameterLookUpKeys = new Pair<string, object>(StringTable.ReadString(225585), forObject.LookUpKeys);
 			var parameterLookUpValues = new Pair<string, object>(StringTable.ReadString(225594), forObject.LookUpValues);
 			var parameterLookUpSize = new Pair<string, object>(forObject.LookUpKeys.Length.ToString(), null);
@@ -1001,7 +1009,7 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
 		{
 			typeName = StringTable.ReadString(225872);
 			// The value is always emitted as a decimal, whatever its original type.
-			var parameterValue = new Pair<string, object>(forObject.DataValue.GetValue<decimal>().ToString(), null);
+			var parameterValue = new Pair<string, object>(forObject.DataValue.GetValue<decimal>().ToString(CultureInfo.InvariantCulture), null);
 			var parameterDataType = new Pair<string, object>(StringTable.ReadString(24984), null);
 			parameters.Add(parameterValue);
 			parameters.Add(parameterDataType);
