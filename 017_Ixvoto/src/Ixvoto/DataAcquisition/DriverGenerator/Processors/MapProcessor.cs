@@ -154,9 +154,9 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
             {
                 // For "5=A=B", the last '=' is at index 3, which gives 5→"A" and the linked
                 // code→"B". A line with only one '=' finds the same separator as the first one and
-                // gives a second name that is empty.
+                // is rejected.
                 int indexOfLastEqual = mapLine.LastIndexOf(MapSectionStartSeparator);
-                if ((indexOfLastEqual == NotFound) || (indexOfLastEqual == mapLine.Length - 1))
+                if ((indexOfLastEqual == NotFound) || (indexOfLastEqual == indexOfEqual) || (indexOfLastEqual == mapLine.Length - 1))
                 {
                     return false;
                 }
