@@ -201,7 +201,7 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
             }
             private static MemoryAddress Fill_MODBUS_INPUT_PHYSICAL_STATUS_H02(uint address, uint index)
             {
-                ModbusRegisterAddress_H06H03 modbusCoilAddr = new ModbusRegisterAddress_H06H03((ushort)address, GetRegisterIndex(index));
+                ModbusDiscreteInputAddress_H02 modbusCoilAddr = new ModbusDiscreteInputAddress_H02((ushort)address, GetRegisterIndex(index));
                 return modbusCoilAddr;
             }
             private static MemoryAddress Fill_MODBUS_HOLDING_REGISTER_H10H03(uint address, uint index)
@@ -233,8 +233,8 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
             }
             private static MemoryAddress Fill_MODBUS_HOLDING_REGISTER_H03H06(uint address, uint index)
             {
-                ModbusDiscreteInputAddress_H02 modbusDiscreteInputAddr = new ModbusDiscreteInputAddress_H02((ushort)address, GetRegisterIndex(index));
-                return modbusDiscreteInputAddr;
+                ModbusRegisterAddress_H06H03 modbusHoldingRegisterAddr = new ModbusRegisterAddress_H06H03((ushort)address, GetRegisterIndex(index));
+                return modbusHoldingRegisterAddr;
             }
             /// <summary>
             /// Turns a half-register index into a register index by rounding up: 0 gives 0, 1 and 2
