@@ -186,13 +186,20 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
                 return false;
             }
 
-            // Only mandatory sheets decide the match, and optional ones are ignored here. A file
-            // with extra sheets still matches.
-            foreach (SheetExtractionMap sheetMap in extractionMap)
+            try
             {
-                // if it is a mandatory sheet, and the sheet name does not exist, bail out
-                if (sheetMap.IsMandatory && !excelRW.HasSheet(sheetMap.SheetName))
-                    return false;
+                // Only mandatory sheets decide the match, and optional ones are ignored here. A file
+                // with extra sheets still matches.
+                foreach (SheetExtractionMap sheetMap in extractionMap)
+                {
+                    // if it is a mandatory sheet, and the sheet name does not exist, bail out
+                    if (sheetMap.IsMandatory && !excelRW.HasSheet(sheetMap.SheetName))
+                        return false;
+                }
+            }
+            finally
+            {
+                excelRW.Close();
             }
 
             // everything looks like the right version
