@@ -290,7 +290,7 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
 
                 case PARAM_PH:
                     {
-                        return CA_ACCESS;
+                        return PH_ACCESS;
                     }
 
 				case DAMCATEGORY_VC:
