@@ -73,7 +73,7 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
         public bool RunAndCheckVersion(ref System.Collections.Generic.Dictionary<string, ExcelSheet> sheetCollection, ref Driver driver)
         {
             Error errorItem;
-            if (CompilerConfiguration.P0435Version == P0435Version.Unrecognized)
+            if (this.P0435Version == P0435Version.Unrecognized)
             {
                 return false;
             }
