@@ -339,14 +339,13 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
             valueAccessCoordinates.StartBit = (byte)startBit;
             valueAccessCoordinates.BitCount = (byte)bitCount;
 
-            // Ignoring little endian forces big endian but leaves the special little endian flag
-            // as parsed.
+            // Ignoring little endian forces big endian and clears the special little endian flag.
             if (ignoreLittleEndian)
                 valueAccessCoordinates.IsLittleEndian = false;
             else
                 valueAccessCoordinates.IsLittleEndian = isLittleEndian;
             
-            valueAccessCoordinates.IsSpecialLittleEndian = isSpecialLittleEndian;
+            valueAccessCoordinates.IsSpecialLittleEndian = !ignoreLittleEndian && isSpecialLittleEndian;
 
 
             return null;
