@@ -362,23 +362,23 @@ namespace Ixvoto.DataAcquisition.DriverGenerator {
             this.handlers.Add("616.Config.CDB.BackGround.OffsetY", new XmlHandler(this.OnOffsetY));
 
             // The bare "Element" and "Button" keys start a nested parse, and the child keys carry
-            // the full path prefix. Both sets must match what ParseNodes builds for the given
+            // the tag as prefix. Both sets must match what ParseNodes builds for the given
             // parent.
             this.handlers.Add(ElementTag, new XmlHandler(this.OnElement));
-            this.handlers.Add("616.Config.CDB.Element.Code", new XmlHandler(this.OnElementCode));
-            this.handlers.Add("616.Config.CDB.Element.X", new XmlHandler(this.OnElementX));
-            this.handlers.Add("616.Config.CDB.Element.Y", new XmlHandler(this.OnElementY));
-            this.handlers.Add("616.Config.CDB.Element.BitmapOn", new XmlHandler(this.OnElementBitmapOn));
-            this.handlers.Add("616.Config.CDB.Element.BitmapOff", new XmlHandler(this.OnElementBitmapOff));
+            this.handlers.Add(ElementTag + ".Code", new XmlHandler(this.OnElementCode));
+            this.handlers.Add(ElementTag + ".X", new XmlHandler(this.OnElementX));
+            this.handlers.Add(ElementTag + ".Y", new XmlHandler(this.OnElementY));
+            this.handlers.Add(ElementTag + ".BitmapOn", new XmlHandler(this.OnElementBitmapOn));
+            this.handlers.Add(ElementTag + ".BitmapOff", new XmlHandler(this.OnElementBitmapOff));
 
             this.handlers.Add(ButtonTag, new XmlHandler(this.OnButton));
-            this.handlers.Add("616.Config.CDB.Button.Code", new XmlHandler(this.OnButtonCode));
-            this.handlers.Add("616.Config.CDB.Button.X", new XmlHandler(this.OnButtonX));
-            this.handlers.Add("616.Config.CDB.Button.Y", new XmlHandler(this.OnButtonY));
-            this.handlers.Add("616.Config.CDB.Button.Width", new XmlHandler(this.OnButtonWidth));
-            this.handlers.Add("616.Config.CDB.Button.Height", new XmlHandler(this.OnButtonHeight));
-            this.handlers.Add("616.Config.CDB.Button.Function", new XmlHandler(this.OnButtonFunction));
-            this.handlers.Add("616.Config.CDB.Button.Filename", new XmlHandler(this.OnButtonFilename));
+            this.handlers.Add(ButtonTag + ".Code", new XmlHandler(this.OnButtonCode));
+            this.handlers.Add(ButtonTag + ".X", new XmlHandler(this.OnButtonX));
+            this.handlers.Add(ButtonTag + ".Y", new XmlHandler(this.OnButtonY));
+            this.handlers.Add(ButtonTag + ".Width", new XmlHandler(this.OnButtonWidth));
+            this.handlers.Add(ButtonTag + ".Height", new XmlHandler(this.OnButtonHeight));
+            this.handlers.Add(ButtonTag + ".Function", new XmlHandler(this.OnButtonFunction));
+            this.handlers.Add(ButtonTag + ".Filename", new XmlHandler(this.OnButtonFilename));
         }
 
         //
@@ -878,10 +878,10 @@ namespace Ixvoto.DataAcquisition.DriverGenerator {
             // gives buffer 3, so code 19 writes masks for bytes 2 and 5.
             Int32 buffer = (maximumCode / 8) + 1;
 
-            // The bit value is written as four-digit hex, for example code 19 gives 1<<3 = 0x0008.
-            returner.Add(".ElementMask_" + (element.Code / 8) + "[,8,0,~,||,(1<<" + string.Format("0x{0:x4}", 1 << (element.Code % 8)) + "),!]");
+            // The bit index is written as four-digit hex, for example code 19 gives (1<<0x0003).
+            returner.Add(".ElementMask_" + (element.Code / 8) + "[,8,0,~,||,(1<<" + string.Format("0x{0:x4}", element.Code % 8) + "),!]");
 
-            returner.Add(".ElementMask_" + ((element.Code / 8) + buffer) + "[,8,0,~,||,(1<<" + string.Format("0x{0:x4}", 1 << (element.Code % 8)) + "),!]");
+            returner.Add(".ElementMask_" + ((element.Code / 8) + buffer) + "[,8,0,~,||,(1<<" + string.Format("0x{0:x4}", element.Code % 8) + "),!]");
 
             return returner;
         }
