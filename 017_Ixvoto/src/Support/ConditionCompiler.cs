@@ -131,6 +131,7 @@ namespace Support
 
         public static string ExpandFlowStatements(string source, ref int labelCounter)
         {
+            if (source == null) return null;
             var builder = new FastStringBuilder();
             bool succeeded = true;
             int position = 0;
@@ -156,19 +157,22 @@ namespace Support
                         // expanded, so an outer block's labels never collide with the inner ones
                         // it contains.
                         labelCounter++;
+                        var blockLabel = labelCounter;
                         // The condition ends at the first unmatched closing parenthesis; nested
                         // parentheses inside it are kept whole.
                         var condition = SplitEnclosed(chopped, out rest, OpenParenthesis, CloseParenthesis);
                         condition = ExpandFlowStatements(condition, ref labelCounter);
+                        if (condition == null) return null;
                         var blocks = item.BlocksBuilder.Invoke(rest, out rest);
                         for (int i = 0; i < blocks.Length; i++)
                         {
                             blocks[i] = ExpandFlowStatements(blocks[i], ref labelCounter);
+                            if (blocks[i] == null) return null;
                         }
                         // The finalizer receives the counter by reference, but the labels it
                         // builds use the value set just above, before the nested expansions raised
                         // it further.
-                        var code = item.Finalizer.Invoke(condition, blocks, ref labelCounter);
+                        var code = item.Finalizer.Invoke(condition, blocks, ref blockLabel);
                         builder.Append(code);
                         source = rest;
                         position = 0;
