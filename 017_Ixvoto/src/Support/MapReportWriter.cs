@@ -42,13 +42,15 @@ namespace Support
 
         /// <summary>
         /// Opening the workbook here means every later call assumes it is already open. The
-        /// MemoryMap field only looks up the name without a space.
+        /// MemoryMap field looks up the name without a space, then the name with a space.
         /// </summary>
         public MapReportWriter(Excel.ExcelRW Wbook)
         {
             Wbook.Open();
             this.wbook = Wbook;
             MemoryMap = Wbook.GetSheet("MemoryMap");
+            if (MemoryMap == null)
+                MemoryMap = Wbook.GetSheet("Memory Map");
         }
 
         public MapReportWriter(FileInfo templateFile) : this(new Excel.ExcelRW(templateFile.FullName)) { }
