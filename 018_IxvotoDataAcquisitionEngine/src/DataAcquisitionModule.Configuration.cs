@@ -62,6 +62,7 @@ namespace Ixvoto.DataAcquisition.Engine
                 networkInterface.StopAutoAcquisition();
                 networkInterface.Dispose();
             }
+            this._networkInterfaces.Clear();
         }
 
         public byte[] SaveConfiguration()
@@ -115,7 +116,7 @@ namespace Ixvoto.DataAcquisition.Engine
             {
                 NetworkInterface meanNI = meanKeyValuePair.Value;
 
-                if (meanNI.SettingsAreMissing())
+                if (!meanNI.SettingsAreMissing())
                 {
                     keysToRemove.Add(meanKeyValuePair.Key);
                 }

@@ -178,12 +178,11 @@ namespace Ixvoto.DataAcquisition.Engine
         }
 
         /// <summary>
-        /// True when an interface read from the archive holds its settings but not yet the
-        /// connection they describe, so it has to be reconstructed.
+        /// True when an interface read from the archive lacks what it needs to connect.
         /// </summary>
         internal bool SettingsAreMissing()
         {
-            return !IsItOK && NetworkInterfaceConfigurationArguments != null && NetworkInterfaceConfigurationArguments.InterfaceType != null;
+            return NetworkInterfaceConfigurationArguments == null || NetworkInterfaceConfigurationArguments.InterfaceType == null;
         }
 
         /// <summary>
@@ -191,7 +190,7 @@ namespace Ixvoto.DataAcquisition.Engine
         /// </summary>
         internal void ReconstructConnection()
         {
-            IsItOK = SettingsAreMissing() && Connect();
+            IsItOK = !SettingsAreMissing() && Connect();
             if (ReconstructionComplete != null)
             {
                 ReconstructionComplete(this, new EventArgs<NetworkInterfaceStatus>(NetworkInterfaceStatus));
