@@ -134,7 +134,7 @@ namespace Ixvoto.DataAcquisition.Engine.DataModels
 
         public override string ToString()
         {
-            return GetValue().ToString();
+            return Convert.ToString(GetValue());
         }
 
         [XmlIgnore]
