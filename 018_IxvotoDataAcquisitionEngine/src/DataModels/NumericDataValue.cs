@@ -269,9 +269,10 @@ namespace Ixvoto.DataAcquisition.Engine.DataModels
             bool rc1 = IsAnumeric(rawString);
             if (rc1)
             {
-                bool res = LoadBinaryDataFromString(rawString);
                 decimal temp = 0;
-                temp = Convert.ToDecimal(rawString);
+                if (!decimal.TryParse(rawString, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out temp))
+                    return false;
+                bool res = LoadBinaryDataFromString(rawString);
                 this.AsDecimal = temp;
                 return true;
             }
@@ -627,6 +628,8 @@ namespace Ixvoto.DataAcquisition.Engine.DataModels
                         a.Add(Convert.ToByte(remainder));
                         newData = (newData - remainder) / 0x100;
                     }
+                    if (hasSign && NumericEncoding == NumericEncoding.SignAndMantissa && (a[a.Count - 1] & 0x80) != 0 && a.Count < BinaryRepresentationLength)
+                        a.Add(0);
                     rawInput = a.ToArray();
                 }
                 else
