@@ -368,13 +368,14 @@ namespace Ixvoto.DataAcquisition.Engine
             }
 
             // On any failure, including a null map, the device is left with an empty memory map
-            // and empty resource and command lists rather than partial results. Note that
-            // mResourcesHandlerNeedsUpdate was set by SetResources only when a map was given.
+            // and empty resource and command lists rather than partial results, and the resource
+            // handler is marked stale so that it is rebuilt over the empty list.
             if (!ok)
             {
                 DetectionInfo = DetectionInfo.Failed;
                 DetectionMemoryMap = new MemoryMap();
                 mResources = new DataModelCollection();
+                mResourcesHandlerNeedsUpdate = true;
                 mNetworkCommands = new DataModelCollection();
             }
             else
