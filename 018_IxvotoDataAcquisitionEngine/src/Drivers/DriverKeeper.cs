@@ -189,8 +189,7 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
 				if(addedAlgorithmDrivers.Count > 0)
 				{
 					// Rebuilding the dictionary from the list keeps the built-in drivers already
-					// in the list, so reloading them below adds a second copy to the list and a
-					// duplicate guid to the dictionary.
+					// in the list, so they are reloaded below only if they are no longer there.
 					ReBuildDictionaryFromDriversList();
 
 					string generalMessage = string.Empty;
@@ -207,7 +206,8 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
 					}
 					EngineLog.AddMessage(EngineLogClass.Information, generalMessage);
 
-					LoadALlBuiltInDrivers();
+					if (!DriversList.Contains(DriverFromBeyond.Instance))
+						LoadALlBuiltInDrivers();
 				}
 			}
 		}
