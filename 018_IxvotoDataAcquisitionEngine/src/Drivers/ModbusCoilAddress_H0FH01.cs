@@ -54,7 +54,7 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
 				return 0;
 			// Capacity is counted in coils, eight per byte, less fixed overhead; e.g. a 32 byte
 			// buffer gives 256 - 79 = 177 coils.
-			int retVal = (int)rxBufferSize * 8;
+			int retVal = (int)txBufferSize * 8;
 			const int someOtherParameters = 8 /*common data*/ + 2 /* CRC */ + 1 /* byte couting */ + 2 /* output start address */ + 2 /* register num */ + 64 /* Unelegible approximation*/;
 			retVal -= someOtherParameters;
 			// Small buffers whose overhead exceeds capacity give zero instead of a wrapped
