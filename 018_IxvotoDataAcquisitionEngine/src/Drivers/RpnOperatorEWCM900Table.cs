@@ -340,13 +340,13 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers {
             Int16 s;
             int tableSize = gasTable.Length;
 
-            // Below the lowest pressure the result is clamped to the hottest temperature, and
-            // above the highest to the coldest. This reverses the order of the tables.
+            // Below the lowest pressure the result is clamped to the coldest temperature, and
+            // above the highest to the hottest, both in hundredths of a degree.
             if(input < gasTable[0])
-                s = TEMPERATURE_TABLE[tableSize - 1];
+                s = (Int16)(TEMPERATURE_TABLE[0] * 100);
 
             else if(input > gasTable[tableSize - 1])
-                s = TEMPERATURE_TABLE[0];
+                s = (Int16)(TEMPERATURE_TABLE[tableSize - 1] * 100);
 
             else {
                 if((input & 0x8000) != 0)
@@ -395,13 +395,12 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers {
             Int32 division;
             Byte n;
 
-            // Out-of-range inputs return a TEMPERATURE_TABLE value (88 or -100), not a gas
-            // pressure.
+            // Out-of-range inputs return the gas table's end pressure on that side.
             if(input > TableValueToInt16Signed((byte)(tableSize - 1)) * 100)
-                value = TEMPERATURE_TABLE[tableSize - 1];
+                value = gasTable[tableSize - 1];
 
             else if(input < TableValueToInt16Signed(0) * 100)
-                value = TEMPERATURE_TABLE[0];
+                value = gasTable[0];
 
             else {
                 n = 0;
