@@ -212,12 +212,12 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
 
 		private static bool ParseMask(string input, AccessCoordinates writingAccessCoordinates)
 		{
-			// The element must begin with the literal "Mask={"; the rest is read as hex.
-			if (!input.StartsWith(@"Mask={"))
+			// The element must begin with the literal "Mask="; the rest is read as hex.
+			if (!input.StartsWith(@"Mask="))
 			{
 				return false;
 			}
-			input = input.Remove(0, @"Mask={".Length);
+			input = input.Remove(0, @"Mask=".Length);
 			uint? mask = StringConversions.FromHexToUInt32(input);
 			if (!mask.HasValue)
 			{
