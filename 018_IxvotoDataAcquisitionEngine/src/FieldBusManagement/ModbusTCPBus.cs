@@ -45,7 +45,10 @@ namespace Ixvoto.DataAcquisition.Engine.FieldBusManagement
                 if (m_Socket == null)
                     m_Socket = new Socket(ipEndPoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
                 if (m_Socket.Connected)
+                {
                     m_Socket.Close();
+                    m_Socket = new Socket(ipEndPoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
+                }
                 m_ipEndPoint = ipEndPoint;
                 
                 if(!Socketeer.ManagedAsyncConnect(m_Socket, m_ipEndPoint))
@@ -163,8 +166,8 @@ namespace Ixvoto.DataAcquisition.Engine.FieldBusManagement
 
 
         /// <summary>
-        /// Returns all bytes received until the first poll that finds nothing after data has
-        /// arrived, or until the timeout; it returns an empty array on a failed reconnect.
+        /// Returns all bytes received until the length given in the header has arrived and a poll
+        /// finds nothing more, or until the timeout; it returns an empty array on a failed reconnect.
         /// </summary>
         private Byte[] SendReceive(Byte[] sendBytes, TimeOut Timeout)
         {
@@ -184,6 +187,7 @@ namespace Ixvoto.DataAcquisition.Engine.FieldBusManagement
             // Synchronously wait for response from socket
             Timeout.Start();
             ChainOfArrays<Byte> chain = new ChainOfArrays<byte>();
+            List<Byte> received = new List<Byte>();
             bool somethingHasBeenRead = false;
             bool jumpAheadReading;
             while (true)
@@ -205,6 +209,7 @@ namespace Ixvoto.DataAcquisition.Engine.FieldBusManagement
                             buff = newbuf;
                         }
                         chain.Add(buff);
+                        received.AddRange(buff);
                         somethingHasBeenRead = true;
                         jumpAheadReading = true;
                     }
@@ -213,9 +218,10 @@ namespace Ixvoto.DataAcquisition.Engine.FieldBusManagement
                 {
                     break;
                 }
-                // The loop ends on the first empty poll after data, so a reply split by a gap may
-                // be returned incomplete. With no data yet it spins until the timeout.
-                if ((somethingHasBeenRead) && (!jumpAheadReading))
+                // The loop ends on the first empty poll after the whole reply, as given by the
+                // header length, has arrived. Otherwise it spins until the timeout.
+                if ((somethingHasBeenRead) && (!jumpAheadReading) && (received.Count >= 6)
+                    && (received.Count >= 6 + ((received[4] << 8) | received[5])))
                     break;
                 if (Timeout.IsElapsed())
                     break;
