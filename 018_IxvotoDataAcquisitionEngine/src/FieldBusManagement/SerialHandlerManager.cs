@@ -24,9 +24,9 @@ namespace Ixvoto.DataAcquisition.Engine.FieldBusManagement
 
         private void UpdateHandler(RoutingProtocol protocol)
         {
-            // Protocol is never assigned, so it keeps its default value and this early return only
-            // fires when the requested protocol equals that default.
-            if (protocol == Protocol)
+            // The current handler is kept when one has already been chosen for the requested
+            // protocol.
+            if (Handler != null && protocol == Protocol)
                 return;
 
             switch (protocol)
@@ -50,6 +50,7 @@ namespace Ixvoto.DataAcquisition.Engine.FieldBusManagement
                     // handler.
                     throw new NotImplementedException();
             }
+            Protocol = protocol;
         }
 
         private void UpdateSettings(SerialPortSettings settings, SerialPort port)
