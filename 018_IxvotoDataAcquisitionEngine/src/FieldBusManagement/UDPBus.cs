@@ -208,16 +208,16 @@ using Ixvoto.DataAcquisition.Common;
                 EndPoint sender = (EndPoint)remote_address;
                 number_of_bytes_received = 0;
                 // Checked first so ReceiveFrom never blocks when nothing is queued.
-                if (_socket.Available > 0)
+                try
                 {
-                    try
+                    if (_socket != null && _socket.Available > 0)
                     {
                         number_of_bytes_received = _socket.ReceiveFrom(receiving_pocket, ref sender);
                     }
-                    catch (Exception e)
-                    {
-                        EngineLog.AddMessage(EngineLogClass._X_CRITICAL_ERROR, new string[] { e.Message, e.StackTrace });
-                    }
+                }
+                catch (Exception e)
+                {
+                    EngineLog.AddMessage(EngineLogClass._X_CRITICAL_ERROR, new string[] { e.Message, e.StackTrace });
                 }
                 if (number_of_bytes_received > 0)
                 {
