@@ -99,12 +99,11 @@ namespace Ixvoto.DataAcquisition.Engine.ProtocolCodecs
             if (_numberOfPreviousBytesIncluded != 0)
             {
                 byte[] stream = new byte[_numberOfPreviousBytesIncluded + 2];
-                // The copy holds only the N bytes before position, which is now past the CRC. So
-                // for N > 0 these are not the same bytes the adder used, and the received CRC
-                // bytes are not copied.
-                Array.Copy(underEvaluationStream, position - _numberOfPreviousBytesIncluded,
-                    stream, 0, _numberOfPreviousBytesIncluded);
-                return CrcChecker(stream, _numberOfPreviousBytesIncluded);
+                // The copy holds the same N bytes the adder used, followed by the two received
+                // CRC bytes that end at position.
+                Array.Copy(underEvaluationStream, position - 2 - _numberOfPreviousBytesIncluded,
+                    stream, 0, _numberOfPreviousBytesIncluded + 2);
+                return CrcChecker(stream, _numberOfPreviousBytesIncluded + 2);
             }
             // With N = 0 the length passed includes the two CRC bytes; CrcAdder was given the
             // length without them.
