@@ -183,7 +183,7 @@ namespace Ixvoto.DataAcquisition.Engine.ProtocolCodecs
             wantedByteCount += LogicalAddressCore.SubAreas.Count * SubAreaDataSizeInBytes;
 
             // Fix number of bytes required by the protocol
-            wantedByteCount += ReplyArguments.Length;
+            wantedByteCount += RequestArguments.Length;
 
             // Add length + command
             wantedByteCount++;
