@@ -291,11 +291,11 @@ namespace Ixvoto.DeviceManager.Business
             _yWrite = (short)valueToSet;
 
             // substitution of values into formula placeholders
-            _formula = _formula.Replace("X", FORMULA_NUMBER_HEX_PREFIX + _xRead.ToString("X4"));
-            _formula = _formula.Replace("Y", FORMULA_NUMBER_HEX_PREFIX + _yWrite.ToString("X4"));
+            string formula = _formula.Replace("X", FORMULA_NUMBER_HEX_PREFIX + _xRead.ToString("X4"));
+            formula = formula.Replace("Y", FORMULA_NUMBER_HEX_PREFIX + _yWrite.ToString("X4"));
 
             // replace the formula string with a function that will allow actual parsing
-            _formulaReader = new StringReader(_formula);
+            _formulaReader = new StringReader(formula);
 
             moveNextToken();
 
@@ -358,10 +358,10 @@ namespace Ixvoto.DeviceManager.Business
                 // substitution of values into formula placeholders
 
                 // set the X description value to be the aquired read value hex formatted
-                _formula = _formula.Replace("X", FORMULA_NUMBER_HEX_PREFIX + _xRead.ToString("X4"));
+                string formula = _formula.Replace("X", FORMULA_NUMBER_HEX_PREFIX + _xRead.ToString("X4"));
 
                 // replace the formula string with a function that will allow actual parsing
-                _formulaReader = new StringReader(_formula);
+                _formulaReader = new StringReader(formula);
 
                 // move to the next token based on the input string represented by the formula
                 moveNextToken();
@@ -869,7 +869,8 @@ namespace Ixvoto.DeviceManager.Business
                     // do processing of the functions..
 
                     if ((unresolvedToken.ToString().Equals(FORMULA_TOKEN_VALUE_LS))
-                        || (unresolvedToken.ToString().Equals(FORMULA_TOKEN_VALUE_RS)))
+                        || (unresolvedToken.ToString().Equals(FORMULA_TOKEN_VALUE_RS))
+                        || (unresolvedToken.ToString().Equals(FORMULA_TOKEN_VALUE_IF)))
                     {
                         tokenType = TokenType.FormulaTokenFunction3arg;
                     }
