@@ -635,9 +635,9 @@ namespace Ixvoto.DeviceManager.Business
                     throw new InvalidChecksumException(calculatedChecksum, payload[0]);
                 }
 
-                // This branch checks only IsModBusProtocolTypeStandard, while the write side also
-                // requires IsModBusProtocolEnabled. The two choices can differ.
-                if (model.IsModBusProtocolTypeStandard)
+                // This branch requires both IsModBusProtocolEnabled and IsModBusProtocolTypeStandard,
+                // matching the write side.
+                if (model.IsModBusProtocolEnabled && model.IsModBusProtocolTypeStandard)
                 {
                     //Modbus Standard
                     setParameterValueAndProtectionFromByteCollectionModbusStandard(model, byteCollectionWithoutCheckSum);
@@ -1294,7 +1294,7 @@ namespace Ixvoto.DeviceManager.Business
 
         /// <summary>
         /// The four images are written in a fixed order: DMI E1, DMI E2, MFK M1, MFK M2. The
-        /// results are combined with OR, so true means at least one write succeeded.
+        /// results are combined with AND, so true means every write succeeded.
         /// CurrentOperation is reset to Idle on both success and failure.
         /// </summary>
         public bool WriteClonedImageData(Byte[] payload1, Byte[] payload2, Byte[] payload3, Byte[] payload4)
@@ -1310,13 +1310,13 @@ namespace Ixvoto.DeviceManager.Business
                 result = _networkMfkProxy.WriteClonedImage(payload1, true, false);
 
                 DeviceManagerSession.Instance.CurrentOperation = DeviceManagerSession.Operation.WriteDMIE2;
-                result |= _networkMfkProxy.WriteClonedImage(payload2, true, true);
+                result &= _networkMfkProxy.WriteClonedImage(payload2, true, true);
 
                 DeviceManagerSession.Instance.CurrentOperation = DeviceManagerSession.Operation.WriteMFKM1;
-                result |= _networkMfkProxy.WriteClonedImage(payload3, false, false);
+                result &= _networkMfkProxy.WriteClonedImage(payload3, false, false);
 
                 DeviceManagerSession.Instance.CurrentOperation = DeviceManagerSession.Operation.WriteMFKM2;
-                result |= _networkMfkProxy.WriteClonedImage(payload4, false, true);
+                result &= _networkMfkProxy.WriteClonedImage(payload4, false, true);
 
             }
             catch (TimeoutException tex)
