@@ -222,6 +222,10 @@ namespace Ixvoto.DeviceManager.Persistence
                 // the file, so the new description lands under "[Description]" only when that
                 // section is last, which GetAsText guarantees for files it wrote.
                 string descriptionFragment = FLX.EncodeDescriptionFragment(modelInfo);
+                // A name that already has a description line keeps that line, so no second line
+                // with the same name is written.
+                if (flx.GetModelDescriptionFromName(modelInfo.ModelName) != null)
+                    descriptionFragment = string.Empty;
 
                 // assemble the new FLX-file text insert entry head on top and description at the end,
                 // this way a future check if the file is encrypted will have to search the complete file text to be successfull.
@@ -280,9 +284,9 @@ namespace Ixvoto.DeviceManager.Persistence
                 Dictionary<string, string> descriptionCollection = flx._descriptionCollection;
                 foreach (string modelno in descriptionCollection.Keys)
                 {
-                    // The keys were upper-cased by scanFlxFile, so this exact comparison matches
-                    // only when ModelName is already upper case.
-                    if (modelno == modelInfo.ModelName)
+                    // The keys were upper-cased by scanFlxFile, so ModelName is upper-cased before
+                    // the comparison.
+                    if (modelno == modelInfo.ModelName.ToUpper())
                     {
                         // Removing while enumerating is allowed here only because the loop breaks
                         // at once afterwards.
