@@ -19,7 +19,7 @@ namespace Ixvoto.DeviceManager.Persistence
     ///       format is supported as well via use of the '32bit' boolean switch
     ///       in the saving methods below.
     /// </remarks>
-    // WARNING: If an exception is thrown during HEX loading, the HEX File will not be parsed
+    // WARNING: If an unexpected exception is thrown during HEX loading, the HEX File will not be parsed
     //          to the end and the file stream will remain open, locked, and non-deletable.
     public static class HEX
     {
@@ -279,6 +279,7 @@ namespace Ixvoto.DeviceManager.Persistence
                 }
                 catch (ReaderHelper.HexLineFormatException)
                 {
+                    textReader.Close();
                     throw new InvalidHexFileException();
                 }
 
@@ -289,6 +290,7 @@ namespace Ixvoto.DeviceManager.Persistence
 
                 if (!readerHelper.VerifyLineChecksum())
                 {
+                    textReader.Close();
                     throw new InvalidHexChecksumException();
                 }
 
@@ -315,6 +317,7 @@ namespace Ixvoto.DeviceManager.Persistence
             // makes the load fail.
             if (readerHelper.IsExtendedHex && !isExtendedHexAllowed)
             {
+                textReader.Close();
                 throw new ExtendedHexFileNotSupported();
             }
 
@@ -518,7 +521,6 @@ namespace Ixvoto.DeviceManager.Persistence
                             break;
                         case HEX_LINE_TYPE_EXTENDED_LINEAR_ADDRESS_START:
                             _currentLineType = HexLineType.LinearAddressStart;
-                            _currentOffsetType = OffsetType.Linear;
                             updateLinearAddressStart();
                             _isExtendedHex = true;
                             break;
@@ -579,8 +581,6 @@ namespace Ixvoto.DeviceManager.Persistence
                 string numberString = _currentHexLine.Substring(HEX_LINE_START_POSITION_DATA, 4);
                 int numberParsed = Convert.ToInt32(numberString, PAYLOAD_BYTES_PER_ROW_DATA);
 
-                _currentLinearAddressOffset = 0;
-                _currentSegmentAddressOffset = 0;
                 _currentLinearAddressStart = numberParsed;
             }
 
