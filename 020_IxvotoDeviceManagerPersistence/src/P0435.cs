@@ -272,7 +272,8 @@ namespace Ixvoto.DeviceManager.Persistence
         ///<exception cref="P0435.RegistryWriteFailureException">Excel Engine Registry settings have not succeded</exception>
         public void Scan()
         {
-            // Both files are opened with no sharing and closed at once. This only checks that they
+            // Both files (the dictionary only when one is named) are opened with no sharing and
+            // closed at once. This only checks that they
             // exist and are not held by another process before the OLE DB reads start. Any
             // IOException becomes an ApplicationException carrying the same message.
             FileStream streamP0435 = null;
@@ -281,7 +282,10 @@ namespace Ixvoto.DeviceManager.Persistence
             try
             {
                 streamP0435 = File.Open(_fileFullNameP0435, FileMode.Open, FileAccess.Read, FileShare.None);
-                streamDictionary = File.Open(_fileFullNameDictionary, FileMode.Open, FileAccess.Read, FileShare.None);
+                if (_fileFullNameDictionary != null && !_fileFullNameDictionary.Trim().Equals(""))
+                {
+                    streamDictionary = File.Open(_fileFullNameDictionary, FileMode.Open, FileAccess.Read, FileShare.None);
+                }
             }
             catch (IOException e)
             {
@@ -2174,7 +2178,10 @@ namespace Ixvoto.DeviceManager.Persistence
                 if (key != null && !key.Trim().Equals(""))
                 {
                     string prefix = getPrefixFromKey(key);
-                    _sheetCollection.TryGetValue(prefix, out sheet);
+                    if (prefix != null)
+                    {
+                        _sheetCollection.TryGetValue(prefix, out sheet);
+                    }
                     
                     //test if a sheet was effectively found
                     if (sheet == null)
@@ -2945,7 +2952,7 @@ namespace Ixvoto.DeviceManager.Persistence
                 }
                 else
                 {
-                    return PmxHelper.GetGenericFormulaProtectionV4(_protectionFilter, _micronetCommand, _micronetByteCountOrSubAddress, false, true);
+                    return PmxHelper.GetGenericFormulaProtectionV4(_protectionFilter, _micronetCommand, _micronetProtectionByteSizeOrSubAddress, false, false);
                 }
             }
 
