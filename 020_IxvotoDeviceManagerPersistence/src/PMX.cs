@@ -835,9 +835,8 @@ namespace Ixvoto.DeviceManager.Persistence
                     else if (key.Contains(Resource.INI_KEY_RESOURCE_PREFIX))
                     {
                         string id = getParameterIdStringFromIniKey(key);
-                        // The fallback "CustomModel" is not a boolean, so a resource section
-                        // without a CustomModel value makes Boolean.Parse in the Resource
-                        // constructor throw.
+                        // A resource section without a CustomModel value falls back to "true",
+                        // the same default used for parameters.
                         string customModel = getIniValueOrDefault(iniFileReader, key, Resource.INI_VALUE_NAME_CUSTOM_MODEL, Resource.INI_VALUE_DEFAULT_CUSTOM_MODEL);
                         string desc = iniFileReader.GetValue(key, Resource.INI_VALUE_NAME_DESC);
                         string min = getIniValueOrDefault(iniFileReader, key, Resource.INI_VALUE_NAME_MIN, Resource.INI_VALUE_MIN_MAX_UNDEFINED);
@@ -2505,7 +2504,11 @@ namespace Ixvoto.DeviceManager.Persistence
                                 XmlReader defaultValuesXmlNodeReader = xmlNodeReader.ReadSubtree();
                                 // Finds the entry named after the selected model inside the
                                 // default values element; with no match the general value stays.
-                                if (defaultValuesXmlNodeReader.ReadToDescendant(modelPoli))
+                                if (modelPoli == PMX.POLI_VALUE_UNDEFINED)
+                                {
+                                    xmlNodeReader.Skip();
+                                }
+                                else if (defaultValuesXmlNodeReader.ReadToDescendant(modelPoli))
                                 {
                                     while (defaultValuesXmlNodeReader.Read())
                                     {
@@ -2562,7 +2565,11 @@ namespace Ixvoto.DeviceManager.Persistence
                                 break;
                             case INI_VALUE_NAME_DEFAULT_PROTECTION_VALUES:
                                 XmlReader defaultProtectionValuesXmlNodeReader = xmlNodeReader.ReadSubtree();
-                                if (defaultProtectionValuesXmlNodeReader.ReadToDescendant(modelPoli))
+                                if (modelPoli == PMX.POLI_VALUE_UNDEFINED)
+                                {
+                                    xmlNodeReader.Skip();
+                                }
+                                else if (defaultProtectionValuesXmlNodeReader.ReadToDescendant(modelPoli))
                                 {
                                     while (defaultProtectionValuesXmlNodeReader.Read())
                                     {
@@ -3165,7 +3172,7 @@ namespace Ixvoto.DeviceManager.Persistence
             public const string INI_VALUE_NAME_MODBUS_VALUE_FILTER_READ = @"ModbusValueFilterRead";
             public const string INI_VALUE_NAME_MODBUS_VALUE_FILTER_WRITE = @"ModbusValueFilterWrite";
 
-            public const string INI_VALUE_DEFAULT_CUSTOM_MODEL = @"CustomModel";
+            public const string INI_VALUE_DEFAULT_CUSTOM_MODEL = @"true";
             public const string INI_VALUE_DEFAULT_FORMAT = @"0";
             public const string INI_VALUE_DEFAULT_GROUP_ID = @"0";
             public const string INI_VALUE_DEFAULT_VALUE_REFERENCE = @"L;1;ID";
