@@ -145,7 +145,16 @@ namespace Ixvoto.Scheduler
 			AbstractScheduledTaskContext context = state as AbstractScheduledTaskContext;
 			// Maps the activity's bool result onto Succeded or Failed before the task notifies
 			// listeners.
-			context.LastResult = ExecutionActivity(context) ? TaskTerminatedResult.Succeded : TaskTerminatedResult.Failed;
+			bool succeeded;
+			try
+			{
+				succeeded = ExecutionActivity(context);
+			}
+			catch (Exception)
+			{
+				succeeded = false;
+			}
+			context.LastResult = succeeded ? TaskTerminatedResult.Succeded : TaskTerminatedResult.Failed;
 			OnTaskTerminated(context);
 		}
 
@@ -289,7 +298,14 @@ namespace Ixvoto.Scheduler
 			}
 			set
 			{
-				Priority = ASAP_PRIORITY_VALUE;
+				if (value)
+				{
+					Priority = ASAP_PRIORITY_VALUE;
+				}
+				else if (Priority == ASAP_PRIORITY_VALUE)
+				{
+					Priority = default(int);
+				}
 			}
 		}
 		#endregion
