@@ -99,7 +99,9 @@ namespace Ixvoto.Scheduler {
                 allowedMonth = CalculateFirstAllowedMonth(currDay);
                 day = GetDayFromWeek(allowedMonth.Year, allowedMonth.Month, this.DayOfWeek, this.Week);
 
-                candidate = new DateTime(allowedMonth.Year, allowedMonth.Month, day).Add(this.DailyTimes[0].AsTimeSpan);
+                candidate = day == UNEXISTENT_DAY
+                    ? DateTime.MinValue
+                    : new DateTime(allowedMonth.Year, allowedMonth.Month, day).Add(this.DailyTimes[0].AsTimeSpan);
                 // A candidate before the start day, or a month without the occurrence, moves the
                 // search on by one month; only the first daily time is used.
                 if (candidate < this.StartDay.Midnight || day == UNEXISTENT_DAY) {
