@@ -353,9 +353,11 @@ namespace Ixvoto.Scheduler {
                     //
                     if (!WaitingTasks.Contains(scheduled)) 
                         return;
+                    WaitingTasks.Remove(scheduled);
+                    WaitingTasks.Enqueue(scheduled);
                 }
-				// Runs outside the lock; Reschedule takes the lock again itself.
-				Reschedule(scheduled);
+				// Raised outside the lock.
+				OnQueueChanged();
 			}
 			else
 				Ixvoto.Trace.Tracer.Trace(Ixvoto.Trace.TraceLevel.Error, this, METHOD_NAME_ON_SCHEDULATION_ORDER_CHANGED_BY_OBJECT_EVENT_ARGS, new[] { sender, e }, EnglishMessageConstants.SCHEDULER_UNHANDLED_SENDER_TYPE.Get(sender.GetType()));
@@ -388,8 +390,10 @@ namespace Ixvoto.Scheduler {
 				long now;
                 lock(_waitingActionsQueueSynchronization)
                 {                
-                    next = WaitingTasks.Peek();
+                    next = WaitingTasks.Count == 0 ? null : WaitingTasks.Peek();
                 }				
+				if (next == null)
+					return;
 
 				/// Verify if a task has nothing to do, if so, produces an appropiate message and removes it from the waiting queue.
 				if (!next.NextExecution.HasValue && !next.IsAsSoonAsPossible)
@@ -428,6 +432,8 @@ namespace Ixvoto.Scheduler {
 						    // The task is removed from the waiting queue and TaskTerminated is
 						    // attached before Execute. Execute queues work on the thread pool,
 						    // which can finish and raise TaskTerminated at any moment after that.
+						    if (!WaitingTasks.Contains(next))
+							    return;
 						    WaitingTasks.Remove(next); //Removed it from the waiting queue.
                         }
 						next.TaskTerminated += OnTaskTerminated;
