@@ -188,6 +188,10 @@ namespace Ixvoto.Renvora.Business
                                 where IDSet = @IDSet";
             try
             {
+                // Intervals is loaded here, before the ID changes and before the transaction locks
+                // any TimeIntervals rows.
+                IList<IAvailabilityInterval> intervalsToSave = Intervals;
+
                 sqlConn = ADONETHelper.SQLServer.GetConnection(DataSourceType.Renvora);
 
                 // The next ID is max+1 among IDs up to 9999, or 1 when none exist, so 0 stays
@@ -243,9 +247,8 @@ namespace Ixvoto.Renvora.Business
                     sqlCmd.ExecuteNonQuery();
                 }
 
-                // Reading Intervals here may load it from the database if it was never read
-                // before.
-                if (Intervals.Count > 0)
+                // Intervals was already loaded before the transaction began.
+                if (intervalsToSave.Count > 0)
                 {
                     //Save the time intervals
 
@@ -263,7 +266,7 @@ namespace Ixvoto.Renvora.Business
                     sqlCmd.Parameters.Add("@Ref_IDSet", SqlDbType.Int);
                     sqlCmd.Prepare();
 
-                    foreach (IAvailabilityInterval itm in this.Intervals)
+                    foreach (IAvailabilityInterval itm in intervalsToSave)
                     {
                         // IDs follow on from the current maximum. Example: maximum 41 and three
                         // intervals give 42, 43 and 44, in list order.
@@ -305,6 +308,8 @@ namespace Ixvoto.Renvora.Business
             {
                 // Commit only when every step completed. On an exception the transaction rolls
                 // back and the exception still propagates after the connection closes.
+                if (newItem && !everythingWasOK)
+                    _id = -1;
                 if (sqlTran != null)
                     if (everythingWasOK)
                         sqlTran.Commit();
