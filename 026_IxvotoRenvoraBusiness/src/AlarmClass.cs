@@ -1023,6 +1023,10 @@ namespace Ixvoto.Renvora.Business
             }
             finally
             {
+                if (newObject && !toCommit)
+                {
+                    _id = -1;
+                }
                 if (trans != null)
                 {
                     if (toCommit)

@@ -140,6 +140,7 @@ namespace Ixvoto.Renvora.Business {
       SqlTransaction sqlTransaction = null;
       bool successfulWriting = false;
       string sql = string.Empty;
+      List<Route> newRoutes = new List<Route>();
 
       // check mandatory data
       if (string.IsNullOrEmpty(this.Name)) {
@@ -170,8 +171,8 @@ namespace Ixvoto.Renvora.Business {
         // in case of new receiver, calculation of new id to be used
         if (isNewReceiver) {
           // Max plus one, e.g. a highest stored id of 41 gives 42, and an empty table gives 1. The
-          // id is assigned before the transaction. If a later step fails, _id keeps this value and
-          // the object no longer counts as new.
+          // id is assigned before the transaction. If a later step fails, _id returns to -1 and
+          // the object still counts as new.
           _id = 1 + this.detectMaxReceiverIDFromDB(sqlConn);
         }
 
@@ -269,6 +270,9 @@ namespace Ixvoto.Renvora.Business {
         // and existing receivers.
         foreach (IRoute o in this.Routes) {
           Route route = (Route)o;
+          if (route.ID == -1) {
+            newRoutes.Add(route);
+          }
           route.Save(_id, sqlConn, sqlTransaction, ref maxRouteID);
         }
         sqlCmd = sqlConn.CreateCommand();
@@ -286,6 +290,14 @@ namespace Ixvoto.Renvora.Business {
         throw new BusinessLayerException(DictionaryFacade.GetDictionaryItem(_cultureCode, 1, 1304));
       }
       finally {
+        if (!successfulWriting && isNewReceiver) {
+          _id = -1;
+        }
+        if (!successfulWriting) {
+          foreach (Route route in newRoutes) {
+            route.ResetID();
+          }
+        }
         // A failure before BeginTransaction leaves sqlTransaction null, so only the connection is
         // closed.
         if (sqlTransaction != null) {

@@ -267,6 +267,14 @@ namespace Ixvoto.Renvora.Business
         #region Internal methods
 
         /// <summary>
+        /// Makes a route whose insert was rolled back count as new again.
+        /// </summary>
+        internal void ResetID()
+        {
+            _id = -1;
+        }
+
+        /// <summary>
         /// Saves the route in DB.
         /// </summary>
         /// <param name="sqlConn">A database connection.</param>
