@@ -93,7 +93,21 @@ namespace Ixvoto.Renvora.Common
 
         public static ArrayList FilterColorList
         {
-            set { _colorList = value; }
+            set
+            {
+                lock (_synchObj)
+                {
+                    _colorList = value;
+                    if (value == null)
+                    {
+                        _initialized = false;
+                        return;
+                    }
+                    _colorEnum = _colorList.GetEnumerator();
+                    _colorEnum.MoveNext();
+                    _initialized = true;
+                }
+            }
             get { return _colorList; }
         }
         #endregion
