@@ -69,7 +69,7 @@ namespace Ixvoto.Renvora.LayoutConverter.Common
             q.Connection = conn;
             q.Connection.Open();
 
-            var reader = q.ExecuteReader();
+            var reader = q.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
  
             return reader;
         }
