@@ -24,8 +24,8 @@ namespace Ixvoto.Renvora.LayoutConverter.Console.Operations
 		#region IOperation Members
 
 		/// <summary>
-		/// Loads every stored image into memory, clears the image table, then dumps each image to
-		/// disk and writes it back to the database.
+		/// Loads every stored image into memory, dumps each image to disk, then clears the image
+		/// table and writes each image back to the database.
 		/// </summary>
 		public void Execute()
 		{
@@ -41,12 +41,15 @@ namespace Ixvoto.Renvora.LayoutConverter.Console.Operations
 			}
 			dbReader.Close();
 
-			// Every image is held in memory before this delete, so each one can still be written
-			// back afterward.
-			SQLManager.ExecuteCommand(new DeleteImages());
+			// Every image is dumped to disk before this delete, so a failed dump leaves the table
+			// as it was.
 			foreach (LayoutImage image in layoutImages)
 			{
 				image.DumpToFileSystem();
+			}
+			SQLManager.ExecuteCommand(new DeleteImages());
+			foreach (LayoutImage image in layoutImages)
+			{
 				image.WriteToDB();
 			}
 		}
