@@ -714,7 +714,7 @@ namespace Ixvoto.Renvora.Persistence
                 {
                     int affectedRecord;
                     bool bSuccess = ((IRenvoraConfigDataMng)_dbm).ExecuteSPOnly(out affectedRecord, callerCommand.Parameters, TOK_SP_SET_DB_SIZE, connectionIndex, true);
-                    ok = !(bSuccess && ((ADODB.Parameter)callerCommand.Parameters["@RETURN_VALUE"]).Value != System.DBNull.Value && Convert.ToInt32(((ADODB.Parameter)callerCommand.Parameters["@RETURN_VALUE"]).Value) == 0);
+                    ok = bSuccess && ((ADODB.Parameter)callerCommand.Parameters["@RETURN_VALUE"]).Value != System.DBNull.Value && Convert.ToInt32(((ADODB.Parameter)callerCommand.Parameters["@RETURN_VALUE"]).Value) == 0;
 
                     if (callerCommand != null)
                     {
