@@ -63,7 +63,7 @@ namespace Ixvoto.Renvora.Persistence
 
         /// <summary>
         /// Opens the acquired-data connection first and then the config connection. If the second
-        /// open fails, the first stays open, because nothing here closes it.
+        /// open fails, the first is closed again.
         /// </summary>
         protected virtual void Connect()
         {
@@ -71,7 +71,15 @@ namespace Ixvoto.Renvora.Persistence
             {
                 _connectionAcquire = GetConnection(DataSourceType.RenvoraAcquiredDB);
 
-                _connectionConfig = GetConnection(DataSourceType.RenvoraConfigDB);
+                try
+                {
+                    _connectionConfig = GetConnection(DataSourceType.RenvoraConfigDB);
+                }
+                catch
+                {
+                    FreeConnection(_connectionAcquire);
+                    throw;
+                }
             }
             catch (System.InvalidOperationException invOperEx)
             {
@@ -112,22 +120,34 @@ namespace Ixvoto.Renvora.Persistence
         public TObject Run(TFilter paramObject)
         {    
             this.Connect();
-            this.Select(paramObject);
-            _DTO_Object = Process();
-            this.Disconnect();
+            try
+            {
+                this.Select(paramObject);
+                _DTO_Object = Process();
+            }
+            finally
+            {
+                this.Disconnect();
+            }
 
             return _DTO_Object;
         }
 
         /// <summary>
         /// Same connect and disconnect pattern as Run, but it calls Update instead of Select and
-        /// Process. An exception skips Disconnect here too.
+        /// Process. Disconnect runs even when an exception is thrown.
         /// </summary>
         public bool ExecuteUpdate(TFilter paramObject)
         {
             this.Connect();
-            _result = this.Update(paramObject);
-            this.Disconnect();
+            try
+            {
+                _result = this.Update(paramObject);
+            }
+            finally
+            {
+                this.Disconnect();
+            }
             return _result; 
         }
       
