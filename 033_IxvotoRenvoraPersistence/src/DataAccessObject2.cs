@@ -215,19 +215,31 @@ namespace Ixvoto.Renvora.Persistence
             SqlTransaction transaction = conn.BeginTransaction();
                         
             SqlCommand sqlCmd;
-            // Each element must be a Command, or the foreach cast throws. Every command uses the
-            // same connection and transaction.
-            foreach (Command cmd in commands)
-            {                
-                sqlCmd = PrepareCommand(cmd, false);
-                sqlCmd.Connection = conn;
-                sqlCmd.Transaction = transaction;
-                sqlCmd.ExecuteNonQuery();
-            }
+            try
+            {
+                // Each element must be a Command, or the foreach cast throws. Every command uses the
+                // same connection and transaction.
+                foreach (Command cmd in commands)
+                {                
+                    sqlCmd = PrepareCommand(cmd, false);
+                    sqlCmd.Connection = conn;
+                    sqlCmd.Transaction = transaction;
+                    sqlCmd.ExecuteNonQuery();
+                }
 
-            // Commit runs only after every command has executed without throwing.
-            transaction.Commit();
-            conn.Close();
+                // Commit runs only after every command has executed without throwing.
+                transaction.Commit();
+            }
+            catch
+            {
+                transaction.Rollback();
+                throw;
+            }
+            finally
+            {
+                transaction.Dispose();
+                conn.Close();
+            }
             return true;
         }
 
