@@ -190,14 +190,13 @@ namespace Ixvoto.Renvora.Persistence
                 // The profile row is saved first because a new profile gets its id there, and the
                 // resource and axis rows below are keyed by that id.
                 SaveProfileCfg(profileDTO, _connectionConfig, tran);
-                // Resources and axes are saved only when the profile has at least one; with an
-                // empty list the stored rows of that kind stay as they are, since the delete pass
-                // inside the save methods never runs.
-                if (profileDTO.Resources.Count > 0)
+                // Resources and axes are saved even when a list is empty, so the delete pass
+                // inside the save methods removes the stored rows of that kind.
+                if (profileDTO.Resources != null)
                 {
                     SaveGraphResources(profileDTO.Id, profileDTO.Resources, _connectionConfig, tran);
                 }
-                if (profileDTO.ChartAxes.Count > 0)
+                if (profileDTO.ChartAxes != null)
                 {
                     SaveGraphAxes(profileDTO.Id, profileDTO.ChartAxes, _connectionConfig, tran);
                 }
