@@ -11,7 +11,7 @@ namespace Ixvoto.Renvora.Persistence.NH
     /// <summary>
     /// Builds one session factory per process and hands out sessions. Inside a web request there is
     /// one session per HttpContext. Outside a request there is a single static session shared by
-    /// all threads.
+    /// all threads; it is opened under a lock, so racing threads do not each open one.
     /// </summary>
     public sealed class NHibernateHelper
     {
@@ -19,6 +19,7 @@ namespace Ixvoto.Renvora.Persistence.NH
        
         private static readonly ISessionFactory sessionFactory;
         private static ISession _session;
+        private static readonly object _sessionLock = new object();
         private const string HIBERNATE_CONNECTION_STRING = "connection.connection_string";
 
 
@@ -61,10 +62,13 @@ namespace Ixvoto.Renvora.Persistence.NH
             {
                 // Outside a request, a closed static session is replaced with a new one. Callers
                 // may therefore hold an older, closed instance.
-                if (_session == null || !_session.IsOpen)
-                    _session = sessionFactory.OpenSession();
+                lock (_sessionLock)
+                {
+                    if (_session == null || !_session.IsOpen)
+                        _session = sessionFactory.OpenSession();
 
-                return _session;
+                    return _session;
+                }
             }
         }
 
