@@ -79,15 +79,16 @@ namespace Ixvoto.Renvora.Persistence.NH
         }
 
         /// <summary>
-        /// Load normally returns a proxy for an unknown ID without throwing. defaultValue is
-        /// returned only when Load itself raises ObjectNotFoundException.
+        /// Get returns null for an unknown ID without throwing. defaultValue is
+        /// returned in that case.
         /// </summary>
         public T GetItemById(int id, T defaultValue)
         {
           
             try
             {
-                return Session.Load<T>(id);
+                T result = Session.Get<T>(id);
+                return result == null ? defaultValue : result;
             }
             catch(ObjectNotFoundException)
             {
@@ -100,7 +101,8 @@ namespace Ixvoto.Renvora.Persistence.NH
 
             try
             {
-                return Session.Load<T>(id);
+                T result = Session.Get<T>(id);
+                return result == null ? defaultValue : result;
             }
             catch (ObjectNotFoundException)
             {
