@@ -76,7 +76,9 @@ namespace Ixvoto.Renvora.Presentation.Common
         /// <param name="lpKeyName" ></param >
         /// <param name="nValue" ></param >
         /// <param name="lpFileName" ></param >
-        [DllImport("kernel32.dll", EntryPoint = "WritePrivateProfileInt")]
-        public static extern uint WritePrivateProfileInt(string lpAppName, string lpKeyName, int nValue, string lpFileName);
+        public static uint WritePrivateProfileInt(string lpAppName, string lpKeyName, int nValue, string lpFileName)
+        {
+            return WritePrivateProfileString(lpAppName, lpKeyName, nValue.ToString(), lpFileName) ? 1u : 0u;
+        }
     }
 }
