@@ -65,7 +65,8 @@ namespace Ixvoto.Presentation.Web
                     LoadNetworkConfigsList();
                     // The stored configuration is looked up in the list rebuilt for the recomputed
                     // range.
-                    lstNetworkCfg.SelectedValue = historicalAlarmsSettings.NetworkConfig;
+                    if (lstNetworkCfg.Items.FindByValue(historicalAlarmsSettings.NetworkConfig) != null)
+                        lstNetworkCfg.SelectedValue = historicalAlarmsSettings.NetworkConfig;
                 }
                 else
                 {
@@ -334,6 +335,8 @@ namespace Ixvoto.Presentation.Web
 
         public void NextPage_Click(object sender, EventArgs e)
         {
+            if (this.lstNetworkCfg.SelectedIndex < 0)
+                return;
             string netId = this.lstNetworkCfg.Items[this.lstNetworkCfg.SelectedIndex].Value;
             DateTime dtFrom;
             DateTime dtTo;

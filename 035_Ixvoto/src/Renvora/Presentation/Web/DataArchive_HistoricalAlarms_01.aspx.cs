@@ -73,7 +73,8 @@ namespace Ixvoto.Renvora.Presentation.Web
                     LoadNetworkConfigsList();
                     // The list must be filled before SelectedValue is set, because the value has
                     // to match one of the IDNetConfig items just added.
-                    lstNetworkCfg.SelectedValue = settings.NetworkConfig;
+                    if (lstNetworkCfg.Items.FindByValue(settings.NetworkConfig) != null)
+                        lstNetworkCfg.SelectedValue = settings.NetworkConfig;
                 }
                 else
                 {
