@@ -108,7 +108,7 @@ namespace Ixvoto.Presentation.Web
 
         protected void gridRealTime_RowCreated(object sender, GridViewRowEventArgs e)
         {
-            if (e.Row.RowType == DataControlRowType.DataRow)
+            if (e.Row.RowType == DataControlRowType.DataRow && e.Row.DataItem != null)
             {
                 DataRowView rowView = (DataRowView)e.Row.DataItem;
                 GridViewRow row = e.Row;
@@ -133,9 +133,9 @@ namespace Ixvoto.Presentation.Web
                 Label lbl = (Label)e.Row.Cells[2].FindControl("lblInstrumentName");
                 String sHref = string.Format("{0}?{1}={2}", RealTimeDataTableConstants.REAL_TIME_TABLE_MOBILE_WEBPAGE,
                             RealTimeDataTableMobile.QUERY_DEVICE_ID, rowView[RealTimeManager.RT_WSROW_INSTRUMENT_ID]);
-                // The name goes into the HTML without encoding, and the href has no quotes; it
+                // The name is HTML-encoded, and the href has no quotes; it
                 // holds no spaces only because the id is numeric.
-                lbl.Text = " <a href=" + sHref + "> " + rowView[RealTimeManager.RT_WSROW_INSTRUMENT_NAME] + " </a> ";
+                lbl.Text = " <a href=" + sHref + "> " + HttpUtility.HtmlEncode(Convert.ToString(rowView[RealTimeManager.RT_WSROW_INSTRUMENT_NAME])) + " </a> ";
                 gridDetails.DataSource = dataViewTotal;
             }
         }
