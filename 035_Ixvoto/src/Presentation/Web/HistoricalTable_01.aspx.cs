@@ -80,8 +80,10 @@ namespace Ixvoto.Presentation.Web
                 // it.
                 profileList = (ProfileListDTO)ViewState["ProfileList"];
                 // Each request rebuilds the selected profile from the saved list, so changes made
-                // in earlier postbacks, apart from those written to the session, are lost.
+                // in earlier postbacks, apart from those written to the session and the time
+                // selection taken from the controls, are lost.
                 selectedProfileDTO = profileList.GetProfile(new ProfileFilterDTO(Convert.ToInt16(ddlProfile.SelectedValue)));
+                selectedProfileDTO.TypePeriod = custom.Checked ? PeriodType.PERIOD_TYPE_CUST : (PeriodType)Convert.ToInt16(timeIntervals.SelectedValue);
             }
         }
 
@@ -155,6 +157,8 @@ namespace Ixvoto.Presentation.Web
                 ddlPlantConfiguration.Items.Clear();
                 timeIntervals.Items.Clear();
                 LoadIntervalList();
+                if (!custom.Checked)
+                    timeIntervals.SelectedValue = Convert.ToString((int)selectedProfileDTO.TypePeriod);
                 UpdatePlantConfig();
             }
             else
@@ -185,7 +189,8 @@ namespace Ixvoto.Presentation.Web
                 UpdatePlantConfig();
                 // This must follow UpdatePlantConfig, which fills the list; set earlier, the
                 // selection would be cleared.
-                ddlPlantConfiguration.SelectedValue = _historicalDataSource.profileDTO.IDNetConfig.ToString();
+                if (ddlPlantConfiguration.Items.FindByValue(_historicalDataSource.profileDTO.IDNetConfig.ToString()) != null)
+                    ddlPlantConfiguration.SelectedValue = _historicalDataSource.profileDTO.IDNetConfig.ToString();
             }
         }
 	#endregion
