@@ -91,6 +91,10 @@ namespace Ixvoto.Presentation.Web
                 SetLabels();
                 LoadPagePropertiesFromServerTransfert();
             }
+            else
+            {
+                _uiParameters = (UiParametersClass)ViewState[UIPARAMETERS_VIEWSTATE_ID] ?? _uiParameters;
+            }
 
             // The log is queried and rendered on every request, postbacks included, using whatever
             // _uiParameters holds at this point.
