@@ -356,6 +356,7 @@ public class UC_Login : WebUserControl
             else
             {
                 Context.Request.Cookies.Remove("WebAccess");
+                Context.Response.Cookies["WebAccess"].Expires = DateTime.Now.AddDays(-1);
             }
 
             return true;

@@ -330,6 +330,7 @@ namespace Ixvoto.Presentation.Web
 				else
 				{
 					Context.Request.Cookies.Remove("WebAccess");
+					Context.Response.Cookies["WebAccess"].Expires = DateTime.Now.AddDays(-1);
 				}
 
 				return true;
