@@ -286,10 +286,13 @@
                 if (_parameters[e.Row.RowIndex].ParamType != "DAM_TYPE_STRING")
                 {
                   // Numeric compare of written against read-back values. An orange row means the
-                  // device holds a value other than the one just written. This throws if either
-                  // value is not a valid number in the current culture.
-                  if ((Convert.ToDouble(_parameters[e.Row.RowIndex].ParamNewValue) !=
-                      Convert.ToDouble(_parameters[e.Row.RowIndex].ParamCurrentValue)))
+                  // device holds a value other than the one just written. A value that is not a
+                  // valid number in the current culture also marks the row.
+                  double newNumber;
+                  double currentNumber;
+                  if (!double.TryParse(Convert.ToString(_parameters[e.Row.RowIndex].ParamNewValue), out newNumber) ||
+                      !double.TryParse(Convert.ToString(_parameters[e.Row.RowIndex].ParamCurrentValue), out currentNumber) ||
+                      newNumber != currentNumber)
                     e.Row.BackColor = BACKCOLOR_INVALID_WRITE_ACTION;
                 }
                 else
