@@ -121,7 +121,7 @@ namespace Ixvoto.Presentation.Web
             this.ToolBar1.ButtonClick += new ButtonClickEventHandler(this.PageToolbar1_ButtonClick);
 
             // The device is read from session state and can be null; SetLabels and the Back button
-            // check for that, but the activity log call below does not.
+            // check for that, and so does the activity log call below.
             this._rvdDeviceInfo = (Ixvoto.Presentation.Common.RvdDeviceInfo)Session["RVDDeviceInfo"];
             
             // SetLabels must follow the session read above, because it only fills the device label
@@ -129,6 +129,7 @@ namespace Ixvoto.Presentation.Web
             this.SetLabels();
             
             //activity log saving
+            if (_rvdDeviceInfo != null)
             Ixvoto.Business.ActivityLoggingManager.Instance.SaveData(_userNameForLogging,
                                                                        _groupNameForLogging,
                                                                        ActivityFunctionalityEnumeratedAction.RVDSettingsWorkingMode,
