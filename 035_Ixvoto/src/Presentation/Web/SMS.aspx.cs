@@ -136,8 +136,11 @@ namespace Ixvoto.Presentation.Web
 			{
 				foreach (object o in gGridModemList.ObjectList)
 				{
-					selectedCard = (SMSModemInfo) o;
-					break;
+					if (columnRadio.SelectedKeys.Contains(((SMSModemInfo) o).DeviceID.ToString()))
+					{
+						selectedCard = (SMSModemInfo) o;
+						break;
+					}
 				}
 			}
 
