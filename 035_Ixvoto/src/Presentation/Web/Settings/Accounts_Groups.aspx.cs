@@ -450,8 +450,7 @@ namespace Ixvoto.Presentation.Web.Settings
         }
 
         /// <summary>
-        /// generatedId is read right after SaveGroup without being reassigned, so on success the
-        /// client receives 0.
+        /// On success generatedId holds the id of the newly saved group, which is sent to the client.
         /// </summary>
         private bool InsertOk(out int generatedId)
         {
@@ -468,6 +467,7 @@ namespace Ixvoto.Presentation.Web.Settings
                 SetGroupPermissions(ref newGroup);
                 if (SaveGroup(newGroup))
                 {
+                    generatedId = newGroup.Id;
                     return true;
                 }
             }
@@ -476,6 +476,13 @@ namespace Ixvoto.Presentation.Web.Settings
 
         private bool UpdateOk(int recordId)
         {
+            if (recordId == 1)
+            {
+                // Administrator Group cannot be changed
+                _message = DictionaryFacade.GetDictionaryItem(SessionHelper.CultureCode, 1, 640);
+                return false;
+            }
+
             // The group is loaded before validation. If validation fails, the entity is left
             // unmodified and is not saved.
             Group g = _accountsManager.LoadGroupById(recordId);
