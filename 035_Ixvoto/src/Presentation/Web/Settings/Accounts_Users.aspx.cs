@@ -278,6 +278,7 @@ namespace Ixvoto.Presentation.Web.Settings
 
 
       password = decPassword.SelectedKeys[0].ToString();
+      if (password.Length == 0 && !String.IsNullOrEmpty(targetUser.Password)) password = targetUser.Password;
         if (password.Length == 0)
         {
           _message = DictionaryFacade.GetDictionaryItem(SessionHelper.CultureCode, 1, 1079);
@@ -327,7 +328,9 @@ namespace Ixvoto.Presentation.Web.Settings
 
       if (  GetAndCheckData( ref user))
       {
-        return SaveUser(user);
+        bool saved = SaveUser(user);
+        if (saved) generatedId = user.Id;
+        return saved;
       }
       else
         return false;
@@ -411,7 +414,7 @@ namespace Ixvoto.Presentation.Web.Settings
       targetdataSource.decDescription = user.Description;
       targetdataSource.decEnabled = user.IsActive;
       targetdataSource.decName = user.Name;
-      targetdataSource.decPassword = user.Password;
+      targetdataSource.decPassword = String.Empty;
       targetdataSource.decGroup = user.Group.Id;
       targetdataSource.decStartPage= user.Category;
       return targetdataSource;
