@@ -439,15 +439,15 @@ namespace Ixvoto.Presentation.Web.Settings
                         WriteDigitalOutputeAction = alarmClassAction;
                     } else
                         {
-                            // Descriptions and names go into the HTML without encoding.
-                            sbChkTable.AppendFormat(actionsFormat, "chkOnActions_" + alarmClassAction.ID, alarmClassAction.ID, alarmClassAction.Description);
+                            // Descriptions and names are HTML-encoded before going into the HTML.
+                            sbChkTable.AppendFormat(actionsFormat, "chkOnActions_" + alarmClassAction.ID, alarmClassAction.ID, HttpUtility.HtmlEncode(alarmClassAction.Description));
                         }
             }
 
             /* --- EMAIL IS OPTIONAL --- */
             if (hasSendEMailNotificationActionOption)
             {
-                sbChkTable.AppendFormat(actionsFormat, "chkOnActions_" + sendEMailNotificationeAction.ID, sendEMailNotificationeAction.ID, sendEMailNotificationeAction.Description);
+                sbChkTable.AppendFormat(actionsFormat, "chkOnActions_" + sendEMailNotificationeAction.ID, sendEMailNotificationeAction.ID, HttpUtility.HtmlEncode(sendEMailNotificationeAction.Description));
 
                 IList<IReceiver> allReceivers = recipientsManager.GetAllReceivers(base.SessionHelper.LanguageID.Value);
 
@@ -456,7 +456,7 @@ namespace Ixvoto.Presentation.Web.Settings
                 sbChkTable.Append(@"<TABLE class=""optsgroup""><TBODY>");
                 foreach (IReceiver receiver in allReceivers)
                 {
-                    sbChkTable.AppendFormat(receiversFormat, "chkOnReceivers_" + receiver.ID, receiver.ID, receiver.Name);
+                    sbChkTable.AppendFormat(receiversFormat, "chkOnReceivers_" + receiver.ID, receiver.ID, HttpUtility.HtmlEncode(receiver.Name));
                 }
 
                 sbChkTable.Append(@"</TBODY></TABLE>");
@@ -467,7 +467,7 @@ namespace Ixvoto.Presentation.Web.Settings
             /* --- DIGITAL OUTPUT IS OPTIONAL --- */
             if (hasWriteDigitalOutputActionOption)
             {
-                sbChkTable.AppendFormat(actionsFormat, "chkOnActions_" + WriteDigitalOutputeAction.ID, WriteDigitalOutputeAction.ID, WriteDigitalOutputeAction.Description);
+                sbChkTable.AppendFormat(actionsFormat, "chkOnActions_" + WriteDigitalOutputeAction.ID, WriteDigitalOutputeAction.ID, HttpUtility.HtmlEncode(WriteDigitalOutputeAction.Description));
 
                 // Digital outputs are not filtered by language, unlike actions and receivers.
                 IList<IAlarmClassDigitalOutput> allDigitalOutputs = manager.GetAllDigitalOutputs();              
@@ -476,7 +476,7 @@ namespace Ixvoto.Presentation.Web.Settings
                 sbChkTable.Append(@"<TABLE class=""optsgroup""><TBODY>");
                 foreach (IAlarmClassDigitalOutput digitalOutput in allDigitalOutputs)
                 {
-                    sbChkTable.AppendFormat(digitalOutputsFormat, "chkOnDigitalOutputs_" + digitalOutput.ID, digitalOutput.ID, digitalOutput.Description);
+                    sbChkTable.AppendFormat(digitalOutputsFormat, "chkOnDigitalOutputs_" + digitalOutput.ID, digitalOutput.ID, HttpUtility.HtmlEncode(digitalOutput.Description));
                 }
 
                 sbChkTable.Append(@"</TBODY></TABLE>");

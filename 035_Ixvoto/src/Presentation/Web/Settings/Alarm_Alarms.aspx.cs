@@ -334,8 +334,8 @@ namespace Ixvoto.Presentation.Web.Settings
 			IList<IAvailableAlarm> alarms = aManager.GetAllAvailableAlarms(base.SessionHelper.LanguageID.Value);
 			foreach (IAvailableAlarm alarm in alarms)
 			{
-				// The description goes into the label without HTML encoding.
-				sb.AppendFormat(htmlAlarmsTriggersListItem, alarm.ID, alarm.Description);
+				// The description is HTML-encoded before it goes into the label.
+				sb.AppendFormat(htmlAlarmsTriggersListItem, alarm.ID, HttpUtility.HtmlEncode(alarm.Description));
 			}
 
 			sb.Append(@"</TBODY>");
