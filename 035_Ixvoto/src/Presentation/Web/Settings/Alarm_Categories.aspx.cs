@@ -123,8 +123,8 @@ namespace Ixvoto.Presentation.Web.Settings
             {
                 if (responsivityPeriod.Type == AlarmClassResponsivityPeriodType.OnTimeframesPeriod)
                 {
-                    // The description is inserted without HTML encoding.
-                    builder.AppendFormat(rowItemHtmlStructure, "chkOnTimeframes_" + responsivityPeriod.ID.ToString(), responsivityPeriod.ID, responsivityPeriod.Description);
+                    // The description is HTML encoded before it is inserted.
+                    builder.AppendFormat(rowItemHtmlStructure, "chkOnTimeframes_" + responsivityPeriod.ID.ToString(), responsivityPeriod.ID, HttpUtility.HtmlEncode(responsivityPeriod.Description));
                 }
             }
 
