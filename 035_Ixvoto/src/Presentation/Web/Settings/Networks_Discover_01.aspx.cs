@@ -120,8 +120,8 @@ namespace Ixvoto.Presentation.Web.Settings
             try
             {
                 ScanSiteAsyncCaller caller = (ScanSiteAsyncCaller)ar.AsyncState;
-                // EndInvoke rethrows any exception raised by the scan; the catch below swallows
-                // it, so Session["ScanInProgress"] stays unchanged on failure.
+                // EndInvoke rethrows any exception raised by the scan; the catch below clears
+                // Session["ScanInProgress"] on failure.
                 NetworksGridSiteDTO result = caller.EndInvoke(ar);
 
                 Session["ScannedSite"] = result;
@@ -144,6 +144,7 @@ namespace Ixvoto.Presentation.Web.Settings
             }
             catch (Exception)
             {
+                Session["ScanInProgress"] = false;
             }
         }
 
