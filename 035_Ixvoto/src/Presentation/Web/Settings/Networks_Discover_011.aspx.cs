@@ -72,10 +72,9 @@ namespace Ixvoto.Presentation.Web.Settings
          }
 
          // Go to the results once scanning is no longer in progress
-         if (!(bool)this.Session["ScanInProgress"])
+         if (!((this.Session["ScanInProgress"] as bool?) ?? false))
          {
-            // Session["ScanInProgress"] must already hold a bool when this page loads, or the
-            // unboxing cast throws.
+            // A missing Session["ScanInProgress"] value is treated as no scan in progress.
             this.Response.Redirect("/Settings/Networks_Discover_02.aspx");
          }
 
