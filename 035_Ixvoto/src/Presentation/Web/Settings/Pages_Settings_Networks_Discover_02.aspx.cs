@@ -48,9 +48,13 @@ namespace Ixvoto.Presentation.Web.Settings
                 Response.Redirect("/Settings/Networks_Discover.aspx");
             }
 
-            // The scanned site is placed in Session by an earlier step. If it is missing, the cast
-            // gives null and the next line throws.
+            // The scanned site is placed in Session by an earlier step. If it is missing, the user
+            // is sent back to the discovery start page.
             this.scannedSite = (NetworksGridSiteDTO)Session["ScannedSite"];
+            if (this.scannedSite == null)
+            {
+                Response.Redirect("/Settings/Networks_Discover.aspx");
+            }
             this.NetworksGrid1.Networks = scannedSite.Networks;
 
             SetGridColumns();
