@@ -446,7 +446,7 @@ namespace Ixvoto.Presentation.Web.Settings {
                                         {
                                             // Element ids are "chkOnRules_" plus the availability
                                             // id, e.g. "chkOnRules_5"; the value is the bare id.
-                                            sb.AppendFormat(xCheckedTemplate, "chkOnRules_" + a.ID.ToString(), a.ID, a.Description);
+                                            sb.AppendFormat(xCheckedTemplate, "chkOnRules_" + a.ID.ToString(), a.ID, HttpUtility.HtmlEncode(a.Description));
                                         }
                                     }
                                 sb.Append("</tbody>");
