@@ -299,10 +299,9 @@ namespace Ixvoto.Presentation.Web.Settings
                             gcsConnector.UserActionResult = SerializePostedData("error_on_save");
                         }
 
-                        // This overwrites the record id chosen above with the posted id, so after
-                        // adding a task the client receives the original -1 or 0, not the new task
-                        // id.
-                        gcsConnector.RecordId = wdeRecordId.ToString();
+                        // The record id is set again after saving, so after adding a task the
+                        // client receives the new task id, or -1 when the task was not saved.
+                        gcsConnector.RecordId = (wdeRecordId <= 0 && success == false) ? "-1" : task.ID.ToString();
                         break;
                     }
 
