@@ -9,17 +9,19 @@ using Ixvoto.Renvora.Business;
 
 namespace Ixvoto.Presentation.Web.UC { 
     /// <summary>
-    /// Every method here builds its markup in this one static buffer, so each call clears it first
-    /// and returns a copy of its contents before any other renderer call can reuse it.
+    /// Every method here builds its markup in a per-thread static buffer, so each call clears it first
+    /// and returns a copy of its contents before any other renderer call on that thread can reuse it.
     /// </summary>
     public static class BusinessCommonControlRenderer {
-        private static StringBuilder _sb = new StringBuilder();
+        [ThreadStatic]
+        private static StringBuilder _sb;
     
 
         /// <summary>
         /// Remove(0, Length) empties the buffer but keeps its capacity for the next render.
         /// </summary>
         private static void ResetStringBuilder() {
+            if (_sb == null) _sb = new StringBuilder();
             _sb.Remove(0, _sb.Length);
         }
         /// <summary>
@@ -35,8 +37,8 @@ namespace Ixvoto.Presentation.Web.UC {
 	            <select name="""">
 		            <option selected=""selected"" value=""-1"">").Append(strSelectOption)
                             .Append(@"</option>
-		            <option value=""lip"">COM1</option>
-		            <option value=""lip"">COM2</option>
+		            <option value=""COM1"">COM1</option>
+		            <option value=""COM2"">COM2</option>
 	            </select>");
 
             return _sb.ToString();
@@ -44,7 +46,7 @@ namespace Ixvoto.Presentation.Web.UC {
 
         /// <summary>
         /// Only ManagerType.None gets the single fixed COM1 option with the given name and id;
-        /// every other type falls back to the parameterless list, which has an empty name and no
+        /// every other type gets the full COM list with a placeholder, under the given name and
         /// id.
         /// </summary>
         public static string PortSelect(string controlId, ManagerType managerType)
@@ -62,7 +64,18 @@ namespace Ixvoto.Presentation.Web.UC {
             }
             else
             {
-                return PortSelect();
+                ResetStringBuilder();
+                string strSelectOption = "select???";
+                _sb.Append(@"
+                <select name=""").Append(controlId)
+                    .Append(@""" id=""").Append(controlId)
+                    .Append(@""">
+		            <option selected=""selected"" value=""-1"">").Append(strSelectOption)
+                    .Append(@"</option>
+		            <option value=""COM1"">COM1</option>
+		            <option value=""COM2"">COM2</option>
+	            </select>");
+                return _sb.ToString();
             }
         }
 
@@ -81,8 +94,8 @@ namespace Ixvoto.Presentation.Web.UC {
                       .Append(@""">
                     <option selected=""selected"" value=""-1"">").Append(strSelectOption)
                                     .Append(@"</option>
-                    <option value=""lip"">Modbus</option>
-                    <option value=""lip"">Micronet</option>
+                    <option value=""Modbus"">Modbus</option>
+                    <option value=""Micronet"">Micronet</option>
                 </select>");
 
             return _sb.ToString();
