@@ -37,6 +37,8 @@ namespace Ixvoto.Presentation.Web.UC
         protected override void SetItemSpecificProperty(GenericRenderingCell cell)
         {
             cell.CellType = Ixvoto.Presentation.Web.UC.GenericRenderingCellType.Select;
+            // The bound value is the key of the option rendered as selected.
+            cell.ValueKey = cell.ValueToDisplay;
             cell.AddFirstRow = this.AddFirstRow;
             cell.FirstRowText = this.FirstRowText;
             cell.Name = this.GetItemName(cell);
