@@ -1,7 +1,10 @@
+using System;
 using System.Data.SqlClient;
 using System.Text.RegularExpressions;
+using Ixvoto.BusinessObjects.Accounts;
 using Ixvoto.Dictionary;
 using Ixvoto.Enums;
+using Ixvoto.Renvora.Business;
 using Ixvoto.Renvora.Service.Proxy;
 using Ixvoto.Tests.Renvora;
 using Ixvoto.Tests.Service;
@@ -44,6 +47,24 @@ namespace Ixvoto.Tests.Web
                 page = site.Get("/Data/Overview.aspx");
                 Assert.EndsWith("/Data/Overview.aspx", site.Url.AbsolutePath);
                 Assert.Contains("Logout", page);
+            }
+        }
+
+        [Fact]
+        public void AUserWithoutTheRvdRightIsSentFromTheRvdPageToThePermissionError()
+        {
+            RenvoraPlantProxy.Instance.StopAcquisitions();
+            AccountsNHProvider accounts = new AccountsNHProvider();
+            string name = "Viewer" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Ixvoto.BusinessObjects.Accounts.Group group = accounts.CreateGroup(name, "no rights", true);
+            accounts.SaveGroup(group);
+            accounts.SaveUser(new User { Name = name, Password = "pw", Description = "viewer", IsActive = true, Group = group });
+            using (WebSite site = new WebSite())
+            {
+                site.Login(name, "pw");
+                Assert.EndsWith("/Index.aspx", site.Url.AbsolutePath);
+                site.Get("/Tools/RVD02.aspx");
+                Assert.Equal("/CourtesyPage.aspx?msg=permissionsError", site.Url.PathAndQuery);
             }
         }
 

@@ -356,7 +356,7 @@ namespace Ixvoto.Presentation.Web
                 string[] splitSubMenu = splitTarget[2].Split('_');
 
                 if (splitSubMenu.Length > 0)
-                    subMenu = StringHelper.ToUpperInvariant(splitSubMenu[0]).Replace(".ASPX", "");
+                    subMenu = StringHelper.ToUpperInvariant(splitSubMenu[0]).Replace(".ASPX", "").TrimEnd("0123456789".ToCharArray());
             }
 
             bool reportError = false;
