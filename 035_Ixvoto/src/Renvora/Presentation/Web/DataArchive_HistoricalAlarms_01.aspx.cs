@@ -233,6 +233,11 @@ namespace Ixvoto.Renvora.Presentation.Web
         {
             // The selected value is either a configuration id or the literal ALL_VALUE compared
             // below.
+            if (lstNetworkCfg.SelectedIndex < 0)
+            {
+                LockWizard();
+                return;
+            }
             string netConfiguration = lstNetworkCfg.Items[lstNetworkCfg.SelectedIndex].Value;
             DateTime from;
             DateTime to;
