@@ -38,7 +38,7 @@ namespace Ixvoto.Presentation.Web
 
             HistoricalDataSource historicalDataSource = (HistoricalDataSource)Session[RenvoraSessionKeys.HistoricalData];
             // Without the values of step 2 there is nothing to draw.
-            if (historicalDataSource.dtColumns == null)
+            if (historicalDataSource == null || historicalDataSource.dtColumns == null)
                 Response.Redirect("/Data/HistoricalTable_02.aspx");
 
             SetLabels();

@@ -78,7 +78,7 @@ namespace Ixvoto.Presentation.Web
 
 			// Response.Redirect ends the response by default, so the table below is built only
 			// when column metadata exists.
-			if (_historicalDataSource.dtColumns==null)
+			if (_historicalDataSource == null || _historicalDataSource.dtColumns==null)
 			{
 				//Redirect to HistoricalTable_02.aspx because we can't use this page.
 				Response.Redirect("/Data/HistoricalTable_02.aspx");

@@ -82,7 +82,7 @@ namespace Ixvoto.Renvora.Presentation.Web
             // Response.Redirect ends the response by default, so the table is built only when
             // column metadata exists. Archive pages use their own session key and return to the
             // archive step 2 page.
-            if (_historicalDataSource.dtColumns == null)
+            if (_historicalDataSource == null || _historicalDataSource.dtColumns == null)
             {
                 //Redirect to DataArchive_Historical02.aspx because we can't use this page.
                 Response.Redirect("/Data/DataArchive_Historical02.aspx");
