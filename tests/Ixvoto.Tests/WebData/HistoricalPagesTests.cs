@@ -206,12 +206,13 @@ namespace Ixvoto.Tests.WebData
                 page = site.Post("/Data/HistoricalChart_03.aspx", new Dictionary<string, string>(), "ctl00$ToolbarArea$ToolBar1$ilbChartCfg");
                 Assert.Contains("window.open('/Data/HistoricalChartConfig.aspx'", page);
                 page = site.Get("/Data/HistoricalChartConfig.aspx");
-                Assert.Contains("<option value=\"" + _resources[0] + "\">Temperature</option>", page);
+                Assert.DoesNotContain("<option value=\"" + _resources[0] + "\">Temperature</option>", page);
                 Assert.DoesNotContain("checked=\"checked\"", Regex.Match(page, "<input[^>]*id=\"viewMarker\"[^>]*>").Value);
 
-                site.Post("/Data/HistoricalChartConfig.aspx", new Dictionary<string, string> { { "viewMarker", "on" }, { "save", "Save" } });
+                site.Post("/Data/HistoricalChartConfig.aspx", new Dictionary<string, string> { { "viewMarker", "on" }, { "header", "Boiler room" }, { "save", "Save" } });
                 page = site.Get("/Data/HistoricalChartConfig.aspx");
                 Assert.Contains("checked=\"checked\"", Regex.Match(page, "<input[^>]*id=\"viewMarker\"[^>]*>").Value);
+                Assert.Contains("value=\"Boiler room\"", Regex.Match(page, "<input[^>]*id=\"header\"[^>]*>").Value);
             }
         }
     }

@@ -167,10 +167,10 @@ namespace Ixvoto.Renvora.Presentation.Web
 				hdS = ((HistoricalDataSource)Session["HistoricalData"]);
 				foreach (DataRow rowResource in hdS.dtColumns.Rows)
 				{
-					// Only non boolean resources are offered in this list, even though it is used
+					// Only boolean resources are offered in this list, since it is used
 					// for the digital input section.
 					type = (ResourceType)Convert.ToInt32(rowResource["ResourceType"]);  
-					if (type != ResourceType.Bool)
+					if (type == ResourceType.Bool)
 					digInputSection.Items.Add(new ListItem(rowResource["VRName"].ToString(), rowResource["ID_VirtualResource"].ToString()));
 				}
 			}
@@ -218,6 +218,8 @@ namespace Ixvoto.Renvora.Presentation.Web
 
 		protected void Save_Click(object sender, EventArgs e)
 		{
+			if (_profileDTO == null)
+				return;
 			SaveChartConfig();
 		}
 
@@ -230,6 +232,7 @@ namespace Ixvoto.Renvora.Presentation.Web
 			// GENERAL			
 			_profileDTO.ChartSettings.ViewMarker = viewMarker.Checked;
 			_profileDTO.ChartSettings.ColorBack = ColorTranslator.FromHtml(colorBack.SelectedItem.Value);
+			_profileDTO.ChartSettings.Header = header.Text;
             _profileDTO.ChartSettings.ColorGridMain = ColorTranslator.FromHtml(colorGridMain.SelectedItem.Value);
             _profileDTO.ChartSettings.ColorGridSec = ColorTranslator.FromHtml(colorGridSec.SelectedItem.Value);
             _profileDTO.ChartSettings.NumSeparatorXMain = Convert.ToInt16(numSeparXMain.Text);
@@ -239,7 +242,9 @@ namespace Ixvoto.Renvora.Presentation.Web
 			_profileDTO.ChartSettings.NumSeparatorYSec = Convert.ToInt16(numSeparYSec.Text);
 			_profileDTO.ChartSettings.SecGridWidth = Convert.ToInt16(secGridWidth.Text);
 			// SECTION			
-			_profileDTO.ChartSettings.IDDigitalRes = Convert.ToInt32(digInputSection.SelectedValue);
+			// A profile without digital resources has an empty list and keeps its stored value.
+			if (digInputSection.Items.Count > 0)
+				_profileDTO.ChartSettings.IDDigitalRes = Convert.ToInt32(digInputSection.SelectedValue);
             _profileDTO.ChartSettings.ColorSection = ColorTranslator.FromHtml(colorSection.SelectedItem.Value);
 			// 1. Load dropDownList
 			// 2. Load params
