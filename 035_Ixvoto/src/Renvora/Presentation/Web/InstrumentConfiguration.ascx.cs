@@ -125,55 +125,71 @@ namespace Ixvoto.Renvora.Presentation.Web
             record.Add(DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, 1,
                                                                                        484)); //484
             myReport.SetParameterValue("REPORT_TITLE", record.ToArray());
+            record.Clear();
 
             // The site name comes from the supervisor, not from the session's plant information.
             record.Add(SupervisorManager.Instance.GetSiteName());
             myReport.SetParameterValue("PLANT_NAME", record.ToArray());
+            record.Clear();
             record.Add(webUser.Name + " / " + webUser.UserGroupName);
             myReport.SetParameterValue("USER_GROUP", record.ToArray());
+            record.Clear();
             record.Add(instrument.Name);
             myReport.SetParameterValue("INSTR_NAME", record.ToArray());
+            record.Clear();
             record.Add(instrument.Description);
             myReport.SetParameterValue("MODEL_NAME", record.ToArray());
+            record.Clear();
             // The address is shown as the network interface port and the instrument's network
             // address, for example "COM1 - 5".
             record.Add(network.InterfacePort + " - " + instrument.NetworkAddress);
             myReport.SetParameterValue("INSTR_ADDRESS", record.ToArray());
+            record.Clear();
 
             record.Add(DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, 1,
                                                                                        443)); //443
             myReport.SetParameterValue("LABEL_PLANT", record.ToArray());
+            record.Clear();
 
             record.Add(DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, 1,
                                                                                        444)); //444
             myReport.SetParameterValue("LABEL_USER", record.ToArray());
+            record.Clear();
             record.Add(DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, 1,
                                                                                        196));
             myReport.SetParameterValue("LABEL_INSTR", record.ToArray());
+            record.Clear();
             record.Add(DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, 1,
                                                                                        472));
             myReport.SetParameterValue("LABEL_MODEL", record.ToArray());
+            record.Clear();
             record.Add(DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, 1,
                                                                                        473));
             myReport.SetParameterValue("LABEL_ADDRESS", record.ToArray());
+            record.Clear();
 
             // LABEL_COLUMN_1 to LABEL_COLUMN_6 are the captions for the six table columns, in the
             // same order as the columns added in CreateParametersTable.
             record.Add(DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, 1,
                                                                                        478)); //478
             myReport.SetParameterValue("LABEL_COLUMN_1", record.ToArray());
+            record.Clear();
             record.Add(DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, 1,
                                                                                        479)); //479
             myReport.SetParameterValue("LABEL_COLUMN_2", record.ToArray());
+            record.Clear();
             record.Add(DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, 1,
                                                                                        480)); //480
             myReport.SetParameterValue("LABEL_COLUMN_3", record.ToArray());
+            record.Clear();
             record.Add(DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, 1,
                                                                                        481)); //481
             myReport.SetParameterValue("LABEL_COLUMN_4", record.ToArray());
+            record.Clear();
             record.Add(DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, 1,
                                                                                        482)); //482
             myReport.SetParameterValue("LABEL_COLUMN_5", record.ToArray());
+            record.Clear();
             record.Add(DictionaryFacade.GetDictionaryItem(this.SessionHelper.CultureCode, 1,
                                                                                        483)); //483
             myReport.SetParameterValue("LABEL_COLUMN_6", record.ToArray());
