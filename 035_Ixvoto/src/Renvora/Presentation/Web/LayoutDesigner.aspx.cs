@@ -265,7 +265,7 @@ namespace Ixvoto.Renvora.Presentation.Web
             IList<LayoutPageHeader> layoutItems = LayoutPageManager.Instance.LoadLayouts();
             for (int i = 0; i < layoutItems.Count; i++)
             {
-                content += string.Format("<option value=\"{0}\">{1}</option>{2}", layoutItems[i].Id, layoutItems[i].Name, "\n");
+                content += string.Format("<option value=\"{0}\">{1}</option>{2}", layoutItems[i].Id, Server.HtmlEncode(layoutItems[i].Name), "\n");
             }
 
             return content;
