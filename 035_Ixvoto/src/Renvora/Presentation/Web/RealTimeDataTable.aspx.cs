@@ -206,9 +206,9 @@ namespace Ixvoto.Renvora.Presentation.Web
 
         protected void lstNumGrid_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // A change of column count calls ApplyFilter directly, without the once-per-request
-            // guard, so on the same postback it can run again after another handler's pass.
-            ApplyFilter();
+            // A change of column count goes through the once-per-request guard like the other
+            // handlers, so the filter runs only once on the same postback.
+            ApplyFilterIfNeeded();
         }
 
         protected void chkResList_SelectedIndexChanged(object sender, EventArgs e)
@@ -274,10 +274,10 @@ namespace Ixvoto.Renvora.Presentation.Web
 
             if (newCookie != null)
             {
-                if (newCookie.Values["FltSelection"] != null)
+                if (newCookie.Values["FltSelection"] != null && ddlProfile.Items.FindByValue(newCookie.Values["FltSelection"]) != null)
                 {
-                    // Setting SelectedValue throws if the saved profile is no longer in the list,
-                    // for example after the profile has been deleted.
+                    // The saved profile is selected only while it is still in the list, for
+                    // example not after the profile has been deleted.
                     ddlProfile.SelectedValue = newCookie.Values["FltSelection"].ToString();
                 }
 
