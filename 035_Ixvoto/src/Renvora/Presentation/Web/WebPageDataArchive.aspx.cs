@@ -359,7 +359,7 @@ namespace Ixvoto.Renvora.Presentation.Web
                 // and 10 Mar. AddMonths clamps the day, so 31 January steps to 28 or 29 February
                 // and then to the 28th or 29th of the following months. When the minimum equals
                 // the maximum, the list has a single entry.
-                while (minDate < maxDate)
+                while (new DateTime(minDate.Year, minDate.Month, 1) < new DateTime(maxDate.Year, maxDate.Month, 1))
                 {                    
                     dataSource.Add(new DateForCombo(minDate, string.Format("{0} {1}", getMonthDescription(minDate.Month), minDate.Year)));
                     minDate = minDate.AddMonths(1);
