@@ -115,7 +115,7 @@ public class UC_DateTimePicker : WebUserControl
 			// Then check for Changes
 			if(! IsDate())
 			{
-				lblError.Visible = false; 
+				lblError.Visible = true; 
 			}
             else
             {
