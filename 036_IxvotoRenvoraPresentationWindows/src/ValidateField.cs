@@ -241,13 +241,12 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
             bool validateRange = false;
             TextBox focusControl = null;
 
-            // If the control already shows an error from an earlier check, the retry field is
-            // cleared and true is returned, so the sequence check is skipped and the existing
-            // error stays in place.
+            // If the control already shows an error from an earlier check, the retry field and
+            // the error are cleared, and the sequence is checked again below.
             if (errProv.GetError(control) != string.Empty)
             {
                 inputRetry.Text = string.Empty;
-                return true;
+                errProv.SetError(control, string.Empty);
             }
 
             counter += (input1.Text.Length > 0) ? 1 : 0;
