@@ -209,11 +209,14 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
                                 // without it the loop would keep reading the value from before
                                 // Start and never see Running.
                                 svrCtrl.Refresh();
-                                // If the timeout passes first, the method returns with the button
-                                // and status timer still disabled and step 2 left showing as
-                                // running; only the catch handler shows anything to the user.
+                                // If the timeout passes first, step 2 is marked as failed and the
+                                // button and status timer are enabled again before returning.
                                 if (sw.Elapsed.TotalSeconds > timeout)
                                 {
+                                    SetStartStopAction(ActionIndex.Action2, ActionStatus.Failed);
+                                    btnStartStopService.Enabled = true;
+                                    trmServiceStatus_Tick(this, null);
+                                    trmServiceStatus.Enabled = true;
                                     return;
                                 }
                             } while (svrCtrl.Status != ServiceControllerStatus.Running);
@@ -278,10 +281,14 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
                             {
                                 Program.WaitTime(sleep);
                                 svrCtrl.Refresh();
-                                // As in StartService, a timeout returns silently with step 3
-                                // showing as running and the cached status fields unchanged.
+                                // As in StartService, a timeout marks step 3 as failed, refreshes
+                                // the status and enables the button and timer again.
                                 if (sw.Elapsed.TotalSeconds > timeout)
                                 {
+                                    SetStartStopAction(ActionIndex.Action3, ActionStatus.Failed);
+                                    btnStartStopService.Enabled = true;
+                                    trmServiceStatus_Tick(this, null);
+                                    trmServiceStatus.Enabled = true;
                                     return;
                                 }
                             } while (svrCtrl.Status != ServiceControllerStatus.Stopped);
