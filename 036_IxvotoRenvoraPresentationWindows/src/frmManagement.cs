@@ -149,6 +149,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Management
 			{
 				Tracer.Trace( TraceLevel.Error, this, MethodBase.GetCurrentMethod().Name, ex );
 				MessageBox.Show( ex.ToString(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
+				_mustExit4Error = true;
 			}
 		}
 
