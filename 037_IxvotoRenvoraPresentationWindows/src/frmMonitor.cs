@@ -571,6 +571,7 @@ namespace Ixvoto.Renvora.Presentation.Windows.Monitor
                 // constructor.
                 MessageBox.Show(exc.ToString(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 _mustExit4Error = true;
+                _exitFlag = true;
                 Application.Exit();
             }
         }
@@ -608,6 +609,11 @@ namespace Ixvoto.Renvora.Presentation.Windows.Monitor
                     // Polling every 3000 ms starts whatever state the service was found in.
                     trmServiceStatus.Enabled = true;
                 }
+            }
+            catch (InvalidOperationException)
+            {
+                this.SetImagesStatus();
+                trmServiceStatus.Enabled = true;
             }
             finally
             {
