@@ -323,11 +323,15 @@ namespace Ixvoto.Renvora.Service
             {
                 Tracer.Entering(typeof(RenvoraService), MethodBase.GetCurrentMethod().Name, null);
                 
-                this._eventLog.Close();
+                if (this._eventLog != null)
+                {
+                    this._eventLog.Close();
+                }
                 this._eventLog = null;
                 _serviceCore.RenvoraPlant.ServiceContainer.EventLog = null;
                 
-                if (_serviceCore.RenvoraPlant.PlantMonitor.IsRunning)
+                if (_serviceCore.RenvoraPlant.PlantMonitor != null
+                      && _serviceCore.RenvoraPlant.PlantMonitor.IsRunning)
                 {
                     _internalStatus = ServiceStatus.Stopping;
                     _serviceCore.RenvoraPlant.PlantMonitor.StopAcquisitions(false);
@@ -650,6 +654,12 @@ namespace Ixvoto.Renvora.Service
                             catch (Win32Exception)
                             {
                                 // Skip and continue. Probably null HWND.
+                                Thread.Sleep(100);
+                                if (totalTimeTimer.Elapsed.TotalSeconds > TIME_OUT_KILL_PROCESS)
+                                {
+                                    Tracer.Trace(TraceLevel.Info, this, EnglishMessageConstants.KILL_PROCESS_TIMEOUT.Get() + " " + name);
+                                    break;
+                                }
                                 continue;
                             }
                             // Kill does not wait for the process to end, so the exit is checked
