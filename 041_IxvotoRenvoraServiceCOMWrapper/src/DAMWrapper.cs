@@ -310,12 +310,15 @@ namespace Ixvoto.Renvora.Service.COMWrapper
 				{
                     Tracer.Trace(TraceLevel.Verbose, "Before _dam.GetParametersInfo");
                     ret2 = _dam.GetParametersInfo(handle, ref target, 0, out parameters);
-					_cachedSerialCode = serialCode;
-					_cachedInstrAddress = instrAddress;
-                    _cachedParametersAux = parameters;
-                    Tracer.Trace(TraceLevel.Verbose, string.Format("_cachedSerialCode={0}", _cachedSerialCode));
-                    Tracer.Trace(TraceLevel.Verbose, string.Format("_cachedInstrAddress={0}", _cachedInstrAddress));
-                    Tracer.Trace(TraceLevel.Verbose, string.Format("_cachedParametersAux.Count={0}", _cachedParametersAux.Length));
+					if (ret2 == DAMSERVERLib.DAM_RETURN_CODE.RET_OK)
+					{
+						_cachedSerialCode = serialCode;
+						_cachedInstrAddress = instrAddress;
+						_cachedParametersAux = parameters;
+						Tracer.Trace(TraceLevel.Verbose, string.Format("_cachedSerialCode={0}", _cachedSerialCode));
+						Tracer.Trace(TraceLevel.Verbose, string.Format("_cachedInstrAddress={0}", _cachedInstrAddress));
+						Tracer.Trace(TraceLevel.Verbose, string.Format("_cachedParametersAux.Count={0}", _cachedParametersAux.Length));
+					}
                     Tracer.Trace(TraceLevel.Verbose, "After _dam.GetParametersInfo");
                 }
 			}
@@ -1270,12 +1273,12 @@ namespace Ixvoto.Renvora.Service.COMWrapper
 					if (net.Id > _networkIdCount)
 					{
 						_networkIdCount = net.Id;
-						foreach (PhysicalDevice dev in net.Devices)
+					}
+					foreach (PhysicalDevice dev in net.Devices)
+					{
+						if (dev.Id > _deviceIdCount)
 						{
-							if (dev.Id > _deviceIdCount)
-							{
-								_deviceIdCount = dev.Id;
-							}
+							_deviceIdCount = dev.Id;
 						}
 					}
 				}
