@@ -833,8 +833,9 @@ namespace Ixvoto.Renvora.Service.Core
         private void PrepareForExecution(Collection<InstrumentDTO4Service> instrumentsDTOselected, NetworkDTO4Service networkDTOSelected)
         {
             // The handler is attached once per instance and kept for later runs. Only the counters
-            // are reset for each run.
+            // and the done flag are reset for each run.
             _messageCount = 0;
+            _commandsDone = false;
             if (!_commandExecutedAttached)
             {
                 this._serviceContainer.DamManager.CommandExecuted += new EventHandler<Ixvoto.Renvora.Service.COMWrapper.CommandEventArgs>(damWrapper_CommandExecuted);
@@ -849,8 +850,6 @@ namespace Ixvoto.Renvora.Service.Core
         {
             System.Diagnostics.Stopwatch stopWatch = System.Diagnostics.Stopwatch.StartNew();
             bool timeout = false;
-            // The flag is cleared here, after the command call has returned.
-            _commandsDone = false;
             while (!_commandsDone && !timeout)
             {
                 // Polling every 300 ms means the wait can overrun GlobalCommandsTimeout (in
@@ -986,6 +985,8 @@ namespace Ixvoto.Renvora.Service.Core
                             {
                                 // look for the same device by descriptionComplete
                                 PhysicalDevice foundPd = FindDeviceByDescriptionComplete(newPn.Devices, pn.Devices[i].DescriptionComplete);
+                                if (foundPd == null)
+                                    continue;
                                 if (pn.Devices[i].LogicalDevice != null)
                                 {
                                     // A clone keeps later edits on the new device from reaching

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Diagnostics;
 using System.Linq;
 using Ixvoto.Business;
 using Ixvoto.BusinessObjects;
@@ -45,7 +46,11 @@ namespace Ixvoto.Tests.WebTools
             NetworkDTO network = Network(Serial, out selected);
 
             // "1-1": power on, as the page's list value splits it.
+            Stopwatch watch = Stopwatch.StartNew();
             CommandManager.Instance.ExecuteNetworkCommand(ref network, selected, "1-1".Split('-'));
+
+            // Both devices answer at once, so the call does not wait out the 30 s command timeout.
+            Assert.True(watch.Elapsed < TimeSpan.FromSeconds(15), watch.Elapsed.ToString());
 
             Assert.Equal("2", network.Instruments[0].CommandResult);
             Assert.Equal("1", network.Instruments[1].CommandResult);
