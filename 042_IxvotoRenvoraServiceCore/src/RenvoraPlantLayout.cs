@@ -322,6 +322,9 @@ namespace Ixvoto.Renvora.Service.Core
                         {
                             Thread.Sleep(2000);
                             Tracer.Trace(Ixvoto.Trace.TraceLevel.Error, this, string.Format("After 2 access to [Sleep - LoadFullLayouts4Service] .Objects >>> GetSeparatedSession {0}", MethodInfo.GetCurrentMethod().Name), e);
+                            NHibernateHelper.CloseSeparatedSession(_layoutModel.Session);
+                            _isSeparatedSessionOpen = false;
+                            throw;
 
                         }
                     }
