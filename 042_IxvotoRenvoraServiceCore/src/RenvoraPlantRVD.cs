@@ -39,6 +39,7 @@ namespace Ixvoto.Renvora.Service.Core
         private Dictionary<string, MaskInfo> _rvdMasksInfo;
         private TimerCallback _rvdTimerCallback;
         private int _rvdTimeout;
+        private readonly object _rvdLock = new object();
         
         #region Constructor
 
@@ -185,6 +186,8 @@ namespace Ixvoto.Renvora.Service.Core
                                                     maskFolder,
                                                     fileName);
                 
+                lock (_rvdLock)
+                {
                 string key = GetRvdKey(networkHandle, address);
                 // Replaces the mask of a restart so that Add below does not throw on a duplicate
                 // key.
@@ -214,6 +217,7 @@ namespace Ixvoto.Renvora.Service.Core
                 // firing calls StopRVDMode for this key, unless GetMaskStatusRVD4Service restarts
                 // the countdown first.
                 _rvdTimers.Add(key, new Timer(_rvdTimerCallback, key, _rvdTimeout, _rvdTimeout));
+                }
 
                 Tracer.Exiting(typeof(RenvoraPlantRVD), System.Reflection.MethodBase.GetCurrentMethod().Name, null);
             }
@@ -243,6 +247,8 @@ namespace Ixvoto.Renvora.Service.Core
 
                 // The device is told to stop before the local state is cleared. If StopRVD throws,
                 // the mask and the timer stay, so the timer tries again on its next period.
+                lock (_rvdLock)
+                {
                 _serviceContainer.DamManager.StopRVD(networkHandle, address);
 
                 string key = GetRvdKey(networkHandle, address);
@@ -260,6 +266,7 @@ namespace Ixvoto.Renvora.Service.Core
                     // session. Dispose does not abort a callback that is already running.
                     _rvdTimers[key].Dispose();
                     _rvdTimers.Remove(key);
+                }
                 }
 
                 Tracer.Exiting(typeof(RenvoraPlantRVD), System.Reflection.MethodBase.GetCurrentMethod().Name, null);
@@ -291,8 +298,12 @@ namespace Ixvoto.Renvora.Service.Core
 
                 // Throws KeyNotFoundException, wrapped in PlantException, unless StartRVDMode ran
                 // for this instrument and no stop has happened since.
-                DisplayRVD4Service ret  = new DisplayRVD4Service(
-                    _rvdMasksInfo[GetRvdKey(networkHandle, address)] );
+                DisplayRVD4Service ret;
+                lock (_rvdLock)
+                {
+                    ret = new DisplayRVD4Service(
+                        _rvdMasksInfo[GetRvdKey(networkHandle, address)] );
+                }
 
                 ret.general.emptyImageUrl = Common.RVD.Settings.Instance.EmptyImagePath;
 
@@ -332,11 +343,15 @@ namespace Ixvoto.Renvora.Service.Core
 
                     string rvdKey = GetRvdKey(networkHandle, address);
 
-                    MaskDecoder maskDecoder = MaskDecoder.GetMaskDecoder(factoryCode, _rvdMasksInfo[rvdKey], (IDamReader)this);
+                    MaskDecoder maskDecoder;
+                    lock (_rvdLock)
+                    {
+                    maskDecoder = MaskDecoder.GetMaskDecoder(factoryCode, _rvdMasksInfo[rvdKey], (IDamReader)this);
                     // Polling keeps the session alive: each status read pushes the stop timeout a
                     // full period forward. A client that stops polling is stopped after one
                     // timeout.
                     _rvdTimers[rvdKey].Change(_rvdTimeout, _rvdTimeout);
+                    }
 
                     System.Collections.Generic.IList<ElementStatusRVD4Service> elementStatus = maskDecoder.GetMaskStatus();
                     MaskStatusRVD4Service ret = new MaskStatusRVD4Service(elementStatus);
@@ -483,8 +498,7 @@ namespace Ixvoto.Renvora.Service.Core
                     _serviceContainer.EventLog.WriteEntry(e.ToString(), System.Diagnostics.EventLogEntryType.Error);
                 }
 
-                // Nothing catches this rethrow on the timer thread.
-                throw new PlantException(e);
+                // The error is only logged here; the timer calls again on its next period.
             }
         }
 
