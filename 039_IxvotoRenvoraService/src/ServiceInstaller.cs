@@ -71,9 +71,9 @@ namespace Ixvoto.Renvora.Service
         {
             try
             {
-                // A source is created only when the log itself is missing. An existing log is left
-                // as it is.
-                if (!EventLog.Exists("Renvora"))
+                // The source is created when the log is missing or the source is not yet
+                // registered.
+                if (!EventLog.Exists("Renvora") || !EventLog.SourceExists("Application Server"))
                 {
                     if (!EventLog.SourceExists("Application Server"))
                     {

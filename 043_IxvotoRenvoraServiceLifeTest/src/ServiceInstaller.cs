@@ -17,15 +17,15 @@ namespace Ixvoto.Renvora.Service.LifeTest
         }
 
         /// <summary>
-        /// Registers the "Life Test" event source under the "Renvora" log only when that log does
-        /// not yet exist. Any error is ignored, so installation still completes.
+        /// Registers the "Life Test" event source under the "Renvora" log when that source is
+        /// not yet registered. Any error is ignored, so installation still completes.
         /// </summary>
         void ServiceInstaller_AfterInstall(object sender, InstallEventArgs e)
         {
             try
             {
                 bool exists = System.Diagnostics.EventLog.Exists("Renvora");
-                if (!exists)
+                if (!exists || !System.Diagnostics.EventLog.SourceExists("Life Test"))
                 {
                     exists = System.Diagnostics.EventLog.SourceExists("Life Test");
                     if (!exists)
