@@ -266,7 +266,16 @@ namespace Ixvoto.Trace
             xmlSettings.IgnoreWhitespace = true;
             xmlSettings.IgnoreComments = true;
 
-            XmlReader xmlReader = XmlReader.Create(configurationFilePath, xmlSettings);
+            XmlReader xmlReader;
+
+            try
+            {
+                xmlReader = XmlReader.Create(configurationFilePath, xmlSettings);
+            }
+            catch
+            {
+                return false;
+            }
 
             try
             {
