@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
+using System.Globalization;
 
 namespace Ixvoto.Renvora.Migration200
 {
@@ -477,10 +478,9 @@ namespace Ixvoto.Renvora.Migration200
 						{
 							dataValue = (string)TlvList[CounterDevage1];
 							// Keys are read until the next line starting with '['. Empty lines are
-							// tested first, so Substring is never called on them. The Count-1
-							// bound keeps the look-ahead read at the end of the loop inside the
-							// list.
-							while ((dataValue == "" || dataValue.Substring(0, 1) != "[") && CounterDevage1 < TlvList.Count-1)
+							// tested first, so Substring is never called on them. The last line
+							// is read too; past it the look-ahead gives an empty string.
+							while ((dataValue == "" || dataValue.Substring(0, 1) != "[") && CounterDevage1 < TlvList.Count)
 							{
 								// A length above 2 makes the three-character Substring calls below
 								// valid. A key with an empty value, such as "N=", is skipped.
@@ -504,7 +504,7 @@ namespace Ixvoto.Renvora.Migration200
 									}
 								}
 								CounterDevage1++;
-								dataValue = (string)TlvList[CounterDevage1];
+								dataValue = CounterDevage1 < TlvList.Count ? (string)TlvList[CounterDevage1] : string.Empty;
 							}
 
 							break;
@@ -547,8 +547,11 @@ namespace Ixvoto.Renvora.Migration200
 							// previous device's link.
 							AlarmDelay = "0";
 							Delay = "255";
+							deviceName = string.Empty;
+							p = string.Empty;
+							strDigMp = new string[6];
 							dataValue = (string)TlvList[CounterDevage1];
-							while ((dataValue == "" || dataValue.Substring(0, 1) != "[") && CounterDevage1 < TlvList.Count-1)
+							while ((dataValue == "" || dataValue.Substring(0, 1) != "[") && CounterDevage1 < TlvList.Count)
 							{
 								if (dataValue.Length > 2)
 								{
@@ -606,7 +609,7 @@ namespace Ixvoto.Renvora.Migration200
 									}
 								}
 								CounterDevage1++;
-								dataValue = (string)TlvList[CounterDevage1];
+								dataValue = CounterDevage1 < TlvList.Count ? (string)TlvList[CounterDevage1] : string.Empty;
 							}
 
 							//Tree Node/Child
@@ -766,7 +769,7 @@ namespace Ixvoto.Renvora.Migration200
 					if (dataValue.IndexOf(strDevage6) > -1)
 					{
 						dataValue = (string)TlvList[CounterDevage1];
-						while ((dataValue == "" || dataValue.Substring(0, 1) != "[") && CounterDevage1 < TlvList.Count-1)
+						while ((dataValue == "" || dataValue.Substring(0, 1) != "[") && CounterDevage1 < TlvList.Count)
 						{
 							if (dataValue.Length > 2)
 							{
@@ -776,7 +779,7 @@ namespace Ixvoto.Renvora.Migration200
 								}
 							}
 							CounterDevage1++;
-							dataValue = (string)TlvList[CounterDevage1];
+							dataValue = CounterDevage1 < TlvList.Count ? (string)TlvList[CounterDevage1] : string.Empty;
 						}
 						break;
 					}
@@ -891,7 +894,7 @@ namespace Ixvoto.Renvora.Migration200
 							string Interval1 = "";
 
 							dataValue = (string)TlvList[CounterDevage1];
-							while ((dataValue == "" || dataValue.Substring(0, 1) != "[") && CounterDevage1 < TlvList.Count-1)
+							while ((dataValue == "" || dataValue.Substring(0, 1) != "[") && CounterDevage1 < TlvList.Count)
 							{
 								// Lines shorter than 9 characters are ignored, so a key with a
 								// very short value, such as "24h=1", keeps its empty default.
@@ -932,7 +935,7 @@ namespace Ixvoto.Renvora.Migration200
 								}
 								
 								CounterDevage1++;
-								dataValue = (string)TlvList[CounterDevage1];
+								dataValue = CounterDevage1 < TlvList.Count ? (string)TlvList[CounterDevage1] : string.Empty;
 							}
 
 							//Tree Node
@@ -1597,13 +1600,13 @@ namespace Ixvoto.Renvora.Migration200
 				//Intervals Tag
 				if (tvWeekZone.Length == 7)
 				{
-					// DateTime.Parse uses the current culture, so these strings need a culture
-					// that reads day first. The date of tTimeStart and tTimeStop is fixed, and
+					// These strings are read day first with a fixed format, whatever the current
+					// culture. The date of tTimeStart and tTimeStop is fixed, and
 					// only their time part differs between intervals.
-					tDataStart = System.DateTime.Parse("01/01/2000");
-					tDataStop = System.DateTime.Parse("31/12/2000");
-					tTimeStart = System.DateTime.Parse("27/09/2002 00:00");
-					tTimeStop = System.DateTime.Parse("27/09/2002 23:59");
+					tDataStart = System.DateTime.ParseExact("01/01/2000", "dd/MM/yyyy", CultureInfo.InvariantCulture);
+					tDataStop = System.DateTime.ParseExact("31/12/2000", "dd/MM/yyyy", CultureInfo.InvariantCulture);
+					tTimeStart = System.DateTime.ParseExact("27/09/2002 00:00", "dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture);
+					tTimeStop = System.DateTime.ParseExact("27/09/2002 23:59", "dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture);
 					Day0 = Convert.ToInt32(tvWeekZone.Substring(0, 1));
 					Day1 = Convert.ToInt32(tvWeekZone.Substring(1, 1));
 					Day2 = Convert.ToInt32(tvWeekZone.Substring(2, 1));
@@ -1619,10 +1622,10 @@ namespace Ixvoto.Renvora.Migration200
 					// digit for Convert.ToInt32.
 					tTimeStart2 = tvWeekZone.Substring(0, 5);
 					tTimeStop2 = tvWeekZone.Substring(5, 5);
-					tDataStart = System.DateTime.Parse("01/01/2000");
-					tDataStop = System.DateTime.Parse("31/12/2000");
-					tTimeStart = System.DateTime.Parse("27/09/2002 " + tTimeStart2);
-					tTimeStop = System.DateTime.Parse("27/09/2002 " + tTimeStop2);
+					tDataStart = System.DateTime.ParseExact("01/01/2000", "dd/MM/yyyy", CultureInfo.InvariantCulture);
+					tDataStop = System.DateTime.ParseExact("31/12/2000", "dd/MM/yyyy", CultureInfo.InvariantCulture);
+					tTimeStart = System.DateTime.ParseExact("27/09/2002 " + tTimeStart2, "dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture);
+					tTimeStop = System.DateTime.ParseExact("27/09/2002 " + tTimeStop2, "dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture);
 					Day0 = Convert.ToInt32(tvWeekZone.Substring(10, 1));
 					Day1 = Convert.ToInt32(tvWeekZone.Substring(11, 1));
 					Day2 = Convert.ToInt32(tvWeekZone.Substring(12, 1));
@@ -1764,18 +1767,18 @@ namespace Ixvoto.Renvora.Migration200
 			//Import Recipients
 			for (Counter = 0; Counter < inodeRecipients.GetNodeCount(false); Counter++)
 			{			
-				strkeyRecipient = "KEY_" + Counter.ToString();
+				strkeyRecipient = inodeRecipients.Nodes[Counter].Name;
 				recipientName = inodeRecipients.Nodes[strkeyRecipient].Text;
 				recipientDescription = "FROM RENVORA 200";
 
 				inodeRecipientsIntervals = inodeRecipients.Nodes[strkeyRecipient];
 
 				//Get Physical Recipient
-				inodeTemplateChild = inodeRecipientsIntervals.Nodes["PHYS_" + Counter.ToString()];
+				inodeTemplateChild = inodeRecipientsIntervals.Nodes["PHYS_" + strkeyRecipient.Substring(4)];
 				recipientPhysicalDescription = inodeTemplateChild.Text;
 
 				//Get Physical Telephone
-				inodeTemplateChildSub = inodeTemplateChild.Nodes["TEL_" + Counter.ToString()];
+				inodeTemplateChildSub = inodeTemplateChild.Nodes["TEL_" + strkeyRecipient.Substring(4)];
 				recipientPhysicalNumber = inodeTemplateChildSub.Text;
 
 
