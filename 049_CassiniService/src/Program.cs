@@ -535,6 +535,7 @@ namespace CassiniService
         {
             internal CassiniConfiguration.ApplicationEntry appConfiguration;
             private volatile Cassini.Server server = null;
+            private ManualResetEvent startDone = new ManualResetEvent(false);
             internal WebAppEntry(CassiniConfiguration.ApplicationEntry applicationConfiguration)
             {
                 this.appConfiguration = applicationConfiguration;
@@ -553,6 +554,10 @@ namespace CassiniService
                 {
                     EventLog.WriteEntry(EventSource, string.Format("Exception in Cassini web application [{0}, \"{1}\"].\nException:\n{2}", appConfiguration.Port, appConfiguration.GetFriendlyName(), x.ToString()), EventLogEntryType.Error, 1);
                 }
+                finally
+                {
+                    startDone.Set();
+                }
             }
             /// <summary>
             /// Logs a warning when the server is null, for example when Start failed or Stop
@@ -561,6 +566,7 @@ namespace CassiniService
             internal void Stop()
             {
                 // Stops a currently running server.
+                startDone.WaitOne();
                 if (server == null)
                 {
                     EventLog.WriteEntry(EventSource, string.Format("Server object was discarded for Cassini web application [{0}, \"{1}\"].", appConfiguration.Port, appConfiguration.GetFriendlyName()), EventLogEntryType.Warning, 2);
