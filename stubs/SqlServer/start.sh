@@ -13,7 +13,7 @@ ROOT=$(cd "$HERE/../.." && pwd)
 STATE=${SQLSERVER_STATE:-/var/tmp/renvora-sqlserver}
 PORT=${SQLSERVER_PORT:-1433}
 SOCK=$STATE/mysqld.sock
-DB=$ROOT/033_IxvotoRenvoraPersistence/Database
+DB=$ROOT/Ixvoto.Renvora.Persistence/Database
 mkdir -p "$STATE"
 
 if [ "$1" = stop ] || [ "$1" = fresh ]; then

@@ -12,7 +12,7 @@ using System.Threading;
 namespace Ixvoto.Tests.Web
 {
     /// <summary>
-    /// The web application (035_Ixvoto/site with the program's assemblies in its bin folder) served by
+    /// The web application (Ixvoto.Renvora.Presentation.Web/site with the program's assemblies in its bin folder) served by
     /// CassiniService on a free port of 127.0.0.1, as the README runs it; one browser session
     /// (cookies) per instance.
     /// </summary>
@@ -39,11 +39,11 @@ namespace Ixvoto.Tests.Web
         public WebSite()
         {
             string main = AppDomain.CurrentDomain.BaseDirectory;
-            while (main != null && !Directory.Exists(Path.Combine(main, "035_Ixvoto/site"))) main = Path.GetDirectoryName(main);
-            if (main == null) throw new InvalidOperationException("035_Ixvoto/site not found above " + AppDomain.CurrentDomain.BaseDirectory);
+            while (main != null && !Directory.Exists(Path.Combine(main, "Ixvoto.Renvora.Presentation.Web/site"))) main = Path.GetDirectoryName(main);
+            if (main == null) throw new InvalidOperationException("Ixvoto.Renvora.Presentation.Web/site not found above " + AppDomain.CurrentDomain.BaseDirectory);
 
             _root = Path.Combine(Path.GetTempPath(), "renvora-site-" + Guid.NewGuid().ToString("N"));
-            Copy(Path.Combine(main, "035_Ixvoto/site"), _root);
+            Copy(Path.Combine(main, "Ixvoto.Renvora.Presentation.Web/site"), _root);
             string bin = Path.Combine(_root, "bin");
             Directory.CreateDirectory(bin);
             foreach (string file in Directory.GetFiles(Path.Combine(main, "bin")))

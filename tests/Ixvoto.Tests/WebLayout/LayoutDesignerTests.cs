@@ -52,7 +52,7 @@ namespace Ixvoto.Tests.WebLayout
         private static IDictionary<string, string> ScriptSave(string loaded)
         {
             Engine js = new Engine();
-            js.Execute(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../035_Ixvoto/site/media/js/LayoutDesigner.js")));
+            js.Execute(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../Ixvoto.Renvora.Presentation.Web/site/media/js/LayoutDesigner.js")));
             js.Execute(@"var posted = null;
                 function XMLHttpRequest() { this.open = function () { }; this.setRequestHeader = function () { }; this.send = function (body) { posted = body; }; }
                 function row(kind, caption, resources, command) {
