@@ -67,15 +67,15 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Excel
             // Scan all Tables and Sheets
             foreach (DataRow dr in dtSchemaTable.Rows)
             {
-                string tableu = dr["TABLE_NAME"].ToString();
+                string tableName = dr["TABLE_NAME"].ToString();
 
                 // Names with spaces or other special characters are reported wrapped in quotes.
-                if (tableu.Length > 1 && tableu[0] == '\'' && tableu[tableu.Length - 1] == '\'')
-                    tableu = tableu.Substring(1, tableu.Length - 2).Replace("''", "'");
+                if (tableName.Length > 1 && tableName[0] == '\'' && tableName[tableName.Length - 1] == '\'')
+                    tableName = tableName.Substring(1, tableName.Length - 2).Replace("''", "'");
 
                 // Only names of the form "Sheet$" split into exactly two parts with an empty
                 // second part. Named ranges such as "Sheet$A1" are skipped.
-                string[] strings = tableu.Split(new char[] { '$' });
+                string[] strings = tableName.Split(new char[] { '$' });
 
                 // Only Scan the once that don't have Funny Chars
                 if (strings.Length != 2 || strings[1].Length != 0)
