@@ -251,7 +251,7 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
                 }
 
                 ECondition conditionParams = null;
-                bool  dfsd = RpnConditionBuilder.TryParseCondition(cString, out conditionParams);
+                bool  conditionParsed = RpnConditionBuilder.TryParseCondition(cString, out conditionParams);
                 if (conditionParams == null || !SerializeConditions(conditionParams, mac, outVariables, supportedConditions))
                 {
                     Error Error = new Error("Fail to parse program code: {0}", new string[] { cString });
@@ -278,10 +278,10 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
                 {
                     if (dv.DataValueType == Constants.DataValueType.Decimal)
                     {
-                        decimal foo = dv.GetValue<decimal>();
+                        decimal keyValue = dv.GetValue<decimal>();
                         // The decimal is cast to uint, so a fractional part is dropped and a
                         // negative or oversized value does not survive as written.
-                        supportedConditions.Add((uint)foo);
+                        supportedConditions.Add((uint)keyValue);
                     }
                     else
                         return false;
