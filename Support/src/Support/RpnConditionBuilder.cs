@@ -346,8 +346,8 @@ namespace Support
             }
             text = EatEndSymbol(text, operand);
 
-            RpnOperatorAccessCoordinates eat = newNode.RpnItem as RpnOperatorAccessCoordinates;
-            if (eat == null)
+            RpnOperatorAccessCoordinates accessOperator = newNode.RpnItem as RpnOperatorAccessCoordinates;
+            if (accessOperator == null)
             {
                 pTreeRootNode.InsertNode(new RpnBuilderTreeNodeSyntaxErrorDetected(0));
                 return "";
@@ -355,28 +355,28 @@ namespace Support
 
             // A cross reference gets fresh coordinates here so that the flags set below have an
             // object to write to.
-            if (eat is RpnOperatorAccessCoordinatesCrossReference)
+            if (accessOperator is RpnOperatorAccessCoordinatesCrossReference)
             {
-                eat.AccessCoordinates = new AccessCoordinates();
+                accessOperator.AccessCoordinates = new AccessCoordinates();
             }
 
             if (isSigned == true)
-                eat.AccessCoordinates.IsSigned = true;
+                accessOperator.AccessCoordinates.IsSigned = true;
 
             // Signed and unsigned come from different start texts, so at most one of the two
             // assignments runs.
             if (isUnsigned == true)
-                eat.AccessCoordinates.IsSigned = false;
+                accessOperator.AccessCoordinates.IsSigned = false;
 
             if (isLittleEndian == true)
-                eat.AccessCoordinates.IsLittleEndian = true;
+                accessOperator.AccessCoordinates.IsLittleEndian = true;
 
             if (isWriteOperation == true)
-                eat.IsWriteOperation = true;
+                accessOperator.IsWriteOperation = true;
             
             // The modifier node takes the inner operand's item, so the modifier itself leaves no
             // item of its own in the tree.
-            pTreeRootNode.RpnItem = eat;
+            pTreeRootNode.RpnItem = accessOperator;
 
             return text;
         }
