@@ -88,9 +88,9 @@ namespace Ixvoto.DataAcquisition.Common
             // to indexes 6 and 7.
             if (length <= inputStream.Length - SIZE_OF_MODBUS_CRC)
             {
-                UInt16 xx = ComputeCRC(inputStream, length);
-                byte crcLow = (byte)(xx & 0xFF);
-                byte crcHigh = (byte)(xx >> 8);
+                UInt16 crc = ComputeCRC(inputStream, length);
+                byte crcLow = (byte)(crc & 0xFF);
+                byte crcHigh = (byte)(crc >> 8);
                 // Low byte first, the order CheckCRC reads back.
                 inputStream[length] = crcLow;
                 inputStream[length+1] = crcHigh;
