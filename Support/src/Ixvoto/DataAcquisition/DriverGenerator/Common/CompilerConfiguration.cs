@@ -28,7 +28,7 @@ public class CompilerConfiguration : CompilerConfigurationCore
     private DictionaryProcessor dictionary;
     private NetworkProtocol compilingProtocol;
     private bool isCustomDriver;
-    private bool inheritOldDizer;
+    private bool inheritOldDriverID;
     private bool createZipInstaller;
     private bool createDtmClasses;
     private bool forceParametersStructureAnalysis;
@@ -214,8 +214,8 @@ public static void InheritFromCore(CompilerConfigurationCore source, CompilerCon
 	[BindToGUI("Inherit old driver ID")]
 	public bool InheritOldDriverID
 	{
-		get { return inheritOldDizer; }
-		set { inheritOldDizer = value; }
+		get { return inheritOldDriverID; }
+		set { inheritOldDriverID = value; }
 	}
 
 	[BindToGUI("Create Zip Installer")]
