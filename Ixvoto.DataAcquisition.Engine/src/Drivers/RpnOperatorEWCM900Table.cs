@@ -440,7 +440,7 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers {
             int value = input;
             if((input & 0x8000) != 0)
                 value = value | unchecked((int)0xFFFF0000);
-            value = (value * (int)18 + 32000) / (int)100;
+            value = (value * 18 + 32000) / 100;
             input = (Int16)value;
             if((value & 0x80000000) != 0)
                 input = (Int16)((UInt16)input | 0x8000);
@@ -454,7 +454,7 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers {
             int value = input;
             if((input & 0x8000) != 0)
                 value = value | unchecked((int)0xFFFF0000);
-            value = (value * (int)100 - 32000) / (int)18;
+            value = (value * 100 - 32000) / 18;
             input = (Int16)value;
             if((value & 0x80000000) != 0)
                 input = (Int16)((UInt16)input | 0x8000);
