@@ -173,7 +173,7 @@ namespace BinaryConversion
         private static unsafe object GetGuidFromMemory(int** readPointer)
         {
             byte[] guidArray = new byte[GUID_LENGTH];
-            for (int i = 0; i < (int)guidArray.Length; i++)
+            for (int i = 0; i < guidArray.Length; i++)
             {
                 guidArray[i] = (byte)(**readPointer);
                 (*readPointer)++;
