@@ -1061,7 +1061,7 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
             // A null result means the mask could not be reduced to a single start and count, and
             // that is reported as an error. Otherwise index 0 is the first bit and index 1 the
             // number of bits.
-            UInt32[] maskArray = BitConversions.SplitMask((UInt32) mask);
+            UInt32[] maskArray = BitConversions.SplitMask(mask);
             if (maskArray == null)
                 return new Error(ErrorMessageConstants.MASK_IS_ONLY_CONSTITUED_BY_ONE_VALUE);
             startBit = maskArray[0];
