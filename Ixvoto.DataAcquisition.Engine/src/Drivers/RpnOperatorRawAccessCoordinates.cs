@@ -123,7 +123,7 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
 		{
 			// Splitting on both '{' and '}' means nested braces also produce separate elements.
 			string[] split = test.Split(new char[]{'{', '}'});
-			if (split.Length <= 6)
+			if (split.Length <= MASK_ELEMENT_INDEX)
 			{
 				return false;
 			}
