@@ -137,8 +137,7 @@ namespace Ixvoto.DataAcquisition.Engine.Requests
                 listOfPlannedRequests.Add(currentKeyDiscovery);
             }
            
-            List<DamRequest> requestList = listOfPlannedRequests;
-            return requestList;
+            return listOfPlannedRequests;
         }
 
         /// <summary>
