@@ -57,8 +57,7 @@ namespace Ixvoto.DataAcquisition.Engine
                 }
             }
 
-            byte[] replyBytes = BinarizationHelpers.BinarySerialize(requestedReply);
-            return replyBytes;
+            return BinarizationHelpers.BinarySerialize(requestedReply);
         }
 
         public void SetRemoteHelper()
