@@ -265,8 +265,7 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
         {
             // The key is read as ASCII digits, so positions 5 to 8 hold up to four characters of
             // text, not a binary number.
-            uint? matchKeyValueInt = ByteConversions.ToInt32FromASCIIBytes(keyValue);
-            return matchKeyValueInt;
+            return ByteConversions.ToInt32FromASCIIBytes(keyValue);
         }
         /// <summary>
         /// hard coded initializations
