@@ -219,7 +219,7 @@
 
         if (e.Row.RowType == DataControlRowType.DataRow)
         {
-          CheckBox chkBxSel = (CheckBox)e.Row.Cells[0].FindControl("chk");
+          CheckBox chkBxSel = (CheckBox)e.Row.Cells[ColCheckBox].FindControl("chk");
 
           // Obtain object from data item
           Parameters isParamReadOnly = (Parameters)e.Row.DataItem;
@@ -266,14 +266,14 @@
             if (_isReadingParameter)
             {
               string currentValueFormatted = ReadParameterValue(isParamReadOnly);
-              e.Row.Cells[3].Text = currentValueFormatted;
+              e.Row.Cells[ColCurrentValue].Text = currentValueFormatted;
               // Store the read-back value into the row's session-backed item as well as the cell.
               // That keeps the report, the export and the compare below on the same value. The
               // grid row index matches the collection index only because the grid is bound to
               // _parameters unsorted and unpaged.
               _parameters[e.Row.RowIndex].ParamCurrentValue = currentValueFormatted;
 
-              TextBox newValueTextBox = (TextBox)e.Row.Cells[4].FindControl("txtNewValue");
+              TextBox newValueTextBox = (TextBox)e.Row.Cells[ColNewValue].FindControl("txtNewValue");
               newValueTextBox.Visible = visibility;
               newValueTextBox.Font.Size = 8;
               newValueTextBox.BackColor = ColorTranslator.FromHtml("#00C0C0");
@@ -391,12 +391,12 @@
 
       protected void chkAll_CheckedChanged(object sender, EventArgs e)
       {
-        CheckBox headerCheckBox = (CheckBox)grdParameters.HeaderRow.Cells[0].FindControl("chkAll");
+        CheckBox headerCheckBox = (CheckBox)grdParameters.HeaderRow.Cells[ColCheckBox].FindControl("chkAll");
         CheckBox chkBxSel;
 
         foreach (GridViewRow row in grdParameters.Rows)
         {
-          chkBxSel = (CheckBox)row.Cells[0].FindControl("chk");
+          chkBxSel = (CheckBox)row.Cells[ColCheckBox].FindControl("chk");
           chkBxSel.Checked = headerCheckBox.Checked;
         }
       }
@@ -682,10 +682,10 @@
 
         foreach (GridViewRow row in grdParameters.Rows)
         {
-          chkBxSel = (CheckBox)row.Cells[0].FindControl("chk");
+          chkBxSel = (CheckBox)row.Cells[ColCheckBox].FindControl("chk");
           if (chkBxSel.Checked)
           {
-            _checkedParametersId.Add(row.Cells[1].Text);
+            _checkedParametersId.Add(row.Cells[ColId].Text);
           }
         }
       }
@@ -743,7 +743,7 @@
                                 currentValue));
             }
             
-            TextBox newValue = (TextBox)row.Cells[4].FindControl("txtNewValue");
+            TextBox newValue = (TextBox)row.Cells[ColNewValue].FindControl("txtNewValue");
 
             // Only non-empty values that differ from the current value are written. An empty text
             // box leaves the parameter untouched.
