@@ -198,13 +198,13 @@ public partial class UC_PlantView : WebUserControl
                 lb.Text = "<input id='DeviceSelected' type=checkbox " + Visibility + " name=DeviceSelected value='" + res_id + "' />";
             }
 
-            Panel pC = (Panel)e.Row.Cells[1].FindControl("pC");
+            Panel pC = (Panel)e.Row.Cells[colColor].FindControl("pC");
             // The colour is kept in a hidden field whose ID ends in hC_ plus the resource id.
             // GetIdRes finds it among the posted keys by that suffix, and the panel's rel
             // attribute carries its client id.
             HiddenField hC = new HiddenField();
             hC.ID = "hC_" + res_id;
-            e.Row.Cells[1].Controls.Add(hC);
+            e.Row.Cells[colColor].Controls.Add(hC);
 
             pC.Attributes.Add("rel", hC.ClientID);
 
