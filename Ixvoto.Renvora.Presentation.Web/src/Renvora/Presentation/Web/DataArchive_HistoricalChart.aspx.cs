@@ -34,8 +34,7 @@ namespace Ixvoto.Renvora.Presentation.Web
     public partial class DataArchive_HistoricalChart : WebPage
     {
         /// <summary>
-        /// Column positions in the axes grid; the code below indexes cells with literal numbers
-        /// instead.
+        /// Column positions in the axes grid.
         /// </summary>
         private const int colIDAxis = 0;
         private const int colNumOrder = 1;
@@ -212,7 +211,7 @@ namespace Ixvoto.Renvora.Presentation.Web
             if (e.Row.RowType == DataControlRowType.DataRow)
             {
                 //Gestiamo la DropDownList
-                DropDownList ddl = (DropDownList)e.Row.Cells[3].FindControl("PositionAxis");
+                DropDownList ddl = (DropDownList)e.Row.Cells[colPosition].FindControl("PositionAxis");
 
                 if (ddl != null)
                 {
@@ -277,9 +276,9 @@ namespace Ixvoto.Renvora.Presentation.Web
                             // Axes are matched to grid rows by unit of measure, decoded because
                             // the bound cell text is HTML-encoded. Two axes with the same unit
                             // both receive the values of every row carrying that unit.
-                            if (ax.UM == Server.HtmlDecode(row.Cells[2].Text))
+                            if (ax.UM == Server.HtmlDecode(row.Cells[colUM].Text))
                             {
-                                DropDownList ddl = (DropDownList)row.Cells[3].FindControl("PositionAxis");
+                                DropDownList ddl = (DropDownList)row.Cells[colPosition].FindControl("PositionAxis");
                                 if (ddl != null) { 
                                     // Only Left is tested by name; any other selected position is
                                     // stored as Right.
@@ -291,8 +290,8 @@ namespace Ixvoto.Renvora.Presentation.Web
                                 // Convert.ToInt16 throws on empty, non-numeric or out-of-range
                                 // text (for example 40000), which skips the rest of the save and
                                 // leaves the settings already copied above changed on the profile.
-                                ax.YMin = Convert.ToInt16(((TextBox)row.Cells[4].FindControl("YMin")).Text);
-                                ax.YMax = Convert.ToInt16(((TextBox)row.Cells[5].FindControl("YMax")).Text);
+                                ax.YMin = Convert.ToInt16(((TextBox)row.Cells[colYMin].FindControl("YMin")).Text);
+                                ax.YMax = Convert.ToInt16(((TextBox)row.Cells[colYMax].FindControl("YMax")).Text);
                                 
                             }
                         }
