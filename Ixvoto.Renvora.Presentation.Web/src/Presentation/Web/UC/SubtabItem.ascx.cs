@@ -61,8 +61,7 @@ namespace Ixvoto.Presentation.Web.UC
         {
             // A null or empty return means registration succeeded; any other text is used as the
             // message for the courtesy page.
-            String value = ConcurrencyManager.Instance.RegisterToBusinessFunction((Session["UserCultureCode"] as string), this.BusinessFunctionId, (Session["WebUser"] as IUser));
-            return value;
+            return ConcurrencyManager.Instance.RegisterToBusinessFunction((Session["UserCultureCode"] as string), this.BusinessFunctionId, (Session["WebUser"] as IUser));
         }
 
         /// <summary>
