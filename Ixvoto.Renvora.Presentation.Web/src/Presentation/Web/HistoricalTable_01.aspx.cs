@@ -355,8 +355,7 @@ namespace Ixvoto.Presentation.Web
                 endTime = UcDateTimeTo.MaxValue;
             }
 
-			DateTime[] timeSpan = { startTime, endTime };
-            return timeSpan;
+            return new DateTime[] { startTime, endTime };
         }
 
         private bool UseQuickSelection()
