@@ -803,24 +803,24 @@ namespace Ixvoto.Renvora.Presentation.Web
             // Convert.ToInt16 needs the selected value to be a numeric profile id, as the
             // DataValueField binding to "ID" gives.
             ProfileDTO selectedProfile = _profileList.GetProfile(new ProfileFilterDTO(Convert.ToInt16(ddlProfile.SelectedValue)));
-            bool flt1 = chkResources.Checked;
-            bool flt2 = chkAnalogInputs.Checked;
-            bool flt3 = chkDigitalInputs.Checked;
-            bool flt4 = chkStates.Checked;
-            int lst1 = Int32.Parse(lstNumGrid.SelectedValue);
+            bool showResources = chkResources.Checked;
+            bool showAnalogInputs = chkAnalogInputs.Checked;
+            bool showDigitalInputs = chkDigitalInputs.Checked;
+            bool showStates = chkStates.Checked;
+            int numberOfGrids = Int32.Parse(lstNumGrid.SelectedValue);
 
-            SaveCookie(selectedProfile.Id.ToString(), flt1, flt2, flt3, flt4, lst1);
+            SaveCookie(selectedProfile.Id.ToString(), showResources, showAnalogInputs, showDigitalInputs, showStates, numberOfGrids);
 
             // bugfix #13692: id stanno tutti nell'if (<-- distrutto)
             if ((selectedProfile.Id == -1) || (selectedProfile.Resources.Count > 0))
             {
                 ea = new ucEventArgsParamsRTH();
                 ea.selectedProfile = selectedProfile;
-                ea.FltShowRes = flt1;
-                ea.FltAnalog = flt2;
-                ea.FltDigital = flt3;
-                ea.FltStates = flt4;
-                ea.iNumGrid = lst1;
+                ea.FltShowRes = showResources;
+                ea.FltAnalog = showAnalogInputs;
+                ea.FltDigital = showDigitalInputs;
+                ea.FltStates = showStates;
+                ea.iNumGrid = numberOfGrids;
 
                 eaRTH = new ucEventArgsRTH(ea);
                 RealTimeDataTable_eWorkCompleted(eaRTH);
