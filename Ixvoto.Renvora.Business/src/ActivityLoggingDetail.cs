@@ -332,8 +332,8 @@ namespace Ixvoto.Renvora.Business
                 //writes the value in the database
                 connection = ADONETHelper.SQLServer.GetConnection(DataSourceType.RenvoraDB);
                 command = connection.CreateCommand();
-                string cmdTextGitDesc = " UPDATE GenericSettings SET SetValue = @Value WHERE Name = 'ActivityLoggingEnabled' ";
-                command.CommandText = cmdTextGitDesc;
+                string setLoggingState = " UPDATE GenericSettings SET SetValue = @Value WHERE Name = 'ActivityLoggingEnabled' ";
+                command.CommandText = setLoggingState;
 
                 command.Parameters.Add("@Value", System.Data.SqlDbType.NVarChar);
                 command.Parameters["@Value"].Value = value;
