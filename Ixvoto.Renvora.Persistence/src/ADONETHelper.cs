@@ -73,8 +73,7 @@ namespace Ixvoto.Renvora.Persistence
 
             public static string GetConnectionString(DataSourceType dbType)
             {
-                string connectionString = PersistenceConfig.Instance.GetDBConnectionString(dbType);
-                return connectionString;
+                return PersistenceConfig.Instance.GetDBConnectionString(dbType);
             }
 
             public static void CloseConnection(SqlConnection connection)

@@ -159,8 +159,7 @@ namespace Ixvoto.Renvora.Persistence
         /// </summary>
         protected virtual bool Update(TFilter paramObject)
         {
-            bool result = true;
-            return result;
+            return true;
         }
 
         #endregion

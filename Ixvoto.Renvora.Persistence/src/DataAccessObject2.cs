@@ -100,8 +100,7 @@ namespace Ixvoto.Renvora.Persistence
                     throw new DAOException("Connessione non settata");
 
                 string connectionString = PersistenceConfig.Instance.GetDBConnectionString(_dbType);
-                SqlConnection con = new SqlConnection(connectionString);
-                return con;
+                return new SqlConnection(connectionString);
             }
             catch (InvalidOperationException ex)
             {

@@ -37,15 +37,13 @@ namespace Ixvoto.Renvora.Persistence.NH
         {
             // Load may return a proxy without hitting the database. A missing row only fails when
             // the proxy is first used.
-            T result = Session.Load<T>(id);
-            return result;
+            return Session.Load<T>(id);
             
         }
 
         public T LoadById(string id)
         {
-            T result = Session.Load<T>(id);
-            return result;
+            return Session.Load<T>(id);
         }
 
         public void RefreshItem(object theItem)

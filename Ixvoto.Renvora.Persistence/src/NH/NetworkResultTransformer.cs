@@ -97,8 +97,7 @@ namespace Ixvoto.Renvora.Persistence.NH
             
             
 
-            System.Collections.IList returnResult = (System.Collections.IList)distinctList;
-            return returnResult;
+            return (System.Collections.IList)distinctList;
 
         }
         #endregion
