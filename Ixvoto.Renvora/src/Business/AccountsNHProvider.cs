@@ -35,8 +35,7 @@ namespace Ixvoto.Renvora.Business
         /// <returns>新的Group对象</returns>
         public Group CreateGroup(string name, string description, bool active)
         {
-            Group group = new Group(name, description, active, LoadGroupPermissionDictionary());
-            return group;
+            return new Group(name, description, active, LoadGroupPermissionDictionary());
         }
 
         /// <summary>
@@ -97,8 +96,7 @@ namespace Ixvoto.Renvora.Business
         /// <returns>返回所有用户组的集合</returns>
         public IList<Group> LoadGroups()
         {
-            IList<Group> groups = _groupProvider.LoadAll();
-            return groups;
+            return _groupProvider.LoadAll();
         }
 
         /// <summary>
@@ -153,8 +151,7 @@ namespace Ixvoto.Renvora.Business
         /// <returns>加载用户组权限分类的集合</returns>
         public IList<GroupPermissionCategory> LoadGroupPermissionCategory()
         {
-            IList<GroupPermissionCategory> groupPermissionCategories = _groupPermissionCategoryProvider.LoadAll();
-            return groupPermissionCategories;
+            return _groupPermissionCategoryProvider.LoadAll();
         }
 
         /// <summary>
@@ -163,8 +160,7 @@ namespace Ixvoto.Renvora.Business
         /// <returns>加载用户组权限的集合</returns>
         public IList<GroupPermissionDictionary> LoadGroupPermissionDictionary()
         {
-            IList<GroupPermissionDictionary> groupPermissionDictionaries = _groupPermissionDictionaryProvider.LoadAll();
-            return groupPermissionDictionaries;
+            return _groupPermissionDictionaryProvider.LoadAll();
         }
 
         /// <summary>
