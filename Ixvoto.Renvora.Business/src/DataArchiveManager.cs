@@ -654,8 +654,7 @@ namespace Ixvoto.Renvora.Business
         /// </summary>
         public static Ixvoto.BusinessObjects.IActivityLoggingFilter GetEmptyFilter()
         {
-            ActivityLoggingFilter filter = new ActivityLoggingFilter();
-            return filter;
+            return new ActivityLoggingFilter();
         }
 
         #endregion
