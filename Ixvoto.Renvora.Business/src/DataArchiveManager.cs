@@ -406,17 +406,17 @@ namespace Ixvoto.Renvora.Business
                     else if (ret >= 200 && ret < 300)
                     {
                         errorMessage = errorMessage + DictionaryFacade.GetDictionaryItem(cultureCode, 1, 872) + " " +
-                                                      "PlantName.txt";
+                                                      PLANT_FILE_001;
                     }
                     else if (ret >= 300 && ret < 400)
                     {
                         errorMessage = errorMessage + DictionaryFacade.GetDictionaryItem(cultureCode, 1, 872) + " " +
-                                                      "VirtConfHist.txt";
+                                                      PLANT_FILE_002;
                     }
                     else if (ret >= 400 && ret < 500)
                     {
                         errorMessage = errorMessage + DictionaryFacade.GetDictionaryItem(cultureCode, 1, 872) + " " +
-                                                      "VirtConfxVirtInst.txt";
+                                                      PLANT_FILE_003;
                     }
                     else if (ret >= 500 && ret < 700)
                     {
