@@ -278,7 +278,7 @@ namespace Ixvoto.Renvora.Business
               {
                 printerFound = true;
 
-                theInterfaceToAdd = new ComputerInterface( printer.Name.ToString() );
+                theInterfaceToAdd = new ComputerInterface( printer.Name );
                 theInterfaceToAdd.Address               = printer.PortName;
                 theInterfaceToAdd.ConnectedDevice       = printer.Name;
                 theInterfaceToAdd.LicenseNumber         = string.Empty;
