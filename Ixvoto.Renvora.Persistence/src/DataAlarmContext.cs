@@ -19,8 +19,8 @@ namespace Ixvoto.Renvora.Persistence
         private string _sqlSelect;
         private DataSet _dataSet;
         private DataTable _dataTable;
-        private DataTable _dataTable1;
-        private DataTable _dataTable2;
+        private DataTable _beginAlarmTable;
+        private DataTable _endAlarmTable;
         private const string AUXILIARY_COLUMN_NAME = " ";
         protected override void Select(AlarmContextFilterDTO paramObject)
         {
@@ -44,10 +44,10 @@ namespace Ixvoto.Renvora.Persistence
             _dataTable = _dataSet.Tables[0];
             // Each alarm gets its own copy because a DataView filter applies to its table's
             // DefaultView, so one view could not hold both filters.
-            _dataTable1 = _dataTable.Copy();
-            _dataTable2 = _dataTable.Copy();
-            DataView dataViewBeginAlarm = _dataTable1.DefaultView;
-            DataView dataViewEndAlarm = _dataTable2.DefaultView;
+            _beginAlarmTable = _dataTable.Copy();
+            _endAlarmTable = _dataTable.Copy();
+            DataView dataViewBeginAlarm = _beginAlarmTable.DefaultView;
+            DataView dataViewEndAlarm = _endAlarmTable.DefaultView;
 
             dataViewBeginAlarm.RowFilter = "Id_FlashAlarm" + " = " + _aCFilterDTO.BeginAlarmId;
             dataViewEndAlarm.RowFilter = "Id_FlashAlarm" + " = " + _aCFilterDTO.EndAlarmId;
