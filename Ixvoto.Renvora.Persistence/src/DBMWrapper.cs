@@ -421,7 +421,7 @@ namespace Ixvoto.Renvora.Persistence
             int lastSeparator;
             string tempCode;
             PhysicalDevice physDevice;
-            string CWC = networkOut.InterfacePort.ToString();
+            string interfacePort = networkOut.InterfacePort.ToString();
             foreach (DB_InstrumentDescriptor db_device in outDevice)
             {
                 lastSeparator = db_device.Description.IndexOf(':');
@@ -431,7 +431,7 @@ namespace Ixvoto.Renvora.Persistence
                 }
                 tempCode = db_device.Description.Substring(0, lastSeparator);
 
-                if (tempCode != CWC)
+                if (tempCode != interfacePort)
                 {
                     continue;
                 }
