@@ -305,7 +305,7 @@ namespace Ixvoto.Renvora.Service.LifeTest
                 if (_invokeStopped) return;
                 // Freshness checks run only while data acquisition is Running. Any other status
                 // ends the run without an action.
-                if (TestControls.AcquisitionStatus != DataAcquisitionStatus.Running) // ticket id#22465046 and #22465047
+                if (TestControls.AcquisitionStatus != DataAcquisitionStatus.Running)
                 {
                     DumpMessage(LIFE_TEST_ACQUISITION_NOT_RUNNING, TraceLevel.Info, false);
                     return;
