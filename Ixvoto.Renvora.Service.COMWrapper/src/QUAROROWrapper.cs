@@ -1084,14 +1084,14 @@ namespace Ixvoto.Renvora.Service.COMWrapper
         {
             bool timeOutExpired = false;
             Stopwatch stopwatch = Stopwatch.StartNew();
-            double elapsedTimeInMilliSeconds = Convert.ToDouble(TIME_OUT);
+            double timeoutInMilliSeconds = Convert.ToDouble(TIME_OUT);
             do
             {
                 // Wait some time.
                 Thread.Sleep(WAIT_SLEEP);
                 // A completion that arrives in the same interval as the timeout is still reported
                 // as a timeout, because expiry is checked first.
-                timeOutExpired = (stopwatch.Elapsed.TotalMilliseconds > elapsedTimeInMilliSeconds) ? true : false;
+                timeOutExpired = (stopwatch.Elapsed.TotalMilliseconds > timeoutInMilliSeconds) ? true : false;
             } while ((!this._autoDetectComplete) && (!timeOutExpired));
             stopwatch.Stop();
             return (!timeOutExpired);
@@ -1101,12 +1101,12 @@ namespace Ixvoto.Renvora.Service.COMWrapper
         {
             bool timeOutExpired = false;
             Stopwatch stopwatch = Stopwatch.StartNew();
-            double elapsedTimeInMilliSeconds = Convert.ToDouble(TIME_OUT_SENDING);
+            double timeoutInMilliSeconds = Convert.ToDouble(TIME_OUT_SENDING);
             do
             {
                 // Wait some time.
                 Thread.Sleep(WAIT_SLEEP);
-                timeOutExpired = (stopwatch.Elapsed.TotalMilliseconds > elapsedTimeInMilliSeconds) ? true : false;
+                timeOutExpired = (stopwatch.Elapsed.TotalMilliseconds > timeoutInMilliSeconds) ? true : false;
             } while ((!this._sendSmsOperationCompleted) && (!timeOutExpired));
             stopwatch.Stop();
             return (!timeOutExpired);
@@ -1116,12 +1116,12 @@ namespace Ixvoto.Renvora.Service.COMWrapper
         {
             bool timeOutExpired = false;
             Stopwatch stopwatch = Stopwatch.StartNew();
-            double elapsedTimeInMilliSeconds = Convert.ToDouble(TIME_OUT_SENDING);
+            double timeoutInMilliSeconds = Convert.ToDouble(TIME_OUT_SENDING);
             do
             {
                 // Wait some time.
                 Thread.Sleep(WAIT_SLEEP);
-                timeOutExpired = (stopwatch.Elapsed.TotalMilliseconds > elapsedTimeInMilliSeconds) ? true : false;
+                timeOutExpired = (stopwatch.Elapsed.TotalMilliseconds > timeoutInMilliSeconds) ? true : false;
             } while ((this._initQuaroroClass.IsSmsServiceStopped()) && (!timeOutExpired));
             stopwatch.Stop();
             return (!timeOutExpired);
@@ -1131,12 +1131,12 @@ namespace Ixvoto.Renvora.Service.COMWrapper
         {
             bool timeOutExpired = false;
             Stopwatch stopwatch = Stopwatch.StartNew();
-            double elapsedTimeInMilliSeconds = Convert.ToDouble(TIME_OUT_SENDING);
+            double timeoutInMilliSeconds = Convert.ToDouble(TIME_OUT_SENDING);
             do
             {
                 // Wait some time.
                 Thread.Sleep(WAIT_SLEEP);
-                timeOutExpired = (stopwatch.Elapsed.TotalMilliseconds > elapsedTimeInMilliSeconds) ? true : false;
+                timeOutExpired = (stopwatch.Elapsed.TotalMilliseconds > timeoutInMilliSeconds) ? true : false;
             } while ((this._initQuaroroClass.IsFaxServiceStopped()) && (!timeOutExpired));
             stopwatch.Stop();
             return (!timeOutExpired);
@@ -1146,12 +1146,12 @@ namespace Ixvoto.Renvora.Service.COMWrapper
         {
             bool timeOutExpired = false;
             Stopwatch stopwatch = Stopwatch.StartNew();
-            double elapsedTimeInMilliSeconds = Convert.ToDouble(TIME_OUT_SENDING);
+            double timeoutInMilliSeconds = Convert.ToDouble(TIME_OUT_SENDING);
             do
             {
                 // Wait some time.
                 Thread.Sleep(WAIT_SLEEP);
-                timeOutExpired = (stopwatch.Elapsed.TotalMilliseconds > elapsedTimeInMilliSeconds) ? true : false;
+                timeOutExpired = (stopwatch.Elapsed.TotalMilliseconds > timeoutInMilliSeconds) ? true : false;
             } while ((this._initQuaroroClass.IsEmailServiceStopped()) && (!timeOutExpired));
             stopwatch.Stop();
             return (!timeOutExpired);
@@ -1161,12 +1161,12 @@ namespace Ixvoto.Renvora.Service.COMWrapper
         {
             bool timeOutExpired = false;
             Stopwatch stopwatch = Stopwatch.StartNew();
-            double elapsedTimeInMilliSeconds = Convert.ToDouble(TIME_OUT_SENDING);
+            double timeoutInMilliSeconds = Convert.ToDouble(TIME_OUT_SENDING);
             do
             {
                 // Wait some time.
                 Thread.Sleep(WAIT_SLEEP);
-                timeOutExpired = (stopwatch.Elapsed.TotalMilliseconds > elapsedTimeInMilliSeconds) ? true : false;
+                timeOutExpired = (stopwatch.Elapsed.TotalMilliseconds > timeoutInMilliSeconds) ? true : false;
             } while ((!this._sendFaxOperationCompleted) && (!timeOutExpired));
             stopwatch.Stop();
             return (!timeOutExpired);
@@ -1176,12 +1176,12 @@ namespace Ixvoto.Renvora.Service.COMWrapper
         {
             bool timeOutExpired = false;
             Stopwatch stopwatch = Stopwatch.StartNew();
-            double elapsedTimeInMilliSeconds = Convert.ToDouble(TIME_OUT_SENDING);
+            double timeoutInMilliSeconds = Convert.ToDouble(TIME_OUT_SENDING);
             do
             {
                 // Wait some time.
                 Thread.Sleep(WAIT_SLEEP);
-                timeOutExpired = (stopwatch.Elapsed.TotalMilliseconds > elapsedTimeInMilliSeconds) ? true : false;
+                timeOutExpired = (stopwatch.Elapsed.TotalMilliseconds > timeoutInMilliSeconds) ? true : false;
             } while ((!this._sendEmailOperationCompleted) && (!timeOutExpired));
             stopwatch.Stop();
             return (!timeOutExpired);
