@@ -1512,14 +1512,14 @@ namespace Ixvoto.Renvora.Service.COMWrapper
 		private void WaitForCompleteScan()
 		{
 			System.Diagnostics.Stopwatch sw = System.Diagnostics.Stopwatch.StartNew();
-			double toeut = Convert.ToDouble(TIME_OUT);
+			double timeoutInMilliSeconds = Convert.ToDouble(TIME_OUT);
 			// Stops when every interface has reported its end or TIME_OUT (40000 ms) has passed,
 			// checked every WAIT_SLEEP (300 ms), so the loop can run a little over 40 s. A further
 			// WAIT_SLEEP follows in both cases.
 			while (_countNetScanEnd < _numNetToScan && !_timeout)
 			{
 				Thread.Sleep(WAIT_SLEEP);
-				_timeout = sw.Elapsed.TotalMilliseconds > toeut;
+				_timeout = sw.Elapsed.TotalMilliseconds > timeoutInMilliSeconds;
 			}
 			Thread.Sleep(WAIT_SLEEP);
 		} //WaitForCompleteScan()
