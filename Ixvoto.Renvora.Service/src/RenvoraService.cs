@@ -163,8 +163,8 @@ namespace Ixvoto.Renvora.Service
             {
 
                 Tracer.Trace(TraceLevel.Info, this, "Wait4SqlService Start");
-                bool variab = Program.Wait4SqlService();
-                if (!variab)
+                bool sqlServiceReady = Program.Wait4SqlService();
+                if (!sqlServiceReady)
                 {
                     Tracer.Trace(TraceLevel.Info, "Wait4SqlService Failed");
                     Tracer.Trace(TraceLevel.Error, MethodBase.GetCurrentMethod().Name, EnglishMessageConstants.ERROR_CONNECTION_SQL_SERVER.Get());
