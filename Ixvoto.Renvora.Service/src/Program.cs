@@ -53,7 +53,7 @@ namespace Ixvoto.Renvora.Service
             try
             {
                 Tracer.Trace(TraceLevel.INFO, MethodBase.GetCurrentMethod().Name, "Wait4SqlService - Start");
-                RenvoraDb tdb = new RenvoraDb();
+                RenvoraDb renvoraDb = new RenvoraDb();
                 bool ret = false;
                 // All four values are in seconds, since they are compared against Stopwatch
                 // TotalSeconds and passed to WaitTime.
@@ -111,7 +111,7 @@ namespace Ixvoto.Renvora.Service
                                     ok2connect = false;
                                     Tracer.Trace(TraceLevel.INFO, MethodBase.GetCurrentMethod().Name, "Wait4SqlService - DBMWrapper - IsSqlStarted() - FAILED !");
                                 }
-                                if (tdb.IsSqlStarted() == false)
+                                if (renvoraDb.IsSqlStarted() == false)
                                 {
                                     ok2connect = false;
                                     Tracer.Trace(TraceLevel.INFO, MethodBase.GetCurrentMethod().Name, "Wait4SqlService - RenvoraDatabase - IsSqlStarted() - FAILED !");
