@@ -21,8 +21,8 @@ namespace Ixvoto.Renvora.LayoutConverter.PreConverter
 
             while (hasRows)
             {
-                LayoutObjectDTO limage = new LayoutObjectDTO(dataReader);
-                objects.Add(limage);
+                LayoutObjectDTO layoutObject = new LayoutObjectDTO(dataReader);
+                objects.Add(layoutObject);
 
                 hasRows = dataReader.Read();
             }
