@@ -664,7 +664,7 @@ namespace Ixvoto.Renvora.Migration200
 							inodeParent.Expand();
 
 							//Read Alarm Delay
-							AlarmDelay = ReadAlarmDelayForDevice((Int32)CounterDevage6).ToString();
+							AlarmDelay = ReadAlarmDelayForDevice(CounterDevage6).ToString();
 
 							//Expand Child1
 							inodeChild = inodeParent.Nodes[nodeAddress];
