@@ -948,7 +948,7 @@ namespace Ixvoto.Renvora.Service.Core
                 }
                 // Acquisition time is truncate(1.7999999999999998 * devices + 1). For 10 devices
                 // this gives 18, and with no devices it gives 1.
-                acqTime = (int)(System.Math.Truncate((double)((1.7999999999999998 * (double)totParam + 1.0)) ));
+                acqTime = (int)System.Math.Truncate(1.7999999999999998 * totParam + 1.0);
                 // Attach the device profile the config DB not know
                 foreach (PhysicalNetwork pn in networks)
                 {
