@@ -179,8 +179,7 @@ namespace CassiniService
                 string menuProgramsFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Programs);
                 string[] folderParts = menuProgramsFolder.Split('\\');
                 // Needs at least two path segments, or the index goes out of range.
-                string progFolder = folderParts[folderParts.Length - 2] + @"\" + folderParts[folderParts.Length - 1];
-                return progFolder;
+                return folderParts[folderParts.Length - 2] + @"\" + folderParts[folderParts.Length - 1];
             }
         }
         static private string IconFolder
@@ -254,8 +253,7 @@ namespace CassiniService
         }
         static string GetShortcutPath(string shortcutName)
         {
-            string shortcutPath = Path.Combine(IconFolder, shortcutName + ".lnk");
-            return shortcutPath;
+            return Path.Combine(IconFolder, shortcutName + ".lnk");
         }
         /// <summary>
         /// Never overwrites an existing .lnk file. To change a shortcut's target, the old file has
