@@ -361,10 +361,10 @@ namespace Ixvoto.Renvora.Migration200
 		{
 
 			//Check TreeView Network
-			TreeNode imodel = treeViewNetwork.Nodes["NETWORK"];
+			TreeNode networkRoot = treeViewNetwork.Nodes["NETWORK"];
 			// Until a load adds devices the root has no children, so this also stops an import
 			// before the address-indexed lists exist.
-			if (imodel.GetNodeCount(false) <= 0)
+			if (networkRoot.GetNodeCount(false) <= 0)
 			{
 				MessageBox.Show("Renvora 200 configuration is empty!");
 				return;
