@@ -962,16 +962,16 @@ namespace Ixvoto.DeviceManager.Persistence
             // Dictionary entries 1 to 20 are reserved, so parameter 1 takes description index 21.
             parameter.DescriptionIndex = index + DICTIONARY_INDEX_OFFSET_PARAMETERS;
             //label
-            parameter.Label = ExcelHelper.ReadString(dataReader, 1, false);
-            parameter.Min = ExcelHelper.ReadStringAsNumber(dataReader, 3);
-            parameter.Max = ExcelHelper.ReadStringAsNumber(dataReader, 4);
-            parameter.Unit = ExcelHelper.ReadString(dataReader, 5, false, DEFAULT_UNIT_VALUE_V3);
-            parameter.DefaultValue = ExcelHelper.ReadString(dataReader, 7, false, UNDEFINED_DEFAULT_VALUE);
-            parameter.Format = ExcelHelper.ReadNumberAsString(dataReader, 6, DEFAULT_FORMAT_VALUE);
-            parameter.Complemented = ExcelHelper.ReadBoolean(dataReader, 8);
-            parameter.MicronetCommand = ExcelHelper.ReadString(dataReader, 9, true);
-            parameter.MicronetAddress = ExcelHelper.ReadString(dataReader, 10, true);
-            parameter.Filter = ExcelHelper.ReadString(dataReader, 12, true);
+            parameter.Label = ExcelHelper.ReadString(dataReader, COLUMN_PARAMETER_LABEL, false);
+            parameter.Min = ExcelHelper.ReadStringAsNumber(dataReader, COLUMN_PARAMETER_LOW_LIM);
+            parameter.Max = ExcelHelper.ReadStringAsNumber(dataReader, COLUMN_PARAMETER_HIGH_LIM);
+            parameter.Unit = ExcelHelper.ReadString(dataReader, COLUMN_PARAMETER_SCALE, false, DEFAULT_UNIT_VALUE_V3);
+            parameter.DefaultValue = ExcelHelper.ReadString(dataReader, COLUMN_PARAMETER_VALUE, false, UNDEFINED_DEFAULT_VALUE);
+            parameter.Format = ExcelHelper.ReadNumberAsString(dataReader, COLUMN_PARAMETER_FORMAT, DEFAULT_FORMAT_VALUE);
+            parameter.Complemented = ExcelHelper.ReadBoolean(dataReader, COLUMN_PARAMETER_COMPLEMENTED);
+            parameter.MicronetCommand = ExcelHelper.ReadString(dataReader, COLUMN_PARAMETER_READ_TYPE, true);
+            parameter.MicronetAddress = ExcelHelper.ReadString(dataReader, COLUMN_PARAMETER_ADDRESS, true);
+            parameter.Filter = ExcelHelper.ReadString(dataReader, COLUMN_PARAMETER_FILTER, true);
             parameter.BinFilter = ExcelHelper.ReadString(dataReader, COLUMN_PARAMETER_BIN_FILTER, true);
             parameter.GroupId = ExcelHelper.ReadString(dataReader, COLUMN_PARAMETER_GROUP, false);
             parameter.MicronetByteCountOrSubAddress = ExcelHelper.ReadNumberAsString(dataReader, COLUMN_PARAMETER_BYTE_COUNT, UNDEFINED_BYTE_COUNT);
@@ -1025,15 +1025,15 @@ namespace Ixvoto.DeviceManager.Persistence
             //fill the protection data
             parameter.HasProtection = true;
             //default
-            parameter.ProtectionDefaultValue = ExcelHelper.ReadNumberAsString(dataReader, 7, DEFAULT_PROTECTION_VALUE);
+            parameter.ProtectionDefaultValue = ExcelHelper.ReadNumberAsString(dataReader, COLUMN_PARAMETER_VALUE, DEFAULT_PROTECTION_VALUE);
             //reading type
-            parameter.ProtectionReadType = ExcelHelper.ReadString(dataReader, 9, true);
+            parameter.ProtectionReadType = ExcelHelper.ReadString(dataReader, COLUMN_PARAMETER_READ_TYPE, true);
             //address
-            parameter.ProtectionAddress = ExcelHelper.ReadString(dataReader, 10, true);
+            parameter.ProtectionAddress = ExcelHelper.ReadString(dataReader, COLUMN_PARAMETER_ADDRESS, true);
             //byte count
-            parameter.MicronetProtectionByteSizeOrSubAddress = ExcelHelper.ReadNumberAsString(dataReader, 11, UNDEFINED_BYTE_COUNT);
+            parameter.MicronetProtectionByteSizeOrSubAddress = ExcelHelper.ReadNumberAsString(dataReader, COLUMN_PARAMETER_BYTE_COUNT, UNDEFINED_BYTE_COUNT);
             //filter
-            parameter.ProtectionFilter = ExcelHelper.ReadString(dataReader, 12, true);
+            parameter.ProtectionFilter = ExcelHelper.ReadString(dataReader, COLUMN_PARAMETER_FILTER, true);
             //word
             parameter.ProtectionWordPosition = ExcelHelper.ReadNumberAsString(dataReader, COLUMN_PARAMETER_WORD_POSITION, UNDEFINED_WORD_POSITION);
             //bin filter
@@ -1419,15 +1419,15 @@ namespace Ixvoto.DeviceManager.Persistence
                 }
 
                 resource.Description = description;
-                resource.Min = ExcelHelper.ReadStringAsNumber(dataReader, 3); ;
-                resource.Max = ExcelHelper.ReadStringAsNumber(dataReader, 4); ;
-                resource.Unit = ExcelHelper.ReadString(dataReader, 5, false, DEFAULT_UNIT_VALUE_V3);
-                resource.Format = ExcelHelper.ReadNumberAsString(dataReader, 6, DEFAULT_FORMAT_VALUE);
-                resource.Complemented = ExcelHelper.ReadBoolean(dataReader, 8);
-                resource.ReadType = ExcelHelper.ReadString(dataReader, 9, true);
-                resource.Address = ExcelHelper.ReadString (dataReader, 10, true);
-                resource.Filter = ExcelHelper.ReadString(dataReader, 12, true);
-                resource.ByteCount = ExcelHelper.ReadNumberAsString(dataReader, 11, UNDEFINED_BYTE_COUNT);
+                resource.Min = ExcelHelper.ReadStringAsNumber(dataReader, COLUMN_RESOURCE_LOW_LIM); ;
+                resource.Max = ExcelHelper.ReadStringAsNumber(dataReader, COLUMN_RESOURCE_HIGH_LIM); ;
+                resource.Unit = ExcelHelper.ReadString(dataReader, COLUMN_RESOURCE_SCALE, false, DEFAULT_UNIT_VALUE_V3);
+                resource.Format = ExcelHelper.ReadNumberAsString(dataReader, COLUMN_RESOURCE_FORMAT, DEFAULT_FORMAT_VALUE);
+                resource.Complemented = ExcelHelper.ReadBoolean(dataReader, COLUMN_RESOURCE_COMPLEMENTED);
+                resource.ReadType = ExcelHelper.ReadString(dataReader, COLUMN_RESOURCE_READ_TYPE, true);
+                resource.Address = ExcelHelper.ReadString (dataReader, COLUMN_RESOURCE_ADDRESS, true);
+                resource.Filter = ExcelHelper.ReadString(dataReader, COLUMN_RESOURCE_FILTER, true);
+                resource.ByteCount = ExcelHelper.ReadNumberAsString(dataReader, COLUMN_RESOURCE_BYTE_COUNT, UNDEFINED_BYTE_COUNT);
                 resource.DescriptionKey = ExcelHelper.ReadString(dataReader, COLUMN_RESOURCE_DICTIONARY_KEY, true);
                 resource.DescriptionParameter = ExcelHelper.ReadStringAsNumber(dataReader, COLUMN_RESOURCE_DICTIONARY_PARAMETER);
                 resource.ResourceType = ExcelHelper.ReadString(dataReader, COLUMN_RESOURCE_RESOURCE_TYPE, false);
