@@ -208,8 +208,8 @@ namespace Ixvoto.BiosUpdater {
 						fullDataLength = fullDataLength * 2;
 
 						String allData = currentLine.Substring(DATA_ADDRESS_START_INDEX, fullDataLength);
-						String dataAddress = allData.Substring(0, 6);
-						String data = allData.Substring(6, fullDataLength - 6);
+						String dataAddress = allData.Substring(0, DATA_ADDRESS_LENGTH);
+						String data = allData.Substring(DATA_ADDRESS_LENGTH, fullDataLength - DATA_ADDRESS_LENGTH);
 						
 						// Add throws ArgumentException if two S2 records have the same address
 						// text.
@@ -248,11 +248,11 @@ namespace Ixvoto.BiosUpdater {
 						// offset is 8 or 10 accordingly.
 						ret = record.Substring(4, 4);
 					} else if (GetItem(record, RecordItem.Signature).Equals(DATA_SIGNATURE)) {
-						ret = record.Substring(4, 6);
+						ret = record.Substring(DATA_ADDRESS_START_INDEX, DATA_ADDRESS_LENGTH);
 					}
 					break;
 				case RecordItem.DataLength:
-					ret = record.Substring(2, 2);
+					ret = record.Substring(DATA_LENGTH_START_INDEX, DATA_LENGTH_LENGTH);
 					break;
 				case RecordItem.Data:
 					if (GetItem(record, RecordItem.Signature).Equals(HEADER_SIGNATURE)) {
