@@ -815,7 +815,7 @@ namespace Ixvoto.DeviceManager.Network
                     // 14 bytes are read. The odd positions 1, 3, ... 13 (the second byte of each
                     // register) rebuild the 7-byte record.
                     byte[] alarmDataByteArrayLong = MemoryReadBlockSingle(addressAlarm, 14, ModbusReadWriteType.TypeP, keepOpenPort);
-                    alarmDataByteArray = new byte[7];
+                    alarmDataByteArray = new byte[ALARM_RECORD_BYTE_LENGTH];
                     alarmDataByteArray[0] = alarmDataByteArrayLong[1];
                     alarmDataByteArray[1] = alarmDataByteArrayLong[3];
                     alarmDataByteArray[2] = alarmDataByteArrayLong[5];
