@@ -1408,8 +1408,7 @@ namespace Ixvoto.DeviceManager.Persistence
         {
             int parameterIdStart = iniKey.IndexOf(PARAMETER_KEY_SEPARATOR) + 1;
             int parameterIdLength = iniKey.Length - parameterIdStart;
-            string parameterIdString = iniKey.Substring(parameterIdStart, parameterIdLength);
-            return parameterIdString;
+            return iniKey.Substring(parameterIdStart, parameterIdLength);
         }
 
         /// <summary>
@@ -2069,8 +2068,7 @@ namespace Ixvoto.DeviceManager.Persistence
                     catch (ArgumentException) { }
                 }
                 supportedLanguageCollection.Sort();
-                string[] supportedLanguageCollectionArray = supportedLanguageCollection.ToArray();
-                return supportedLanguageCollectionArray;
+                return supportedLanguageCollection.ToArray();
 
             }
 
@@ -2095,8 +2093,7 @@ namespace Ixvoto.DeviceManager.Persistence
             private static string getModelLocalizationFileName(string modelName, string language, string applicationRoot)
             {
                 string modelFolder = applicationRoot + MODEL_FOLDER + modelName + @"\";
-                string fileName = modelFolder + modelName + "." + language;
-                return fileName;
+                return modelFolder + modelName + "." + language;
             }
             /// <summary>
             /// Localization files are read as ISO-8859-1, while SaveDictionary writes them as
