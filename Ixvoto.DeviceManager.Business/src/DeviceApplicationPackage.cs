@@ -352,8 +352,7 @@ namespace Ixvoto.DeviceManager.Business
         /// </summary>
         public static int calculateExtendedAreaStartAddressFromBytes(byte page, byte msb, byte lsb)
         {
-            Int32 extendedAreaStartAddress = ((page * 256) + msb) * 256 + lsb;
-            return extendedAreaStartAddress;
+            return ((page * 256) + msb) * 256 + lsb;
         }
 
         /// <summary>

@@ -688,8 +688,7 @@ namespace Ixvoto.DeviceManager.Network
             int byteSizeToRead = CHIP_BYTE_SIZE_FOR_CLONING;
             uint startAddress = isSecondChip ? (uint)0 : APPLICATION_AREA_START_ADDRESS;
             uint eePromStartAddress = getLogicalAddress(startAddress, useNetworkInterfaceAddressesOffset);
-            byte[] payload = massiveRead(eePromStartAddress, byteSizeToRead);
-            return payload;
+            return massiveRead(eePromStartAddress, byteSizeToRead);
         }
 
         /// <summary>
