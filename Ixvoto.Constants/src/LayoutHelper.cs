@@ -874,8 +874,7 @@ namespace Ixvoto.Constants
              // Uses the same converter as the Base64 method, so both methods give the same bytes
              // for the same image.
              System.ComponentModel.TypeConverter converter = TypeDescriptor.GetConverter(typeof(Image));
-             var imageBytes = (byte[])converter.ConvertTo(image, typeof(byte[]));
-             return imageBytes;
+             return (byte[])converter.ConvertTo(image, typeof(byte[]));
          }
         #endregion
     }
