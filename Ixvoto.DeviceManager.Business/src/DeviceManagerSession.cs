@@ -351,18 +351,18 @@ namespace Ixvoto.DeviceManager.Business
                     infoNew = null;
                 }
 
-                bool b1 = infoNew != null && infoNew.Equals(_currentNetworkInterfaceInformation);
-                bool b2 = _currentMultiFunctionKey != null;
-                bool b3 = _currentDevice != null;
+                bool sameInterface = infoNew != null && infoNew.Equals(_currentNetworkInterfaceInformation);
+                bool hasMultiFunctionKey = _currentMultiFunctionKey != null;
+                bool hasDevice = _currentDevice != null;
 
                 // Beyond matching the interface, a multi-function key mode also needs a current
                 // key and a physical mode a current device; Unknown mode is never valid.
                 switch (_currentDeviceMode)
                 {
-                    case DeviceMode.VirtualDevice: bRet = b1; break;
-                    case DeviceMode.MultiFunctionKey: bRet = b1 && b2; break;
-                    case DeviceMode.PhysicalDevice: bRet = b1 && b3; break;
-                    case DeviceMode.MasterDevice: bRet = b1; break;
+                    case DeviceMode.VirtualDevice: bRet = sameInterface; break;
+                    case DeviceMode.MultiFunctionKey: bRet = sameInterface && hasMultiFunctionKey; break;
+                    case DeviceMode.PhysicalDevice: bRet = sameInterface && hasDevice; break;
+                    case DeviceMode.MasterDevice: bRet = sameInterface; break;
                 }
             }
 
