@@ -492,18 +492,18 @@ namespace SolviZa
                 // "English" matches "English (United States)". Contains is case-sensitive, the
                 // last matching key wins, and with no match the first key is selected.
                 CultureInfo cu = Thread.CurrentThread.CurrentCulture;
-                int val1 = 0;
-                int val2 = 0;
+                int keyIndex = 0;
+                int cultureKeyIndex = 0;
                 foreach (string key in EulaGeneralData.Keys)
                 {
                     comboBoxLicenseAgreementNew.Items.Add(key);
                     if (cu.NativeName.Contains(key))
-                        val2 = val1;
-                    val1++;
+                        cultureKeyIndex = keyIndex;
+                    keyIndex++;
                 }
                 // Setting the index raises SelectedIndexChanged, which is what loads the chosen
                 // EULA file into the browser.
-                comboBoxLicenseAgreementNew.SelectedIndex = val2;
+                comboBoxLicenseAgreementNew.SelectedIndex = cultureKeyIndex;
                 
                 
             }
