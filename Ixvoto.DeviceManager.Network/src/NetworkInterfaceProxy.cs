@@ -483,7 +483,7 @@ namespace Ixvoto.DeviceManager.Network
                 default: break;
             }
             
-            Packet packet = createPacket(protocolType, commandByte, subcommandByte, Convert.ToByte(address), (int)baudrate, parityType, isModbusDirectConnection);
+            Packet packet = createPacket(protocolType, commandByte, subcommandByte, Convert.ToByte(address), baudrate, parityType, isModbusDirectConnection);
 
             try
             {
@@ -543,7 +543,7 @@ namespace Ixvoto.DeviceManager.Network
                 default: break;
             }
 
-            Packet packet = createPacket(protocolType, commandByte, subcommandByte, Convert.ToByte(address), (int)baudrate, parityType, isModbusDirectConnection);
+            Packet packet = createPacket(protocolType, commandByte, subcommandByte, Convert.ToByte(address), baudrate, parityType, isModbusDirectConnection);
 
             try
             {
