@@ -275,7 +275,7 @@ namespace Ixvoto.DeviceManager.Persistence
                 string value;
                 foreach (string keyName in parameters.Keys)
                 {
-                    key = (string)keyName;
+                    key = keyName;
                     id = int.Parse(key);
 
                     // Get the Value
@@ -298,7 +298,7 @@ namespace Ixvoto.DeviceManager.Persistence
                     _resourceCollection = new List<Resource>();
                     foreach (string keyName in resources.Keys)
                     {
-                        key = (string)keyName;
+                        key = keyName;
                         id = int.Parse(key);
 
                         // Get the Value
@@ -329,7 +329,7 @@ namespace Ixvoto.DeviceManager.Persistence
 
                     foreach (string keyName in resourceGroup.Keys)
                     {
-                        key = (string)keyName;
+                        key = keyName;
                         id = int.Parse(key);
 
                         // Get the Value
