@@ -15,7 +15,8 @@ namespace Ixvoto.Tests.Web
     /// <summary>
     /// The login page (UC_Login) on the served site against the running service: on a plant with
     /// no device to acquire the administrator signs in, a wrong password is refused, and the login
-    /// is refused when the database version differs from the web application's.
+    /// is refused when the database version differs from the web application's; a user's rights and password
+    /// reach no page they should not.
     /// </summary>
     public class LoginPageTests : IClassFixture<RenvoraServiceHost>
     {
@@ -50,21 +51,42 @@ namespace Ixvoto.Tests.Web
             }
         }
 
-        [Fact]
-        public void AUserWithoutTheRvdRightIsSentFromTheRvdPageToThePermissionError()
+        /// <summary>A user in a new group that holds no right.</summary>
+        private static string UserWithoutRights(string password)
         {
-            RenvoraPlantProxy.Instance.StopAcquisitions();
             AccountsNHProvider accounts = new AccountsNHProvider();
             string name = "Viewer" + Guid.NewGuid().ToString("N").Substring(0, 8);
             Ixvoto.BusinessObjects.Accounts.Group group = accounts.CreateGroup(name, "no rights", true);
             accounts.SaveGroup(group);
-            accounts.SaveUser(new User { Name = name, Password = "pw", Description = "viewer", IsActive = true, Group = group });
+            accounts.SaveUser(new User { Name = name, Password = password, Description = "viewer", IsActive = true, Group = group });
+            return name;
+        }
+
+        [Fact]
+        public void AUserWithoutTheRvdRightIsSentFromTheRvdPageToThePermissionError()
+        {
+            RenvoraPlantProxy.Instance.StopAcquisitions();
+            string name = UserWithoutRights("pw");
             using (WebSite site = new WebSite())
             {
                 site.Login(name, "pw");
                 Assert.EndsWith("/Index.aspx", site.Url.AbsolutePath);
                 site.Get("/Tools/RVD02.aspx");
                 Assert.Equal("/CourtesyPage.aspx?msg=permissionsError", site.Url.PathAndQuery);
+            }
+        }
+
+        [Fact]
+        public void TheUsersPageListsAUserWithoutSendingItsPassword()
+        {
+            RenvoraPlantProxy.Instance.StopAcquisitions();
+            string name = UserWithoutRights("Pw-7rq2Kx");
+            using (WebSite site = new WebSite())
+            {
+                site.Login();
+                string page = site.Get("/Settings/Accounts_Users.aspx");
+                Assert.Contains(name, page);
+                Assert.DoesNotContain("Pw-7rq2Kx", page);
             }
         }
 
