@@ -186,7 +186,6 @@ namespace Ixvoto.DataAcquisition.Engine.FieldBusManagement
 
             // Synchronously wait for response from socket
             Timeout.Start();
-            ChainOfArrays<Byte> chain = new ChainOfArrays<byte>();
             List<Byte> received = new List<Byte>();
             bool somethingHasBeenRead = false;
             bool jumpAheadReading;
@@ -208,7 +207,6 @@ namespace Ixvoto.DataAcquisition.Engine.FieldBusManagement
                             Array.Copy(buff, newbuf, n);
                             buff = newbuf;
                         }
-                        chain.Add(buff);
                         received.AddRange(buff);
                         somethingHasBeenRead = true;
                         jumpAheadReading = true;
@@ -227,7 +225,7 @@ namespace Ixvoto.DataAcquisition.Engine.FieldBusManagement
                     break;
             }
 
-            return (chain.MergeAll());
+            return received.ToArray();
         }
         
         public override void AsynchronousReceive(List<FieldBusAccess> listOfAwaitingStreams)
