@@ -290,10 +290,10 @@ namespace Ixvoto.Renvora.Business {
         throw new BusinessLayerException(DictionaryFacade.GetDictionaryItem(_cultureCode, 1, 1304));
       }
       finally {
-        if (!successfulWriting && isNewReceiver) {
-          _id = -1;
-        }
         if (!successfulWriting) {
+          if (isNewReceiver) {
+            _id = -1;
+          }
           foreach (Route route in newRoutes) {
             route.ResetID();
           }
