@@ -374,10 +374,7 @@ namespace Ixvoto.Presentation.Web.UC
 
                     foreach (GenericObject item in this.GenericAvailableList)
                     {
-                        if (Convert.ToString(item.Id) == ValueKey)
-                            htmlStringBuilder.Append(@"<option value=""").Append(item.Id).Append(@""" selected=""selected"">").Append(HttpUtility.HtmlEncode(item.Name)).Append(@"</option>");
-                        else
-                            htmlStringBuilder.Append(@"<option value=""").Append(item.Id).Append(@""">").Append(HttpUtility.HtmlEncode(item.Name)).Append(@"</option>");
+                        htmlStringBuilder.Append(@"<option value=""").Append(item.Id).Append(Convert.ToString(item.Id) == ValueKey ? @""" selected=""selected"">" : @""">").Append(HttpUtility.HtmlEncode(item.Name)).Append(@"</option>");
                     }
 
                     htmlStringBuilder.Append(@"</select>");
