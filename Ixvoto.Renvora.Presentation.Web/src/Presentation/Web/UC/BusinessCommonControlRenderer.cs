@@ -64,9 +64,18 @@ namespace Ixvoto.Presentation.Web.UC {
             }
             else
             {
-                ResetStringBuilder();
-                string strSelectOption = "select???";
-                _sb.Append(@"
+                return PortSelect(controlId);
+            }
+        }
+
+        /// <summary>
+        /// Renders the Port Select control
+        /// </summary>
+        public static string PortSelect(string controlId)
+        {
+            ResetStringBuilder();
+            string strSelectOption = "select???";
+            _sb.Append(@"
                 <select name=""").Append(controlId)
                     .Append(@""" id=""").Append(controlId)
                     .Append(@""">
@@ -75,8 +84,7 @@ namespace Ixvoto.Presentation.Web.UC {
 		            <option value=""COM1"">COM1</option>
 		            <option value=""COM2"">COM2</option>
 	            </select>");
-                return _sb.ToString();
-            }
+            return _sb.ToString();
         }
 
         /// <summary>
