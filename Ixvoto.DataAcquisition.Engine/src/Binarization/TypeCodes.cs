@@ -262,7 +262,7 @@ namespace Ixvoto.DataAcquisition.Engine.Binarization
         /// <summary>
         /// Type code used for serializing / unserializing time values in a DeviceWorkspace
         /// </summary>
-        public const uint TIME_DATA_VALUE = 9009;
+        public const uint TIME_DATA_VALUE = 9011;
 
         /// <summary>
         /// Type code for serializing and unserializing byte sequences

@@ -10,7 +10,7 @@ namespace Ixvoto.DataAcquisition.Engine.DataModels
     /// midnight in four bytes, least significant first. Read as a DateTime on day one.
     /// </summary>
     [Serializable]
-    [ArchiveType(9009)]
+    [ArchiveType(9011)]
     public class TimeDataValue : DataValue
     {
         private const int SIZE = 4;

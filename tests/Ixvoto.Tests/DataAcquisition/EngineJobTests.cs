@@ -11,6 +11,8 @@ using Ixvoto.Constants;
 using Ixvoto.DataAcquisition.Common;
 using Ixvoto.DataAcquisition.Common.Interfaces;
 using Ixvoto.DataAcquisition.Engine;
+using Ixvoto.DataAcquisition.Engine.Binarization;
+using Ixvoto.DataAcquisition.Engine.DataModels;
 using Ixvoto.DataAcquisition.Engine.Drivers;
 using Ixvoto.DataAcquisition.Engine.Proxies;
 using Xunit;
@@ -39,6 +41,17 @@ namespace Ixvoto.Tests.DataAcquisition
 
             Assert.Equal(new uint[] { 3 }, loaded.Keys);
             Assert.Equal("plant", other.NetworkInterfaces[3].Description);
+        }
+
+        [Fact]
+        public void TimeValue_IsArchivedAndReadBack_AsIsTheSizeOfANumericValue()
+        {
+            TimeDataValue time = new TimeDataValue();
+            time.SetValue(new DateTime(1, 1, 1, 10, 20, 30));
+            NumericDataValue number = new NumericDataValue(true, 0, NumericDataValueBinarySize.Two);
+
+            Assert.Equal(new DateTime(1, 1, 1, 10, 20, 30), ((TimeDataValue)BinarizationHelpers.BinaryClone(time)).GetValue());
+            Assert.Equal(NumericDataValueBinarySize.Two, ((NumericDataValue)BinarizationHelpers.BinaryClone(number)).BinaryDataSize);
         }
 
         [Fact]
