@@ -267,7 +267,7 @@ namespace Ixvoto.DataAcquisition.Engine.Binarization
         /// <summary>
         /// Type code for serializing and unserializing byte sequences
         /// </summary>
-        public const uint BYTE_SEQUENCE_DATA_VALUE = 9010;
+        public const uint BYTE_SEQUENCE_DATA_VALUE = 9012;
 
         /// <summary>
         /// Type code for serializing and unserializing blackboards
