@@ -137,11 +137,10 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
                 //Did the dictionary notification occur?
                 if (null != lookupNotification)
                 {
-                    // The notification is always recorded, but the status is ANDed with IsError,
-                    // so a warning here sets the build status to false and an error leaves it
-                    // unchanged.
+                    // The notification is always recorded; an error sets the build status to
+                    // false and a warning leaves it unchanged.
                     AddNotification(lookupNotification);
-                    specializedBuildStatus &= lookupNotification.IsError;
+                    specializedBuildStatus &= !lookupNotification.IsError;
                 }
             }
 
