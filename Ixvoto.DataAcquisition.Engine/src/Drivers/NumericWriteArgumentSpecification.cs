@@ -15,9 +15,11 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
     {
         private const uint HAS_SIGN_PID = 101;
         private const uint POWER_OF_TEN_PID = 102;
+        private const uint BINARY_DATA_SIZE_PID = 103;
 
         private bool _hasSign;
         private sbyte _powerOfTen;
+        private NumericDataValueBinarySize _binaryDataSize = NumericDataValueBinarySize.Default;
 
         public NumericWriteArgumentSpecification()
             : base()
@@ -38,9 +40,16 @@ namespace Ixvoto.DataAcquisition.Engine.Drivers
             set { _powerOfTen = value; }
         }
 
+        [ArchiveProperty(BINARY_DATA_SIZE_PID)]
+        public NumericDataValueBinarySize BinaryDataSize
+        {
+            get { return _binaryDataSize; }
+            set { _binaryDataSize = value; }
+        }
+
         public override DataValue GetEmptyDataValue()
         {
-            return new NumericDataValue(_hasSign, _powerOfTen, NumericDataValueBinarySize.Default);
+            return new NumericDataValue(_hasSign, _powerOfTen, _binaryDataSize);
         }
 
         [XmlIgnore]

@@ -239,6 +239,7 @@ namespace Ixvoto.DataAcquisition.DriverGenerator.Processors
             NumericWriteArgumentSpecification numericArgSpec = new NumericWriteArgumentSpecification();
             numericArgSpec.HasSign = hasSign;
             numericArgSpec.PowerOfTen = (sbyte)powerOfTen.Value;
+            numericArgSpec.BinaryDataSize = new NumericDataValue(hasSign, 0, (int)size.Value).BinaryDataSize;
             argSpec = numericArgSpec;
         }
 
