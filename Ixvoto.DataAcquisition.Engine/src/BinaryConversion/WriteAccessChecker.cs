@@ -48,12 +48,11 @@ namespace BinaryConversion
             {
                 if (success[i])
                 {
-                    // Returns false when any write succeeded and true only when none did, so the
-                    // result means the opposite of its name.
-                    return false;
+                    // True when any write succeeded, false only when none did.
+                    return true;
                 }
             }
-            return true;
+            return false;
 
         }
 
