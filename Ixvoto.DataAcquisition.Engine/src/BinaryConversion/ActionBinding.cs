@@ -35,10 +35,7 @@ namespace BinaryConversion
                 return true;
             }
 
-            // A target of another type still runs the action, on a fresh TTarget, so any side
-            // effects of the action happen either way; only the false result tells the caller the
-            // real target was not handled.
-            _action(new TTarget());
+            // A target of another type is not handled, and the action does not run.
             return false;
         }
     }
