@@ -422,8 +422,8 @@ namespace Ixvoto.Renvora.Business
         }
 
         /// <summary>
-        /// Runs inside the caller's transaction. Returns the highest interval ID not above 9999, or
-        /// 0 when there is none.
+        /// Runs inside the caller's transaction. Returns the highest interval ID, or 0 when there is
+        /// none.
         /// </summary>
         private int detectMaxAvailabilityIntervalIDFromDB(SqlConnection sqlConn, SqlTransaction t)
         {
@@ -432,8 +432,7 @@ namespace Ixvoto.Renvora.Business
             int retVal = 0;
             try
             {
-                string query = "select max(Id_Interval) from TimeIntervals where Id_Interval <= {0}";
-                query = string.Format(query, CUSTOM_AVAILABILITY_MAX_ID);
+                string query = "select max(Id_Interval) from TimeIntervals";
 
                 sqlCmd = sqlConn.CreateCommand();
                 sqlCmd.CommandText = query;

@@ -20,7 +20,6 @@ namespace Ixvoto.Renvora.Business
 	{
         internal const int RESPONSIVITY_PERIOD_ID_WHEN_ALWAYS = (int)ResponsivityPeriodType.TP_ALWAYS;
         private const int CUSTOM_RESPONSIVITY_PERIOD_MAX_ID = 19999;
-        private const int AVAILABILITY_INTERVAL_MAX_ID = 9999;
 
         private int _id;
         private string _description = string.Empty;
@@ -423,8 +422,8 @@ namespace Ixvoto.Renvora.Business
         }
 
         /// <summary>
-        /// Runs inside the caller's transaction. Returns the highest interval ID not above 9999, or
-        /// 0 when there is none.
+        /// Runs inside the caller's transaction. Returns the highest interval ID, or 0 when there is
+        /// none.
         /// </summary>
         private int detectMaxAvailabilityIntervalIDFromDB(SqlConnection sqlConn, SqlTransaction t)
         {
@@ -433,8 +432,7 @@ namespace Ixvoto.Renvora.Business
             int retVal = 0;
             try
             {
-                string query = "select max(Id_Interval) from TimeIntervals where Id_Interval <= {0}";
-                query = string.Format(query, AVAILABILITY_INTERVAL_MAX_ID);
+                string query = "select max(Id_Interval) from TimeIntervals";
 
                 sqlCmd = sqlConn.CreateCommand();
                 sqlCmd.CommandText = query;

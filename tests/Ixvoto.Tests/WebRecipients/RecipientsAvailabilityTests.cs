@@ -1,10 +1,12 @@
 using System;
+using System.Data.SqlClient;
 using System.Linq;
 using Ixvoto.Business;
 using Ixvoto.Business.Interfaces;
 using Ixvoto.BusinessObjects;
 using Ixvoto.Common;
 using Ixvoto.Enums;
+using Ixvoto.Renvora.Persistence;
 using Xunit;
 
 namespace Ixvoto.Tests.WebRecipients
@@ -74,6 +76,36 @@ namespace Ixvoto.Tests.WebRecipients
             {
                 if (mgr.GetAvailability(summer.ID) != null) mgr.DeleteAvailability(summer.ID);
                 mgr.DeleteAvailability(day.ID);
+            }
+        }
+
+        // Every save deletes a set's intervals and numbers them again after the highest one, so the
+        // numbers climb with use up to 9999, next to the system intervals 10000 and 10001.
+        [Fact]
+        public void AnAvailabilityIsSavedWhenTheIntervalNumbersHaveReached9999()
+        {
+            IRecipientsManager mgr = Manager();
+            string suffix = Guid.NewGuid().ToString("N").Substring(0, 8);
+            IAvailability old = Save(mgr, "Old" + suffix, new DateTime(2000, 1, 1), new DateTime(2000, 1, 3));
+            IAvailability added = null;
+            try
+            {
+                using (SqlConnection connection = ADONETHelper.SQLServer.GetConnection(DataSourceType.Renvora))
+                using (SqlCommand command = new SqlCommand("UPDATE TimeIntervals SET Id_Interval = 9999 WHERE Ref_IDSet = @s", connection))
+                {
+                    command.Parameters.AddWithValue("@s", old.ID);
+                    command.ExecuteNonQuery();
+                }
+
+                added = Save(mgr, "New" + suffix, new DateTime(2000, 6, 1), new DateTime(2000, 8, 31));
+
+                Assert.Equal(new DateTime(2000, 8, 31), mgr.GetAvailability(added.ID).Intervals.Single().StopDate);
+                Assert.Equal(new DateTime(2000, 1, 3), mgr.GetAvailability(old.ID).Intervals.Single().StopDate);
+            }
+            finally
+            {
+                if (added != null && mgr.GetAvailability(added.ID) != null) mgr.DeleteAvailability(added.ID);
+                mgr.DeleteAvailability(old.ID);
             }
         }
 
