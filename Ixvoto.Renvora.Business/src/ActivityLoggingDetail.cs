@@ -473,7 +473,7 @@ namespace Ixvoto.Renvora.Business
                     returnValue = ActivityFunctionalityEnumeratedAction.CONT_CYCLE_ON_COMMAND;
                     break;
                 case CMD_STRING_CONT_CYCLE_OFF:
-                    returnValue = ActivityFunctionalityEnumeratedAction.EXIT_PROGRAM_MODE_COMMAND;
+                    returnValue = ActivityFunctionalityEnumeratedAction.NetworkCommandsCyclicRegulatorOff;
                     break;
                 case CMD_STRING_AUTOTUNING_ON:
                     returnValue = ActivityFunctionalityEnumeratedAction.AUTOTUNING_ON_COMMAND;

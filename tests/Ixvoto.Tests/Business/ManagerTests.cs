@@ -22,6 +22,17 @@ namespace Ixvoto.Tests.Business
             Assert.Equal(Ixvoto.Renvora.Business.GenericSettingsManager.GetGenericSetting("DB_VERSION").Value, information.DbVersion);
         }
 
+        // The activity log entry of a command sent from the Commands page: the extended command
+        // "3-0" switches the continuous cycle off.
+        [Fact]
+        public void TheContinuousCycleOffCommandIsLoggedAsSuch()
+        {
+            ActivityLoggingManager.Type = ManagerType.WEB;
+
+            Assert.Equal(ActivityFunctionalityEnumeratedAction.NetworkCommandsCyclicRegulatorOff,
+                ActivityLoggingManager.Instance.getActivityActionFromNetCommandCode("3-0".Split('-'), true));
+        }
+
         // The proxies' lookup: the assembly is taken by file name from the folder of
         // Ixvoto.Business.dll (this test assembly is built there too) and the first type that
         // implements the interface is created and handed the calls.
