@@ -470,7 +470,7 @@ namespace Ixvoto.Renvora.Business
                     returnValue = ActivityFunctionalityEnumeratedAction.AUX_OFF_COMMAND;
                     break;
                 case CMD_STRING_CONT_CYCLE_ON:
-                    returnValue = ActivityFunctionalityEnumeratedAction.CONT_CYCLE_ON_COMMAND;
+                    returnValue = ActivityFunctionalityEnumeratedAction.NetworkCommandsCyclicRegulatorOn;
                     break;
                 case CMD_STRING_CONT_CYCLE_OFF:
                     returnValue = ActivityFunctionalityEnumeratedAction.NetworkCommandsCyclicRegulatorOff;

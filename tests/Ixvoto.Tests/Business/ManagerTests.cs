@@ -22,15 +22,17 @@ namespace Ixvoto.Tests.Business
             Assert.Equal(Ixvoto.Renvora.Business.GenericSettingsManager.GetGenericSetting("DB_VERSION").Value, information.DbVersion);
         }
 
-        // The activity log entry of a command sent from the Commands page: the extended command
-        // "3-0" switches the continuous cycle off.
+        // The activity log entry of a command sent from the Commands page: the extended commands
+        // "3-0" and "3-1" switch the continuous cycle off and on.
         [Fact]
-        public void TheContinuousCycleOffCommandIsLoggedAsSuch()
+        public void TheContinuousCycleCommandsAreLoggedAsSuch()
         {
             ActivityLoggingManager.Type = ManagerType.WEB;
 
             Assert.Equal(ActivityFunctionalityEnumeratedAction.NetworkCommandsCyclicRegulatorOff,
                 ActivityLoggingManager.Instance.getActivityActionFromNetCommandCode("3-0".Split('-'), true));
+            Assert.Equal(ActivityFunctionalityEnumeratedAction.NetworkCommandsCyclicRegulatorOn,
+                ActivityLoggingManager.Instance.getActivityActionFromNetCommandCode("3-1".Split('-'), true));
         }
 
         // The proxies' lookup: the assembly is taken by file name from the folder of
