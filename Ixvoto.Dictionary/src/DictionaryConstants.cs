@@ -1265,7 +1265,7 @@ namespace Ixvoto.Dictionary {
         public const short SERIAL_1 = 30049;
         public const short LAN_1 = 30050;
         public const short TEST_CONNECTION_1 = 30051;
-        public const short INVALID_OR_MISSING_DATA_1 = 30052;
+        public const short INVALID_OR_MISSING_DATA_1 = 30055;
         #endregion
 
         #region Navbar1
