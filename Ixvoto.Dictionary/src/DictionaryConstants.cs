@@ -1250,7 +1250,7 @@ namespace Ixvoto.Dictionary {
         public const int VALID_VALUES_1 = 30052;
         public const short ERROR_VALUES_1 = 30043;
         public const short USER_VALUE_1 = 30027;
-        public const short THERE_ARE_ERRORS_1 = 30046;
+        public const short THERE_ARE_ERRORS_1 = 30047;
         public const short SELECT_AT_LEAST_ONE_PARAMETER_1 = 30048;
         #endregion
 
