@@ -1219,8 +1219,8 @@ namespace Ixvoto.Dictionary {
         #region General\Identification
         /// <summary>
         /// Identifiers from here on sit above 30000. Every value must stay at or below 32767, the
-        /// largest short, or the short declarations stop compiling. That leaves about 2700 values
-        /// above the highest one used here, 30068.
+        /// largest short, or the short declarations stop compiling. That leaves about 2650 values
+        /// above the highest one used here, 30121.
         /// </summary>
         public const short SELECTED_DEVICE_1 = 30015;
         #endregion
@@ -1251,7 +1251,7 @@ namespace Ixvoto.Dictionary {
         public const short ERROR_VALUES_1 = 30043;
         public const short USER_VALUE_1 = 30027;
         public const short THERE_ARE_ERRORS_1 = 30047;
-        public const short SELECT_AT_LEAST_ONE_PARAMETER_1 = 30048;
+        public const short SELECT_AT_LEAST_ONE_PARAMETER_1 = 30121;
         #endregion
 
         #region Generic\Custom\Custom.xml
