@@ -78,5 +78,16 @@ namespace Ixvoto.Tests.WebScheduler
             object[] secondFriday = { new SchedulerTask(), new DateTime(2026, 12, 13, 10, 0, 0), 2, 5, 8, 30, true };
             Assert.Equal("8/1/2027 8:30", next.Invoke(null, secondFriday));
         }
+
+        [Fact]
+        public void TheNextMonthlyRunOnADayFebruaryLacksIsItsLastDay()
+        {
+            // The 30th at 8:30, seen at 7:00 on 31 January after this month's one has passed, falls
+            // on February's last day (the page takes February's length from the current year).
+            MethodInfo next = typeof(Scheduler_Periodicity).GetMethod("Calcola_NextTime_Month", BindingFlags.NonPublic | BindingFlags.Static);
+            int year = DateTime.Now.Year;
+            object[] day30 = { new SchedulerTask(), new DateTime(year, 1, 31, 7, 0, 0), 30, 1, 8, 30, false };
+            Assert.Equal(string.Format("{0}/2/{1} 8:30", DateTime.DaysInMonth(year, 2), year), next.Invoke(null, day30));
+        }
     }
 }

@@ -720,8 +720,9 @@ namespace Ixvoto.Presentation.Web.Settings
                 {
                     intWeekDayTmp = DayOfMonth[mi - 1];
                 }
-                // If the day has already passed this month, only the month and year advance. The
-                // day number stays as chosen.
+                // If the day has already passed this month, the month and year advance and the
+                // day is clamped again to the new month's length, for example 30 becomes 28 in
+                // February.
                 if (ci > intWeekDayTmp)
                 {
                     mi++;
@@ -729,6 +730,10 @@ namespace Ixvoto.Presentation.Web.Settings
                     {
                         mi = 1;
                         ai++;
+                    }
+                    if (intWeekDayTmp > DayOfMonth[mi - 1])
+                    {
+                        intWeekDayTmp = DayOfMonth[mi - 1];
                     }
                 }
             }
