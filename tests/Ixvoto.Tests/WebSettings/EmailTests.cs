@@ -60,5 +60,46 @@ namespace Ixvoto.Tests.WebSettings
                 }
             }
         }
+
+        [Fact]
+        public void ASaveWithThePasswordBoxesLeftEmptyKeepsTheStoredPasswords()
+        {
+            const string Page = "/Computer/Email.aspx";
+            Dictionary<string, object> kept = new Dictionary<string, object>();
+            foreach (string name in new[] { "EMailSubject", "EmailEnabled", "EmailAvailable", "RASConnectionName", "RASUserName", "RASPassword",
+                "SMTPFromAddress", "SMTPFromUser", "SMTPServerName", "SMTPServerAuthentication", "SMTPServerUser", "SMTPServerUserPwd" })
+                kept[name] = RenvoraDatabase.Scalar("SELECT SetValue FROM GenericSettings WHERE Name = @n", new SqlParameter("@n", name));
+            try
+            {
+                using (WebSite site = new WebSite())
+                {
+                    site.Login();
+                    site.Get(Page);
+                    site.Post(Page, new Dictionary<string, string>(), "ctl00$ToolbarArea$tlbPage$ilbEdit");
+                    site.Post(Page, new Dictionary<string, string> { { "ctl00$ContentArea$txtConnName", "Plant line" }, { "ctl00$ContentArea$txtUsername", "dialer" },
+                        { "ctl00$ContentArea$txtPassword", "line secret" }, { "ctl00$ContentArea$txtSenderEmail", "plant@example.org" },
+                        { "ctl00$ContentArea$txtSmtpServer", "smtp.example.org" }, { "ctl00$ContentArea$chkSmtpServerAuthentication", "on" },
+                        { "ctl00$ContentArea$txtAuthUsername", "mailer" }, { "ctl00$ContentArea$txtAuthPassword", "smtp secret" } }, "ctl00$ToolbarArea$tlbPage$ilbSave");
+
+                    // Only the sender changes; the browser posts the password boxes empty.
+                    site.Post(Page, new Dictionary<string, string>(), "ctl00$ToolbarArea$tlbPage$ilbEdit");
+                    site.Post(Page, new Dictionary<string, string> { { "ctl00$ContentArea$txtSenderEmail", "boiler@example.org" },
+                        { "ctl00$ContentArea$chkSmtpServerAuthentication", "on" } }, "ctl00$ToolbarArea$tlbPage$ilbSave");
+                }
+                Assert.Equal("boiler@example.org", RenvoraDatabase.Scalar("SELECT SetValue FROM GenericSettings WHERE Name = 'SMTPFromAddress'"));
+                Assert.Equal("line secret", RenvoraDatabase.Scalar("SELECT SetValue FROM GenericSettings WHERE Name = 'RASPassword'"));
+                Assert.Equal("smtp secret", RenvoraDatabase.Scalar("SELECT SetValue FROM GenericSettings WHERE Name = 'SMTPServerUserPwd'"));
+            }
+            finally
+            {
+                foreach (KeyValuePair<string, object> setting in kept)
+                {
+                    if (setting.Value == null)
+                        RenvoraDatabase.Scalar("DELETE FROM GenericSettings WHERE Name = @n", new SqlParameter("@n", setting.Key));
+                    else
+                        RenvoraDatabase.Scalar("UPDATE GenericSettings SET SetValue = @v WHERE Name = @n", new SqlParameter("@n", setting.Key), new SqlParameter("@v", setting.Value));
+                }
+            }
+        }
     }
 }

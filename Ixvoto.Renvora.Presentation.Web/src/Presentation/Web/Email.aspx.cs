@@ -138,19 +138,25 @@ namespace Ixvoto.Presentation.Web
                                                   DictionaryFacade.GetDictionaryItem(base.SessionHelper.CultureCode, 1, 443),
                                                   _myFacility);
                 // The sender address is passed for two parameters with the same value. Passwords
-                // are never loaded into the page, so whatever the password boxes hold is saved,
-                // empty included.
+                // are never loaded into the page, so a password box left empty keeps the stored
+                // password.
+                string _rasPassword = this.txtPassword.Value;
+                _gs = GenericSettingsManager.GetGenericSetting("RASPassword");
+                if (_rasPassword.Length == 0 && _gs != null) _rasPassword = _gs.Value;
+                string _smtpPassword = this.txtAuthPassword.Value;
+                _gs = GenericSettingsManager.GetGenericSetting("SMTPServerUserPwd");
+                if (_smtpPassword.Length == 0 && _gs != null) _smtpPassword = _gs.Value;
                 Ixvoto.Business.RoutingManager.Instance.SaveEmailSettings(_mySubject,
                                                                    "RENVORA",
                                                                    this.txtConnName.Value,
                                                                    this.txtUsername.Value,
-                                                                   this.txtPassword.Value,
+                                                                   _rasPassword,
                                                                    this.txtSenderEmail.Value,
                                                                    this.txtSenderEmail.Value,
                                                                    this.txtSmtpServer.Value,
                                                                    this.chkSmtpServerAuthentication.Checked,
                                                                    this.txtAuthUsername.Value,
-                                                                   this.txtAuthPassword.Value);
+                                                                   _smtpPassword);
 
                 // Disable the page.
                 this.enabledPage(false);
