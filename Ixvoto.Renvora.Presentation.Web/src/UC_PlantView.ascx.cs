@@ -22,7 +22,7 @@ public partial class UC_PlantView : WebUserControl
     private bool _checkBoxVisible = false;
     private bool _pickColorEnabled = false;
     private bool _isRealTime = false;
-    private IList<ProfileResourceDTO> _resources;
+    private IList<ProfileResourceDTO> _resources = new List<ProfileResourceDTO>();
     private const int colSelected = 2;
     private const int colColor = 1;
 

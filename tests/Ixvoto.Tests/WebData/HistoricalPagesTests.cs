@@ -150,6 +150,17 @@ namespace Ixvoto.Tests.WebData
             }
         }
 
+        [Fact]
+        public void StepTwoWithoutStepOnesValuesInSessionGoesBackToStepOne()
+        {
+            using (WebSite site = new WebSite())
+            {
+                site.Login();
+                site.Get("/Data/HistoricalTable_02.aspx");
+                Assert.EndsWith("/Data/HistoricalTable_01.aspx", site.Url.AbsolutePath);
+            }
+        }
+
         /// <summary>
         /// The configurations step 1 lists for its period.
         /// </summary>

@@ -41,6 +41,10 @@ namespace Ixvoto.Presentation.Web
             // Step 1 stored it; the plant view reads the configuration's resources from the
             // session before it loads, and the profile's resources as the ticked ones.
             _historicalDataSource = (HistoricalDataSource)Session[RenvoraSessionKeys.HistoricalData];
+            // Without step 1's values in session there is nothing to choose from, so the wizard
+            // restarts at its first step.
+            if (_historicalDataSource == null)
+                Response.Redirect("/Data/HistoricalTable_01.aspx");
             SetLabels();
             if (!Page.IsPostBack)
                 Session[RenvoraSessionKeys.PlantConfigurationResources] = _historicalDataSource.dtConfigPlant;
