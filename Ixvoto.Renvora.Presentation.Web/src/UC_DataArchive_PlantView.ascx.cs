@@ -87,7 +87,7 @@ public partial class UC_DataArchive_PlantView : WebUserControl {
         get { return _pickColorEnabled; }
         set { _pickColorEnabled = value; }
     }
-    private IList<ProfileResourceDTO> _resources;
+    private IList<ProfileResourceDTO> _resources = new List<ProfileResourceDTO>();
     #endregion
 
     #region page events

@@ -103,6 +103,17 @@ namespace Ixvoto.Tests.WebArchive
         }
 
         [Fact]
+        public void TheTableWithoutAnArchivePeriodInSessionGoesBackToTheFirstStep()
+        {
+            using (WebSite site = new WebSite())
+            {
+                site.Login();
+                site.Get("/Data/DataArchive_HistoricalTable.aspx");
+                Assert.EndsWith("/Data/DataArchive_Historical01.aspx", site.Url.AbsolutePath);
+            }
+        }
+
+        [Fact]
         public void TheChartTabDrawsTheRestoredValuesAndKeepsTheAxisSideChosen()
         {
             using (WebSite site = new WebSite())

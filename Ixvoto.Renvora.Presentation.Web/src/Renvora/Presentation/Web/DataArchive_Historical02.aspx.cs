@@ -71,9 +71,11 @@ namespace Ixvoto.Renvora.Presentation.Web
 			ToolBar1.ButtonClick += new ButtonClickEventHandler(PageToolbar1_ButtonClick);
 			selectionError.Visible = false;
 
-			// Read from session on every request; on first load it is dereferenced with no null
-			// check, so step 1 must have stored it.
+			// Read from session on every request; without what step 1 stored there is nothing
+			// to choose from, so the wizard restarts at its first step.
 			_historicalDataSource = (Ixvoto.Renvora.Presentation.Web.Common.HistoricalDataSource)Session["ArchiveHistoricalData"];
+			if (_historicalDataSource == null)
+				Response.Redirect("/Data/DataArchive_Historical01.aspx");
 			_renvoraDb = new RenvoraDb();
 			SetLabels();
 			if (!Page.IsPostBack)
