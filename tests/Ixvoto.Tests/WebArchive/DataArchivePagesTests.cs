@@ -114,6 +114,25 @@ namespace Ixvoto.Tests.WebArchive
         }
 
         [Fact]
+        public void TheRestoreButtonIsLabelledRestore()
+        {
+            RenvoraDatabase.Scalar("INSERT INTO ModulesStrings (IDLanguage, IDModule, IDDictionary, StringText) VALUES (44, 1, 1131, 'Restore')");
+            try
+            {
+                using (WebSite site = new WebSite())
+                {
+                    site.Login();
+                    string page = site.Get("/Data/DataArchive.aspx");
+                    Assert.Equal("Restore", Regex.Match(page, "<a[^>]*id=\"[^\"]*ilbRestoreDatabase\"[^>]*>([^<]*)</a>").Groups[1].Value);
+                }
+            }
+            finally
+            {
+                RenvoraDatabase.Scalar("DELETE FROM ModulesStrings WHERE IDLanguage = 44 AND IDModule = 1 AND IDDictionary = 1131");
+            }
+        }
+
+        [Fact]
         public void TheChartTabDrawsTheRestoredValuesAndKeepsTheAxisSideChosen()
         {
             using (WebSite site = new WebSite())

@@ -717,7 +717,7 @@ namespace Ixvoto.Presentation.Web
             ilbLayoutCancel.Text = DictionaryFacade.GetDictionaryItem(SessionHelper.CultureCode, DictionaryFacade.Word, (int)DictionaryWordItem.Back);
             ilbLayoutFitObject.Text = DictionaryFacade.GetDictionaryItem(SessionHelper.CultureCode, DictionaryFacade.Sentence, 1265);
 
-            ilbRestoreDatabase.Text = DictionaryFacade.GetDictionaryItem(SessionHelper.CultureCode, DictionaryFacade.Sentence, (int)DictionarySentenceItem.Minimize);
+            ilbRestoreDatabase.Text = DictionaryFacade.GetDictionaryItem(SessionHelper.CultureCode, DictionaryFacade.Sentence, DictionaryConstants.RESTORE_1);
             
         }
 
