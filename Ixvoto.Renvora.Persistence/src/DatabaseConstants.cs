@@ -55,7 +55,7 @@ namespace Ixvoto.Renvora.Persistence
             "G.GroupID AS GroupID,G.[Name] AS GroupName,G.Active AS GroupActive, O.OperationObjectID AS PermissionID, " +
             "GPC.OperationObjectSettings AS PermissionEnabled,O.[Description] AS PermissionDescription, O.Ref_IDDictionary AS IDDIctionary, 1 AS IDModule " +
             "FROM users U " +
-            "INNER JOIN Groups G ON U.Ref_GroupID = G.GroupID AND U.[Name] LIKE '%{0}%' " +
+            "INNER JOIN Groups G ON U.Ref_GroupID = G.GroupID AND U.[Name] = @UserName " +
             "INNER JOIN GroupsPermissionsCollection GPC ON GPC.Ref_GroupID = G.GroupID " +
             "INNER JOIN OperationsObjectsDictionary O ON O.OperationObjectID = GPC.Ref_OperationObjectID AND EntityType != 0";
         #endregion

@@ -108,7 +108,8 @@ namespace Ixvoto.Renvora.Persistence
 
         public DataTable GetSingleUserPermissions(string userName)
         {
-            return Fill(DataSourceType.RenvoraConfigDB, string.Format(DatabaseConstants.SingleUserPermissions, (userName ?? string.Empty).Replace("'", "''")));
+            return Fill(DataSourceType.RenvoraConfigDB, DatabaseConstants.SingleUserPermissions,
+                new SqlParameter("@UserName", userName ?? string.Empty));
         }
 
         public bool IsSqlStarted()

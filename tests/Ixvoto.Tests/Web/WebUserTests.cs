@@ -35,6 +35,30 @@ namespace Ixvoto.Tests.Web
             Assert.False(new WebUser(user, "wrong").AllowedToControlPanel);
         }
 
+        [Fact]
+        public void AUserGetsHisOwnPermissionsAndNotThoseOfAUserWhoseNameHoldsHis()
+        {
+            string suffix = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string user = "O'Brien" + suffix;
+            Grant(AddUser(user, "Group" + suffix), "ControlPanel", true);
+            Grant(AddUser(user + "Jr", "Other" + suffix), "RVD", true);
+
+            WebUser webUser = new WebUser(user, "pw");
+
+            Assert.True(webUser.AllowedToControlPanel);
+            Assert.False(webUser.AllowedToRVD);
+        }
+
+        /// <summary>A user with the password "pw" in a new active group of that name; the group's id.</summary>
+        private static int AddUser(string user, string group)
+        {
+            RenvoraDatabase.Scalar("INSERT INTO Groups (Name, Description, Active) VALUES (@name, @name, 1)", new SqlParameter("@name", group));
+            int groupId = Convert.ToInt32(RenvoraDatabase.Scalar("SELECT GroupID FROM Groups WHERE Name = @name", new SqlParameter("@name", group)));
+            RenvoraDatabase.Scalar("INSERT INTO Users (Name, Password, Description, Active, UserCategory, Ref_GroupID) VALUES (@name, @password, @name, 1, 0, @group)",
+                new SqlParameter("@name", user), new SqlParameter("@password", "pw"), new SqlParameter("@group", groupId));
+            return groupId;
+        }
+
         private static void Grant(int groupId, string permission, bool enabled)
         {
             object id = RenvoraDatabase.Scalar("SELECT OperationObjectID FROM OperationsObjectsDictionary WHERE Description = @description", new SqlParameter("@description", permission));
