@@ -109,8 +109,8 @@ namespace Ixvoto.Renvora.Persistence
         private const string TOK_UPDATE_BLUE_CARD_CODE = "UPDATE Networks SET InterfacePort = '@InterfacePort' WHERE ID_Network = @ID_Network";
 
         // UpdateAdministratorPassword
-        private const string TOK_UPDATE_ADMINISTRATOR_PASSWORD = "UPDATE Users SET Password = '@NewPassword' WHERE Password = '@OldPassword'";
-        private const string TOK_COUNT_ADMINISTRATOR_PASSWORD = "SELECT Count(*) FROM Users WHERE Password = '@Password'";
+        private const string TOK_UPDATE_ADMINISTRATOR_PASSWORD = "UPDATE Users SET Password = '@NewPassword' WHERE Password = '@OldPassword' AND Name = 'Administrator'";
+        private const string TOK_COUNT_ADMINISTRATOR_PASSWORD = "SELECT Count(*) FROM Users WHERE Password = '@Password' AND Name = 'Administrator'";
 
         // GetLanguageIDs
         private const string TOK_SELECT_LANGUAGE_IDS = "SELECT IDLanguage FROM Languages";

@@ -43,6 +43,39 @@ namespace Ixvoto.Tests.Renvora
             Assert.Null(user);
         }
 
+        /// <summary>
+        /// The management's database calls (DBMWrapper), run in a domain of a program folder with the
+        /// RenvoraDBMng stand-in, as the management runs them.
+        /// </summary>
+        public class ManagementDatabase : MarshalByRefObject
+        {
+            public bool UpdateAdministratorPassword(string oldPassword, string newPassword)
+            {
+                return Ixvoto.Renvora.Persistence.DBMWrapper.GetInstance().UpdateAdministratorPassword(oldPassword, newPassword);
+            }
+        }
+
+        [Fact]
+        public void TheAdministratorPasswordChangeTakesOnlyTheAdministratorsPasswordAndChangesNoOtherUser()
+        {
+            string user = Unique("User"), password = Unique("Pw");
+            RenvoraDatabase.Scalar("INSERT INTO Users (Name, Password, Description, Active, UserCategory, Ref_GroupID) VALUES (@name, @password, @name, 1, 0, 1)",
+                new SqlParameter("@name", user), new SqlParameter("@password", password));
+            string folder = Directory.GetCurrentDirectory();
+            AppDomain domain = AppDomain.CreateDomain("Management", null, new AppDomainSetup { ApplicationBase = Ixvoto.Tests.Management.ManagementTests.ProgramFolder("renvora-persistence") });
+            try
+            {
+                ManagementDatabase database = (ManagementDatabase)domain.CreateInstanceAndUnwrap(typeof(ManagementDatabase).Assembly.FullName, typeof(ManagementDatabase).FullName);
+                Assert.False(database.UpdateAdministratorPassword(password, "changed"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                Directory.SetCurrentDirectory(folder);
+            }
+            Assert.Equal(password, RenvoraDatabase.Scalar("SELECT Password FROM Users WHERE Name = @name", new SqlParameter("@name", user)));
+        }
+
         [Fact]
         public void AGenericSettingIsSavedAndReadBack()
         {
