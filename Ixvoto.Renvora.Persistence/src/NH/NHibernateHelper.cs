@@ -73,6 +73,18 @@ namespace Ixvoto.Renvora.Persistence.NH
         }
 
         /// <summary>
+        /// True when the session is the shared one GetCurrentSession hands out: the request's, or
+        /// the one outside a request.
+        /// </summary>
+        public static bool IsCurrentSession(ISession session)
+        {
+            if (HttpContext.Current != null)
+                return ReferenceEquals(HttpContext.Current.Items[CurrentSessionKey], session);
+            lock (_sessionLock)
+                return ReferenceEquals(_session, session);
+        }
+
+        /// <summary>
         /// Requires HttpContext.Current. Calling this outside a request throws
         /// NullReferenceException. Flushes pending changes before closing, so unsaved edits made in
         /// the request are written at the end of the request.

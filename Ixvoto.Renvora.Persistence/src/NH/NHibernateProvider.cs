@@ -254,11 +254,12 @@ namespace Ixvoto.Renvora.Persistence.NH
         }
 
         /// <summary>
-        /// Closes the session this instance holds. If that is the shared request session, later
-        /// code in the same request gets a closed session.
+        /// Closes the session this instance holds, unless it is the shared current session (the
+        /// request's, or the one outside a request), which stays open for the other providers.
         /// </summary>
         public void Dispose()
         {
+            if (NHibernateHelper.IsCurrentSession(Session)) return;
             Session.Close();
             Session.Dispose();
         }

@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Data.SqlClient;
+using System.Web;
 using Ixvoto.Business;
 using Ixvoto.Business.Interfaces;
 using Ixvoto.BusinessObjects;
@@ -12,6 +13,7 @@ using Ixvoto.Dictionary;
 using Ixvoto.Enums;
 using Ixvoto.Renvora.Business;
 using Ixvoto.Renvora.Common.BusinessObjects;
+using Ixvoto.Renvora.Persistence.NH;
 using Ixvoto.Renvora.Scheduler;
 using Xunit;
 
@@ -174,6 +176,49 @@ namespace Ixvoto.Tests.Renvora
             Assert.Equal(SchedulerPeriodicityClass.Daily, loaded.Periodicity.Class);
             Assert.Equal(new[] { 12 }, loaded.ResourcesList);
             configurator.DeleteTask(loaded);
+        }
+
+        /// <summary>
+        /// Runs in its own application domain: on Mono a request takes over the configuration of the
+        /// domain it runs in, and the other tests read their connection strings from it.
+        /// </summary>
+        [Fact]
+        public void ADisposedProviderLeavesTheSharedSessionOpenForTheOtherProvidersAndTheEndOfTheRequest()
+        {
+            AppDomain domain = AppDomain.CreateDomain("Request", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                SharedSessionRunner runner = (SharedSessionRunner)domain.CreateInstanceAndUnwrap(typeof(SharedSessionRunner).Assembly.FullName, typeof(SharedSessionRunner).FullName);
+                Assert.All(runner.Run(), count => Assert.True(count > 0));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        public class SharedSessionRunner : MarshalByRefObject
+        {
+            /// <summary>The users loaded after a provider was disposed: in a request, then outside one.</summary>
+            public int[] Run()
+            {
+                NHibernateProvider<Ixvoto.BusinessObjects.Accounts.User> other = new NHibernateProvider<Ixvoto.BusinessObjects.Accounts.User>();
+                int inRequest;
+                HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/Settings/Accounts_Users.aspx", ""), new HttpResponse(new StringWriter()));
+                try
+                {
+                    new NHibernateProvider<Ixvoto.BusinessObjects.Accounts.User>().Dispose();
+                    inRequest = new NHibernateProvider<Ixvoto.BusinessObjects.Accounts.User>().LoadAll().Count;
+                    NHibernateHelper.CloseSession();
+                }
+                finally
+                {
+                    HttpContext.Current = null;
+                }
+
+                new NHibernateProvider<Ixvoto.BusinessObjects.Accounts.User>().Dispose();
+                return new[] { inRequest, other.LoadAll().Count };
+            }
         }
 
         [Fact]
