@@ -982,8 +982,8 @@ CREATE TABLE [dbo].[IntervalSets] (
 )
 GO
 
--- Date ranges of a set; time of day and days are copied from the set. Id_Interval above 9999 are
--- the system ones.
+-- Date ranges of a set; time of day and days are copied from the set. Id_Interval 10000 and 10001
+-- are the system ones; a saved set's intervals are numbered after the highest Id_Interval.
 CREATE TABLE [dbo].[TimeIntervals] (
     [Id_Interval] int NOT NULL,
     [Ref_IDSet] int NOT NULL,
