@@ -28,10 +28,7 @@ namespace Ixvoto.Tests.WebSettings
         {
             const string Page = "/Computer/Email.aspx";
             string plant = "Plant " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Dictionary<string, object> kept = new Dictionary<string, object>();
-            foreach (string name in new[] { "PlantName", "EMailSubject", "EmailEnabled", "EmailAvailable", "RASConnectionName", "RASUserName", "RASPassword",
-                "SMTPFromAddress", "SMTPFromUser", "SMTPServerName", "SMTPServerAuthentication", "SMTPServerUser", "SMTPServerUserPwd" })
-                kept[name] = RenvoraDatabase.Scalar("SELECT SetValue FROM GenericSettings WHERE Name = @n", new SqlParameter("@n", name));
+            Dictionary<string, object> kept = KeepSettings("PlantName");
             RenvoraDatabase.Scalar("UPDATE GenericSettings SET SetValue = @v WHERE Name = 'PlantName'", new SqlParameter("@v", plant));
             try
             {
@@ -51,13 +48,7 @@ namespace Ixvoto.Tests.WebSettings
             }
             finally
             {
-                foreach (KeyValuePair<string, object> setting in kept)
-                {
-                    if (setting.Value == null)
-                        RenvoraDatabase.Scalar("DELETE FROM GenericSettings WHERE Name = @n", new SqlParameter("@n", setting.Key));
-                    else
-                        RenvoraDatabase.Scalar("UPDATE GenericSettings SET SetValue = @v WHERE Name = @n", new SqlParameter("@n", setting.Key), new SqlParameter("@v", setting.Value));
-                }
+                PutBack(kept);
             }
         }
 
@@ -65,10 +56,7 @@ namespace Ixvoto.Tests.WebSettings
         public void ASaveWithThePasswordBoxesLeftEmptyKeepsTheStoredPasswords()
         {
             const string Page = "/Computer/Email.aspx";
-            Dictionary<string, object> kept = new Dictionary<string, object>();
-            foreach (string name in new[] { "EMailSubject", "EmailEnabled", "EmailAvailable", "RASConnectionName", "RASUserName", "RASPassword",
-                "SMTPFromAddress", "SMTPFromUser", "SMTPServerName", "SMTPServerAuthentication", "SMTPServerUser", "SMTPServerUserPwd" })
-                kept[name] = RenvoraDatabase.Scalar("SELECT SetValue FROM GenericSettings WHERE Name = @n", new SqlParameter("@n", name));
+            Dictionary<string, object> kept = KeepSettings();
             try
             {
                 using (WebSite site = new WebSite())
@@ -92,13 +80,29 @@ namespace Ixvoto.Tests.WebSettings
             }
             finally
             {
-                foreach (KeyValuePair<string, object> setting in kept)
-                {
-                    if (setting.Value == null)
-                        RenvoraDatabase.Scalar("DELETE FROM GenericSettings WHERE Name = @n", new SqlParameter("@n", setting.Key));
-                    else
-                        RenvoraDatabase.Scalar("UPDATE GenericSettings SET SetValue = @v WHERE Name = @n", new SqlParameter("@n", setting.Key), new SqlParameter("@v", setting.Value));
-                }
+                PutBack(kept);
+            }
+        }
+
+        /// <summary>The stored values of the e-mail settings (and of the extra ones named), null where there is no row.</summary>
+        private static Dictionary<string, object> KeepSettings(params string[] extra)
+        {
+            Dictionary<string, object> kept = new Dictionary<string, object>();
+            foreach (string name in extra.Concat(new[] { "EMailSubject", "EmailEnabled", "EmailAvailable", "RASConnectionName", "RASUserName", "RASPassword",
+                "SMTPFromAddress", "SMTPFromUser", "SMTPServerName", "SMTPServerAuthentication", "SMTPServerUser", "SMTPServerUserPwd" }))
+                kept[name] = RenvoraDatabase.Scalar("SELECT SetValue FROM GenericSettings WHERE Name = @n", new SqlParameter("@n", name));
+            return kept;
+        }
+
+        /// <summary>Writes the kept values back, deleting the rows that were not there.</summary>
+        private static void PutBack(Dictionary<string, object> kept)
+        {
+            foreach (KeyValuePair<string, object> setting in kept)
+            {
+                if (setting.Value == null)
+                    RenvoraDatabase.Scalar("DELETE FROM GenericSettings WHERE Name = @n", new SqlParameter("@n", setting.Key));
+                else
+                    RenvoraDatabase.Scalar("UPDATE GenericSettings SET SetValue = @v WHERE Name = @n", new SqlParameter("@n", setting.Key), new SqlParameter("@v", setting.Value));
             }
         }
     }
