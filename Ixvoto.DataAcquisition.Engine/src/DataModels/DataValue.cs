@@ -759,14 +759,13 @@ namespace Ixvoto.DataAcquisition.Engine.DataModels
         }
 
         /// <summary>
-        /// Only the low bit of the first byte decides the result, and only the first byte is
-        /// rewritten. For example, 0x02 has a low bit of 0 and so becomes 0x01, even though
-        /// AsBoolean reads 0x02 as true. Throws on an empty array.
+        /// The first byte decides the result, as AsBoolean reads it, and only the first byte is
+        /// rewritten. For example, 0x02 reads as true and so becomes 0x00. Throws on an empty array.
         /// </summary>
         protected override byte[] SpecializedNot(byte[] rawBytes)
         {
             byte[] t = (byte[])rawBytes.Clone();
-            if ((t[0] & 0x01) == 0)  // not 0 = true or 1.
+            if (t[0] == False)  // not false = true or 1.
             {
                 t[0] = 0x01;
             }
@@ -778,14 +777,14 @@ namespace Ixvoto.DataAcquisition.Engine.DataModels
         }
 
         /// <summary>
-        /// Receives the already inverted bytes from Negate and keeps only bit 0 of the first byte.
-        /// For example, true 0x01 inverts to 0xFE, which keeps 0x00, so negation ends as logical
-        /// not.
+        /// Receives the already inverted bytes from Negate: the first byte becomes true only where it
+        /// was false (inverted to 0xFF). For example, true 0x02 inverts to 0xFD, which gives 0x00, so
+        /// negation ends as logical not.
         /// </summary>
         protected override byte[] SpecializedNegate(byte[] rawBytes)
         {
             byte[] t = (byte[])rawBytes.Clone();
-            t[0] = (byte)(t[0] & 0x01);
+            t[0] = (byte)(t[0] == 0xFF ? True : False);
             return t;
         }
 

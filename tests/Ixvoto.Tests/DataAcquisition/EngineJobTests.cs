@@ -55,6 +55,22 @@ namespace Ixvoto.Tests.DataAcquisition
         }
 
         [Fact]
+        public void NotAndNegation_OfABooleanReadAsTrue_GiveFalse()
+        {
+            // A controller's true need not be 0x01: any non-zero byte reads as true.
+            foreach (RpnOperator unary in new RpnOperator[] { new RpnOperatorNot(), new RpnOperatorNegate() })
+            {
+                BooleanDataValue value = new BooleanDataValue();
+                value.RawBytes = new byte[] { 0x02 };
+                RpnItemStack stack = new RpnItemStack();
+                stack.Push(new RpnValue(value));
+
+                Assert.True(unary.Solve(stack, null));
+                Assert.Equal(false, stack.PopValue().GetValue());
+            }
+        }
+
+        [Fact]
         public void ModbusTcp_SilentDevice_TimesOutAndTheScanFindsNothing()
         {
             int port = FreePort();
