@@ -31,7 +31,8 @@ namespace BinaryConversion
 
         /// <summary>
         /// Reads one value at readPointer, with each source byte held in one 32-bit int slot; the
-        /// caller's pointer does not move, as each value is read from its own parsed layout. Identifiers 9, 12, 13 and 8 have fixed lengths; all others are varints.
+        /// caller's pointer does not move, as each value is read from its own parsed layout.
+        /// Identifiers 9, 12, 13 and 8 have fixed lengths; all others are varints.
         /// </summary>
         internal static unsafe object ReadValue(int* readPointer, uint identifier)
         {
